@@ -1,0 +1,281 @@
+using UnityEngine;
+
+/// <summary>
+/// Singleton model that holds progress, currency, settings and equipment; the derived stats below
+/// read equipments by fixed index, so equipments must be filled (by reset or load) before they are
+/// used.
+/// </summary>
+public class GameModel : MonoBehaviour 
+{
+    public string lang;
+    public long dateMoney;//время начислений
+    public long dateContinue;//время игры - для азрядной игры
+    public long dateAdShowed;//время показа рекламы
+    public bool gameBought;//покупка игру
+    public bool isStarted;//игра в процессе
+    public int[] chaptersMaxMissions = new int [] {24, 24, 18, 22, 15, 17, 24, 16};//максимальное количество миссий в главах
+
+    public int[] hints;//вещи для того чтобы посчитать количество подсказок
+
+    public int chapter;//глава
+    public int mission;//миссия
+    public int money;//денги
+    public int keys;//ключи
+    public float sensitivity;//чувствительность клавиатуры
+    public float volSound;//звук
+    public float volMusic;//музыка
+    public bool soundOn;//звук вкл
+    public float damage {//урон
+        get 
+        {
+            // Base damage 5; items 27 and 34 each add 1, so both set gives 7.
+            float damage1 = 5f;
+
+            if (equipments[27].setted) 
+            {
+                damage1 += 1f;
+            }
+
+            if (equipments[34].setted)
+            {
+                damage1 += 1f;
+            }
+
+            return damage1;
+        }
+    }
+
+    public int life//здоровье
+    {
+        get 
+        { 
+            int life1 = 100;
+
+            // Item 32 wins outright with 220, then any of 33–35 gives 200; only when none of these
+            // is set do the smaller items add up.
+            if (equipments[32].setted)
+            {
+                life1 += 120;
+            }
+            else if (equipments[33].setted ||
+                     equipments[34].setted ||
+                     equipments[35].setted)
+            {
+                life1 += 100;
+            }
+            else
+            {
+                if (equipments[17].setted)
+                {
+                    life1 += 10;
+                }
+
+                if (equipments[18].setted)
+                {
+                    life1 += 10;
+                }
+
+                // Index 18 is tested twice, so item 18 adds 20, not 10.
+                if (equipments[18].setted)
+                {
+                    life1 += 10;
+                }
+
+                if (equipments[23].setted)
+                {
+                    life1 += 14;
+                }
+
+                if (equipments[24].setted)
+                {
+                    life1 += 17;
+                }
+
+                if (equipments[25].setted)
+                {
+                    life1 += 22;
+                }
+
+                if (equipments[20].setted)
+                {
+                    life1 += 20;
+                }
+
+                if (equipments[21].setted)
+                {
+                    life1 += 20;
+                }
+
+                if (equipments[22].setted)
+                {
+                    life1 += 20;
+                }
+
+                if (equipments[26].setted)
+                {
+                    life1 += 15;
+                }
+
+                if (equipments[30].setted)
+                {
+                    life1 += 15;
+                }
+
+                if (equipments[31].setted)
+                {
+                    life1 += 18;
+                }
+            }
+
+            return life1; 
+        }
+    }
+
+    public float moneyProbability//вероятность денег
+    {
+        get { 
+            // Base chance 0.05 plus 0.08 per item 5 owned; with its cap of 5 and items 28 and 33
+            // set: 0.05 + 0.4 + 0.2 = 0.65.
+            float mp = 0.05f;
+
+            mp += equipments[5].count * 0.08f;
+
+            if(equipments[28].setted)
+            {
+                mp += 0.1f;
+            }
+
+            if(equipments[33].setted)
+            {
+                mp += 0.1f;
+            }
+
+            return mp; 
+        }
+    }
+    public int[] chaptersProgresses;//прогрессы глав
+    public int[] chaptersScores;//результаты каждой главой
+    public Equipment[] equipments;//экипировки за деньги
+    public int chapters;//сколько глав 
+    public int[] equipmentsMaxCounts;//максимальное количество каждой вещи
+
+    private DataLoader dataLoader;
+    public static bool created = false;
+
+    private static GameModel _instance;
+    public static GameModel Instance
+    {
+        get { return _instance; }
+    }
+
+    private void Awake()
+    {
+        // A second copy arriving with a reloaded scene destroys itself, so the first instance and
+        // its data survive.
+        if (created)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
+        created = true;
+        _instance = this;
+        DontDestroyOnLoad(_instance);
+
+        //количество вещей
+        equipmentsMaxCounts = new int[Equipments.MAX_COUNT];
+
+        // Every item defaults to a cap of 1; the lines below raise the caps of stackable items.
+        for (int i = 0; i < Equipments.MAX_COUNT; i++)
+        {
+            equipmentsMaxCounts[i] = 1;
+        }
+
+        equipmentsMaxCounts[0] = 99;
+        equipmentsMaxCounts[1] = 99;
+        equipmentsMaxCounts[2] = 99;
+        equipmentsMaxCounts[3] = 99;
+        equipmentsMaxCounts[4] = 99;
+        equipmentsMaxCounts[5] = 5;
+        equipmentsMaxCounts[6] = 99;
+        equipmentsMaxCounts[7] = 99;
+        equipmentsMaxCounts[8] = 99;
+        equipmentsMaxCounts[9] = 10;
+        equipmentsMaxCounts[10] = 9;
+        equipmentsMaxCounts[11] = 9;
+        equipmentsMaxCounts[12] = 7;
+        equipmentsMaxCounts[15] = 7;
+        equipmentsMaxCounts[16] = 7;
+        equipmentsMaxCounts[13] = 7;
+    }
+
+    public void init()
+    {
+        _instance.dataLoader = DataLoader.Instance;
+        _instance.lang = Lang.RU;
+    }
+
+    public void load()
+    {
+        // When saved data cannot be loaded, progress falls back to a fresh game.
+        if (!_instance.dataLoader.load())
+        {
+            _instance.reset();
+        } 
+    }
+
+    public void reset()
+    {
+        // Chapter scores are kept when a game in progress is reset and cleared otherwise.
+        if (!_instance.isStarted) 
+        {
+            _instance.chaptersScores = new int[9];
+        }
+
+        _instance.isStarted = false;
+
+        _instance.chapters = 1;
+        _instance.chapter = 1;
+        _instance.mission = 1;
+        _instance.money = 5000;
+        _instance.keys = 2;
+        _instance.sensitivity = 1;
+        _instance.volMusic = _instance.volSound = 1;
+        _instance.hints = new int[5];
+        // Only chapter 1 starts open; this array holds 8 entries while chaptersScores holds 9.
+        _instance.chaptersProgresses = new [] { 1, 0, 0, 0, 0, 0, 0, 0};
+
+        //создание всех вещей вообще
+        _instance.equipments = new Equipment[Equipments.MAX_COUNT];
+
+        for (int i = 0; i < Equipments.MAX_COUNT; i++)
+        {
+            // Every slot gets an item with count 0 first, so the derived stats never meet a null
+            // entry.
+            _instance.equipments[i] = Equipment.create(i, 0);
+        }
+
+        _instance.equipments[0] = Equipment.create(0, 3);
+        _instance.equipments[1] = Equipment.create(1, 3);
+        _instance.equipments[2] = Equipment.create(2, 3);
+
+        _instance.equipments[3] = Equipment.create(3, 1);
+        _instance.equipments[4] = Equipment.create(4, 1);
+
+        //задание id вещей которые стоят взаимосвязью
+        _instance.equipments[32].relatedIds = new [] { 19, 25, 21, 30 };
+        _instance.equipments[33].relatedIds = new [] { 17, 23, 31 };
+        _instance.equipments[34].relatedIds = new [] { 24, 20, 29, 30 };
+        _instance.equipments[35].relatedIds = new [] { 18, 28, 27, 22, 30 };
+
+        PlayerClotches.Set(-2);
+
+        // The fresh state is written at once, so the next load finds data.
+        _instance.save();
+    }
+
+    public void save()
+    {
+        _instance.dataLoader.save();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Placeholder; generateLevel does nothing for any level.
+/// </summary>
+public class LevelGenerator {
+    public static void generateLevel(int level) {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PlayerElements : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject _elements;    
+
+    public void start(int element)
+    {
+    }
+}

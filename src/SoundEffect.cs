@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays one-shot effects chosen by an index into _clips.
+/// </summary>
+public class SoundEffect : MonoBehaviour {
+    /// <summary>
+    /// Indices into _clips, so the inspector array order must match them.
+    /// </summary>
+    public static int WIND = 4;
+    public static int UFO = 5;
+    public static int ANITA = 6;
+
+    [SerializeField]
+    private AudioClip[] _clips;
+    private AudioSource _source;
+
+    void Awake() {
+        _source = gameObject.AddComponent<AudioSource>();
+        // loop has no effect on PlayOneShot; stop() still cuts off any playing shots.
+        _source.loop = true;
+        // Uses the music volume, not the sound volume, and ignores soundOn.
+        _source.volume = GameModel.Instance.volMusic;
+    }
+
+    public void play(int num) {
+        _source.PlayOneShot(_clips[num]);
+    }
+
+    public void stop() {
+        _source.Stop();
+    }
+}

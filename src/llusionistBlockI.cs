@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Exposes the inherited candy grid so an attack can recolour it.
+/// </summary>
+public class llusionistBlockI : Block1
+{
+
+	public GameObject[][] getCandies(){
+	
+		return _candies;
+
+	}
+
+}
