@@ -65,7 +65,7 @@ public class BlockGenerator : MonoBehaviour {
 
 		if(block.once) {
 			// Once-only templates are dropped after their first use.
-			_blocks = Converter.removeValueFromArray<Block>(_blocks, block);
+			_blocks = Converter.removeValueFromArray(_blocks, block);
 		}
 
 		return blockObject;

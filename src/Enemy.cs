@@ -2,6 +2,13 @@ using UnityEngine;
 
 public class Enemy : MonoBehaviour
 {
+	// Идентификаторы врагов: индексы в EnemyGenerator.enemies.
+	public const int ASSIS_2 = 0, FISA_2 = 1, PATTA = 2, GARSA_2 = 3, TXAMON_2 = 4, TUTIL_2 = 5, NEDIA = 6, ZIRAB_2 = 7;
+	public const int PAWTA = 8, KARAMILLA_1 = 9, KARAMILLA_2 = 10, KAWTIL = 11, KAUTIL = 12, TIWTIL = 13, TXAWTIL = 14;
+	public const int ADELEN = 15, ASSIS = 16, KANUDA = 17, GARSA = 18, FISA = 19, NADIA = 20, TUTIL = 21, ZIRAB = 22;
+	public const int OZORA = 23, FORCUS = 24, URZ = 25, NONNA = 26, TXAMON = 27, VOLG = 29, EMIL = 30, NONNA_2 = 31;
+	public const int TIWTIL_SMART = 32, TXAWTIL_SMART = 33, TOP = 34, QUEN = 35, TOP_2 = 36, BOAK = 38, BOAK_BG = 39;
+
 	public delegate void DiedDelegate();
 	
 	public event DiedDelegate diedEvent;

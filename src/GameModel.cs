@@ -75,8 +75,7 @@ public class GameModel : MonoBehaviour
                     life1 += 10;
                 }
 
-                // Index 18 is tested twice, so item 18 adds 20, not 10.
-                if (equipments[18].setted)
+                if (equipments[19].setted)
                 {
                     life1 += 10;
                 }

@@ -1154,7 +1154,7 @@ public class GamePlay : MainClass {
 				}
 			}
 
-			_taskPanel.setTaskValue(i, task.count);
+			_taskPanel.setTaskValue(task.id, task.count);
 
 			if ((task.count >= task.maxCount && task.maxCount > 0) || task.completed) {
 				task.completed = true;
@@ -1215,7 +1215,7 @@ public class GamePlay : MainClass {
 				}
 			}
 
-			_taskPanel.setTaskValue(i, task.count);
+			_taskPanel.setTaskValue(task.id, task.count);
 
 			if ((task.count >= task.maxCount && task.maxCount > 0) || task.completed) {
 				task.completed = true;
@@ -1461,8 +1461,6 @@ public class GamePlay : MainClass {
 			}
 			
 			task.count = taskCount;
-			// This uses task.id as the panel slot, while the other progress updates use the loop
-			// index i. The two differ once earlier goals have been removed.
 			_taskPanel.setTaskValue(task.id, taskCount);
 			
 			if ((taskCount >= task.maxCount && task.maxCount > 0) || task.completed) {

@@ -45,7 +45,7 @@ public class IllusionistAttack : BaseAttack
 				{
 					// Each candy sprite gets a random alpha between 0.3 and 0.98, so every block
 					// looks different.
-					sublayer[j].gameObject.GetComponent<SpriteRenderer>().color =  new Color(1, 1, 1, Random.Range(0.3f, 0.98f));
+					sublayer[j].gameObject.GetComponent<SpriteRenderer>().color =  new UnityEngine.Color(1, 1, 1, Random.Range(0.3f, 0.98f));
 				}
 
 			}

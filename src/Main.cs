@@ -13,6 +13,7 @@ public class Main : MainClass
 		//если первая сцена уже была загружена, то не создавать
 		if (GameModel.created) 
 		{
+			Destroy(gameObject);
 			return;
 		}
 

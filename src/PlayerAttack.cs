@@ -189,22 +189,22 @@ public class PlayerAttack : MonoBehaviour {
 	}
 	void setLineColor ()
 	{
-		Color colorText = Color.white;
+		UnityEngine.Color colorText = UnityEngine.Color.white;
 		switch (_currentBullet + 1) {
 		case 1:
-			colorText = Color.red;
+			colorText = UnityEngine.Color.red;
 			break;
 		case 2:
-			colorText = Color.blue;
+			colorText = UnityEngine.Color.blue;
 			break;
 		case 3:
-			colorText = Color.green;
+			colorText = UnityEngine.Color.green;
 			break;
 		case 4:
-			colorText = Color.yellow;
+			colorText = UnityEngine.Color.yellow;
 			break;
 		case 5:
-			colorText = Color.magenta;
+			colorText = UnityEngine.Color.magenta;
 			break;
 		}
 

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class ChapterRulesTests
+{
+	public static readonly Type[] chapters = { typeof(Chapter1), typeof(Chapter2), typeof(Chapter3), typeof(Chapter4),
+		typeof(Chapter5), typeof(Chapter6), typeof(Chapter7), typeof(Chapter8) };
+	public static readonly int[] maxMissions = { 24, 24, 18, 22, 15, 17, 24, 16 };
+
+	public static List<BaseTask> tasks(int chapter, int mission)
+	{
+		Chapter c = (Chapter) new GameObject().AddComponent(chapters[chapter - 1]);
+		c.init(mission);
+		return c.getTasks();
+	}
+
+	[Fact]
+	public void everyMission_buildsItsGoals_withNoNullGoal()
+	{
+		for (int chapter = 1; chapter <= 8; chapter++)
+			for (int mission = 1; mission <= maxMissions[chapter - 1]; mission++)
+			{
+				List<BaseTask> goals = tasks(chapter, mission);
+				Assert.NotEmpty(goals);
+				Assert.DoesNotContain(null, goals);
+			}
+	}
+}
