@@ -30,7 +30,7 @@ public static class GamePlayScene
 		// The player: the code adds Player and PlayerHolder to the clone.
 		_player = obj("Player");
 		_player.tag = "Player";
-		add<CircleCollider2D>(_player, "radius", 1f, "isTrigger", true);
+		add<BoxCollider2D>(_player, "size", new Vector2(2, 4), "offset", new Vector2(0, 1.5f), "isTrigger", true);
 		add<Rigidbody2D>(_player, "isKinematic", true);
 		add<Animator>(_player);
 		add<LineRenderer>(obj("Line", _player));

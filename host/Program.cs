@@ -23,6 +23,7 @@ public static class Program
 			if (words[0] == "quit") break;
 			if (!run(words)) Console.WriteLine("? " + line);
 		}
+		Engine.quit();
 		return 0;
 	}
 

@@ -76,7 +76,7 @@ namespace UnityEngine
 				any = false;
 				foreach (MonoBehaviour b in behaviours.ToArray())
 				{
-					if (b.started || !b.awoken || b.destroyed || !b.enabled || !b.gameObject.live) continue;
+					if (b.started || !b.awoken || b.destroyed || !b.enabled || !b.gameObject.live || doomed(b)) continue;
 					b.started = any = true;
 					send(b, "Start");
 				}
@@ -99,6 +99,26 @@ namespace UnityEngine
 				_pendingOperation.isDone = true;
 				foreach (Coroutine c in coroutines.Where(c => c.wait == _pendingOperation).ToArray()) advance(c);
 			}
+		}
+
+		/// <summary>The application quits: OnApplicationQuit, then every object goes (OnDisable, OnDestroy).</summary>
+		public static void quit()
+		{
+			foreach (MonoBehaviour b in behaviours.ToArray())
+				if (b.awoken && !b.destroyed) send(b, "OnApplicationQuit");
+			foreach (GameObject root in roots.ToArray()) destroyNow(root);
+		}
+
+		/// <summary>
+		/// Destroyed this frame (it goes at the end of the frame): in Unity it then gets no Start and
+		/// touches nothing in physics, which ran before.
+		/// </summary>
+		internal static bool doomed(Component c)
+		{
+			if (c.doomed) return true;
+			for (Transform t = c.transform; t != null; t = t.parent)
+				if (t.gameObject.doomed) return true;
+			return false;
 		}
 
 		internal static AsyncOperation requestScene(int index)

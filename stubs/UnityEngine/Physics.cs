@@ -130,14 +130,6 @@ namespace UnityEngine
 			return new RaycastHit2D { collider = colliders.FirstOrDefault(c => c.enabled && c.gameObject.live && c.contains(origin)) };
 		}
 
-		/// <summary>Destroyed this frame: gone before the next physics step in Unity, so it touches nothing now.</summary>
-		private static bool doomed(Transform t)
-		{
-			for (; t != null; t = t.parent)
-				if (t.gameObject.doomed) return true;
-			return false;
-		}
-
 		internal static void step()
 		{
 			float dt = Time.deltaTime;
@@ -149,7 +141,7 @@ namespace UnityEngine
 				body.transform.position += (Vector3) (body.velocity * dt);
 			}
 
-			Collider2D[] live = colliders.Where(c => c.enabled && c.gameObject.live && !c.doomed && !doomed(c.transform)).ToArray();
+			Collider2D[] live = colliders.Where(c => c.enabled && c.gameObject.live && !Engine.doomed(c)).ToArray();
 			Rigidbody2D[] owners = live.Select(c => c.attachedRigidbody).ToArray();
 			HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 			List<(Collider2D, Collider2D)> began = new List<(Collider2D, Collider2D)>();

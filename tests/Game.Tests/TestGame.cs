@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -21,12 +24,40 @@ public static class TestGame
 		Engine.exceptionHandler = e => ExceptionDispatchInfo.Capture(e).Throw();
 	}
 
-	/// <summary>The model of the game started as the host starts it, reset to a fresh game.</summary>
+	/// <summary>The model of the game started as the host starts it, back in the menu, reset to a fresh game.</summary>
 	public static GameModel start()
 	{
 		if (GameModel.Instance == null) Program.start();
+		GamePlay game = find<GamePlay>("GamePlay");
+		if (game != null)
+		{
+			game.LoadMenu();
+			Engine.frame();
+			Engine.frame();
+		}
 		GameModel.Instance.reset();
 		return GameModel.Instance;
+	}
+
+	/// <summary>A mission started as the chapter book starts it, after its first frame.</summary>
+	public static GamePlay mission(int chapter, int mission)
+	{
+		start();
+		DelegateManager.dispatchStartLevelEvent(chapter, mission);
+		Engine.frame();
+		Engine.frame();
+		return find<GamePlay>("GamePlay");
+	}
+
+	/// <summary>A private member of a game class (the scripts keep their rules in private methods).</summary>
+	public static object call(object target, string method, params object[] args)
+	{
+		return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+	}
+
+	public static object get(object target, string field)
+	{
+		return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
 	}
 
 	/// <summary>A component of the scene, active or not.</summary>
@@ -47,10 +78,21 @@ public class HostRun
 {
 	public readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-host-" + Guid.NewGuid().ToString("N"));
 	public string output, errors;
+	private Process _process;
+	private Task<string> _errors;
+	private readonly StringBuilder _output = new StringBuilder();
 
 	public string save { get { return File.ReadAllText(Path.Combine(dataDir, "saveDatas.xml")); } }
 
+	/// <summary>Runs the commands (separated by ';') to the end and checks that nothing went to stderr.</summary>
 	public HostRun run(string commands, string lang = "en_US.UTF-8")
+	{
+		start(lang);
+		send(commands);
+		return stop();
+	}
+
+	public HostRun start(string lang = "en_US.UTF-8")
 	{
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "host.dll"))
 		{
@@ -58,15 +100,51 @@ public class HostRun
 		};
 		info.Environment["GAME_DATA_DIR"] = dataDir;
 		info.Environment["LANG"] = lang;
-		using (Process p = Process.Start(info))
+		_output.Clear();
+		_process = Process.Start(info);
+		_errors = _process.StandardError.ReadToEndAsync();
+		return this;
+	}
+
+	public void send(string commands)
+	{
+		foreach (string command in commands.Split(';')) _process.StandardInput.WriteLine(command);
+		_process.StandardInput.Flush();
+	}
+
+	/// <summary>Shows the screen now and returns it.</summary>
+	public string show()
+	{
+		send("show");
+		StringBuilder screen = new StringBuilder();
+		for (string line = _process.StandardOutput.ReadLine(); line != null && line != "=="; line = _process.StandardOutput.ReadLine())
+			screen.AppendLine(line);
+		_output.Append(screen).AppendLine("==");
+		return screen.ToString();
+	}
+
+	/// <summary>Waits in steps until the screen holds the text, for at most the given seconds.</summary>
+	public string waitFor(string text, int seconds)
+	{
+		string screen = show();
+		for (int waited = 0; !screen.Contains(text) && waited < seconds; waited += 5)
 		{
-			p.StandardInput.Write(commands.Replace(";", "\n") + "\nquit\n");
-			p.StandardInput.Close();
-			var err = p.StandardError.ReadToEndAsync();
-			output = p.StandardOutput.ReadToEnd();
-			errors = err.Result;
-			p.WaitForExit();
+			send("wait 5");
+			screen = show();
 		}
+		Assert.Contains(text, screen);
+		return screen;
+	}
+
+	public HostRun stop()
+	{
+		send("quit");
+		_process.StandardInput.Close();
+		_output.Append(_process.StandardOutput.ReadToEnd());
+		_process.WaitForExit();
+		output = _output.ToString();
+		errors = _errors.Result;
+		_process.Dispose();
 		Assert.True(errors == "", errors);
 		return this;
 	}

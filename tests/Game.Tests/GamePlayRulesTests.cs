@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using static TestGame;
+
+/// <summary>The rules of a mission, on a mission started in this process.</summary>
+[Collection("game")]
+public class GamePlayRulesTests
+{
+	private static Player player(GamePlay game) { return (Player) get(game, "_playerComponent"); }
+
+	private static int score(GamePlay game) { return (int) get(game, "_score"); }
+
+	[Fact]
+	public void longerCombos_giveMoreEnergyAndExtraScore()
+	{
+		GamePlay game = mission(1, 7);
+		int[] counts = { 2, 3, 5, 8, 10, 12, 15 };
+		float[] energy = { 2, 3.9f, 7.5f, 14.4f, 20, 30, 45 };
+		int[] extra = { 0, 2, 4, 2, 14, 40, 100 };
+		for (int i = 0; i < counts.Length; i++)
+		{
+			player(game).energy = 0;
+			int before = score(game);
+			call(game, "updateScore", 1, counts[i], new int[25], 0, 0, false, 0, 0);
+			Assert.Equal(energy[i], player(game).energy, 3);
+			Assert.Equal(1 + extra[i], score(game) - before);
+		}
+		call(game, "updateScore", 0, 80, new int[25], 0, 0, false, 0, 0);
+		Assert.Equal(100, player(game).energy);
+	}
+
+	[Fact]
+	public void goals_countTheirOwnKindOfRemoval_onTheirOwnPanelLine()
+	{
+		GamePlay game = mission(1, 7);
+		List<BaseTask> tasks = new List<BaseTask> {
+			new CandyTask { type = 1, id = 0, maxCount = 5, color = 2, subColors = new[] { 3 } },
+			new CandyTask { type = 3, id = 1, maxCount = 2, color = -1, length = 4 },
+			new BombTask { type = 4, id = 2, maxCount = 6, bomb = 14, color = -1 } };
+		Assert.Equal(1, ((List<BaseTask>) get(game, "_tasks")).Count);
+		((List<BaseTask>) get(game, "_tasks")).Clear();
+		((List<BaseTask>) get(game, "_tasks")).AddRange(tasks);
+		TaskPanel panel = find<TaskPanel>("TaskPanel");
+		for (int i = 0; i < 3; i++) panel.setTaskMaxValue(i, tasks[i].maxCount);
+
+		int[] colors = new int[25];
+		colors[2] = 2;
+		colors[3] = 2;
+		colors[1] = 1;
+		call(game, "updateScore", 5, 5, colors, 0, 0, false, 0, 0);
+		Assert.Equal(new[] { 4, 1, 0 }, new[] { tasks[0].count, tasks[1].count, tasks[2].count });
+		call(game, "updateScore", 3, 3, colors, 3, 0, false, 0, 0);
+		Assert.True(tasks[0].completed);
+		Assert.Equal(new[] { 1, 3 }, new[] { tasks[1].count, tasks[2].count });
+
+		call(game, "enemyCurrentDied", "Enemy30");
+		Assert.Equal(new[] { "1/2", "3/6" }, new[] { find<UnityEngine.UI.Text>("TaskRemain_1").text, find<UnityEngine.UI.Text>("TaskRemain_2").text });
+		call(game, "checkTaskDefender", 16, 1, -1);
+		Assert.Equal(new[] { "1/2", "3/6" }, new[] { find<UnityEngine.UI.Text>("TaskRemain_1").text, find<UnityEngine.UI.Text>("TaskRemain_2").text });
+	}
+
+	[Fact]
+	public void overkill_returnsAsEnergy_andASurvivorTakesItAll()
+	{
+		GamePlay game = mission(1, 7);
+		Enemy enemy = find<EnemyGenerator>("GamePlay").create(15).GetComponent<Enemy>();
+		player(game).damage = 2;
+		enemy.life = 60;
+		call(game, "decreaseEnemyLife", enemy, 50f);
+		Assert.Equal(20, player(game).energy);
+		Assert.False(enemy.dieable);
+
+		Enemy boss = find<EnemyGenerator>("GamePlay").create(15).GetComponent<Enemy>();
+		boss.life = 1000;
+		call(game, "decreaseEnemyLife", boss, 50f);
+		Assert.Equal(0, player(game).energy);
+		Assert.Equal(900, boss.life);
+	}
+
+	[Fact]
+	public void winMoney_growsWithChapterAndScore_andAReplayPaysAThird()
+	{
+		GamePlay game = mission(1, 2);
+		Assert.Equal(new[] { 320, 360, 660, 50160, 820, 350 }, new[] {
+			(int) call(game, "getWinMoney", 1, 1, 0), (int) call(game, "getWinMoney", 3, 5, 0), (int) call(game, "getWinMoney", 8, 1, 0),
+			(int) call(game, "getWinMoney", 8, 16, 0), (int) call(game, "getWinMoney", 1, 1, 5001), (int) call(game, "getWinMoney", 1, 1, 301) });
+		GameModel model = GameModel.Instance;
+		model.chaptersProgresses[0] = 5;
+		call(game, "win");
+		Assert.Equal(5000 + 320 / 3, model.money);
+		Assert.Equal(5, model.chaptersProgresses[0]);
+		Assert.Equal(3, model.mission);
+	}
+
+	[Fact]
+	public void theLastMission_ofAChapterOpensTheNext_andOfTheGameStartsAgain()
+	{
+		GamePlay game = mission(1, 24);
+		call(game, "generateNextMission");
+		GameModel model = GameModel.Instance;
+		Assert.Equal(new[] { 2, 1, 1, 2 }, new[] { model.chapter, model.mission, model.chaptersProgresses[1], model.chapters });
+
+		game = mission(8, 16);
+		call(game, "generateNextMission");
+		Assert.Equal(new[] { 1, 1 }, new[] { model.chapter, model.mission });
+		Assert.Equal("You have finished the game!", find<UnityEngine.UI.Text>("ResultMessageText").text);
+	}
+
+	[Fact]
+	public void aShot_removesTheTouchingCandiesOfItsColour_andBombsMagnetsAndPalettesTheirOwn()
+	{
+		GamePlay game = mission(1, 7);
+		GameObject[] prefabs = find<EnemyGenerator>("GamePlay").blocks;
+		int[][] pattern = { new[] { 1, 1, 2 }, new[] { 2, 1, 2 }, new[] { 3, 3, 2 } };
+		List<int> removed = new List<int>();
+		BaseBlock.OnBLocksRemove listener = (s, count, colors, bombs, magnets, palette, f, g) => removed.Add(count);
+		BaseBlock.eventBlockRemoved += listener;
+		try
+		{
+			int[] shots = { 1, 14, 15, 16 }, targets = { 0, 0, 6, 2 }, expected = { 3, 4, 4, 2 };
+			for (int i = 0; i < shots.Length; i++)
+			{
+				BaseBlock block = ScriptableObject.CreateInstance<Block1>();
+				GameObject container = block.create(3, 3, Vector2.zero, prefabs, new[] { (int[]) pattern[0].Clone(), (int[]) pattern[1].Clone(), (int[]) pattern[2].Clone() });
+				block.startMotion();
+				GameObject bullet = new GameObject("Shot");
+				bullet.tag = "Bullet";
+				bullet.AddComponent<PlayerBullet>().color = shots[i];
+				GameObject target = container.transform.GetChild(targets[i]).gameObject;
+				removed.Clear();
+				block.dispatchCollision(bullet, target);
+				Assert.Equal(expected[i], removed[0]);
+				Object.Destroy(block);
+				Engine.frame();
+			}
+		}
+		finally { BaseBlock.eventBlockRemoved -= listener; }
+	}
+}
