@@ -103,7 +103,7 @@ public static class GamePlayScene
 		// What the items of the shop bring into the mission.
 		GameObject angel = obj("Angel");
 		add<Animator>(angel);
-		obj("BulletCreator", angel, 0.5f, -0.5f).SetActive(false);
+		obj("BulletCreator", angel, 0.5f, -0.5f);
 		prefab("prefabs/Angel", angel);
 		GameObject angelBullet = bullet("AngelBullet", "AngieBullet", 16, 0.3f);
 		add<CollisionTrigger>(angelBullet);
@@ -112,16 +112,25 @@ public static class GamePlayScene
 		add<Animator>(anita);
 		add<CollisionTrigger>(anita);
 		prefab("Prefabs/Anita", anita);
-		GameObject martin = body("Martin", "Martin", 0.5f, true);
-		add<Martin>(martin, "radius", body("Radius", "MartinRadius", 3f, true, martin));
+		// Martin hovers at y 3.3; his beam reaches the candies' lane below him (y -1.5..0.5), and the
+		// candies it pulls up to a point above him must pass through his body to be caught.
+		GameObject martin = body("Martin", "Martin", 1.5f, true);
+		GameObject beam = body("Radius", "MartinRadius", 3f, true, martin);
+		beam.transform.localPosition = new Vector3(0, -3);
+		add<Martin>(martin, "radius", beam);
 		prefab("Prefabs/Martin", martin);
 		prefab("prefabs/SnowMan", obj("SnowMan"));
-		prefab("prefabs/DynamiteRain", bullet("DynamiteRain", "Dynamites", 14, 0.3f));
+		// Dynamites and hail fall from above the screen: unlike the player's bullets, which get their
+		// gravity at launch, they keep the body's own gravity (DynamiteRain.cs, Hail.cs set none).
+		GameObject dynamite = bullet("DynamiteRain", "Dynamites", 14, 0.3f);
+		set(dynamite.GetComponent<Rigidbody2D>(), "gravityScale", 1f);
+		prefab("prefabs/DynamiteRain", dynamite);
 		string[] fruits = { "HailApple", "HailOrange", "HailBerry", "HailStrawberry", "HailPear", "HailOrange2", "HailPear2" };
 		int[] fruitColors = { 1, 4, 2, 5, 3, 4, 3 };
 		for (int i = 0; i < fruits.Length; i++)
 		{
 			GameObject fruit = bullet(fruits[i], "Hail", fruitColors[i], 0.3f);
+			set(fruit.GetComponent<Rigidbody2D>(), "gravityScale", 1f);
 			add<CollisionTrigger>(fruit);
 			prefab("prefabs/" + fruits[i], fruit);
 		}

@@ -2,12 +2,17 @@ using UnityEngine;
 
 public class Enemy : MonoBehaviour
 {
-	// Идентификаторы врагов: индексы в EnemyGenerator.enemies.
-	public const int ASSIS_2 = 0, FISA_2 = 1, PATTA = 2, GARSA_2 = 3, TXAMON_2 = 4, TUTIL_2 = 5, NEDIA = 6, ZIRAB_2 = 7;
-	public const int PAWTA = 8, KARAMILLA_1 = 9, KARAMILLA_2 = 10, KAWTIL = 11, KAUTIL = 12, TIWTIL = 13, TXAWTIL = 14;
-	public const int ADELEN = 15, ASSIS = 16, KANUDA = 17, GARSA = 18, FISA = 19, NADIA = 20, TUTIL = 21, ZIRAB = 22;
-	public const int OZORA = 23, FORCUS = 24, URZ = 25, NONNA = 26, TXAMON = 27, VOLG = 29, EMIL = 30, NONNA_2 = 31;
-	public const int TIWTIL_SMART = 32, TXAWTIL_SMART = 33, TOP = 34, QUEN = 35, TOP_2 = 36, BOAK = 38, BOAK_BG = 39;
+	// Идентификаторы врагов: индексы в EnemyGenerator.enemies, как в EnemyCreator.
+	public const int ASSIS_2 = EnemyCreator.CHUPS_GIANT, FISA_2 = EnemyCreator.CAKE_GIANT, PATTA = EnemyCreator.CORN_GIANT, GARSA_2 = EnemyCreator.DESTROYER;
+	public const int TXAMON_2 = EnemyCreator.ILLUSIONIST, TUTIL_2 = EnemyCreator.OMOMNOM, NEDIA = EnemyCreator.ICE_GIANT, ZIRAB_2 = EnemyCreator.CHOCOLATE_GIANT;
+	public const int PAWTA = EnemyCreator.TETRO_GIANT, KARAMILLA_1 = EnemyCreator.SWEET_TOOTH, KARAMILLA_2 = EnemyCreator.KARAMILLA, KAWTIL = EnemyCreator.FLYER;
+	public const int KAUTIL = EnemyCreator.SKELETON, TIWTIL = EnemyCreator.ZOMBIE, TXAWTIL = EnemyCreator.MOUSE, ADELEN = EnemyCreator.IRIS_1;
+	public const int ASSIS = EnemyCreator.IRIS_2, KANUDA = EnemyCreator.IRIS_3, GARSA = EnemyCreator.MARSHMELLA, FISA = EnemyCreator.SNAKE;
+	public const int NADIA = EnemyCreator.BAGEL, TUTIL = EnemyCreator.MAKARON, ZIRAB = EnemyCreator.STRAWBERRY, OZORA = EnemyCreator.CAKE;
+	public const int FORCUS = EnemyCreator.CHUPS, URZ = EnemyCreator.ZEFIR, NONNA = EnemyCreator.SNAIL, TXAMON = EnemyCreator.ICE_CREAM;
+	public const int VOLG = EnemyCreator.GRAMOPHONE, EMIL = EnemyCreator.BISCUIT, NONNA_2 = EnemyCreator.POPKORN, TIWTIL_SMART = EnemyCreator.CORN_MINI_1;
+	public const int TXAWTIL_SMART = EnemyCreator.CORN_MINI_2, TOP = EnemyCreator.TOWER, QUEN = EnemyCreator.DOOR, TOP_2 = EnemyCreator.CANDY_GUN;
+	public const int BOAK = EnemyCreator.CONVEYOR, BOAK_BG = EnemyCreator.CONVEYOR_2;
 
 	public delegate void DiedDelegate();
 	

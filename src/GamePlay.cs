@@ -498,6 +498,7 @@ public class GamePlay : MainClass {
 			}
 			_equipmentsPanel.updateElement(i1);
 		}
+		_playerComponent.damage = _playerDamage;
 
 		_timer = gameObject.AddComponent<Timer>();
 		_timer.time = 4;
@@ -920,7 +921,7 @@ public class GamePlay : MainClass {
 	
 	/// <summary>
 	/// In chapter 1 with Karamilla present, dropping below half life counts as a win ("run away")
-	/// rather than a loss.
+	/// rather than a loss. The life item's availability is refreshed on every change.
 	/// </summary>
 	private void updateLife (float value = 0) {
 		float pro = GMath.getProcent (_playerComponent.life, _playerComponent.lifeDefault);
@@ -937,6 +938,7 @@ public class GamePlay : MainClass {
 			_controlPanel.updateLife (0);
 			lose();
 		}
+		checkEquipment(3, 0);
 	}
 	
 	/// <summary>

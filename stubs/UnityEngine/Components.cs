@@ -16,7 +16,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public int sortingOrder;
 		public string sortingLayerName = "Default";
 	}

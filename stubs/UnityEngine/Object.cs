@@ -23,10 +23,8 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static void Destroy(Object obj, float t = 0f) { Engine.destroy(obj, t); }
 
@@ -37,17 +35,12 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T) Engine.instantiate(original, null, null); }
-		public static Object Instantiate(Object original) { return Engine.instantiate(original, null, null); }
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return (T) Engine.instantiate(original, position, rotation);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Engine.instantiate(original, position, rotation);
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -174,8 +167,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }

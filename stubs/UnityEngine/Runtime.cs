@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
+		internal static float time;
 		public static float fixedDeltaTime = 0.02f;
 	}
 
@@ -48,7 +48,7 @@ namespace UnityEngine
 
 	public enum SystemLanguage { English = 10, Russian = 30, Unknown = 42 }
 
-	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, LinuxPlayer = 13 }
 
 	public static class Application
 	{

@@ -1,11 +1,10 @@
 // Stand-in for Unity's UnityEngine, not Unity: Transform and RectTransform. World position is the
 // parent's position plus the local position scaled by the parent's scale; rotations are Euler angles.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		private Transform _parent;
@@ -15,9 +14,6 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 
 		public Transform parent { get { return _parent; } set { SetParent(value); } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		internal Vector3 lossyScale
 		{

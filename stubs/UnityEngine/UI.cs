@@ -37,17 +37,12 @@ namespace UnityEngine.UI
 {
 	using UnityEngine.Events;
 
-	public class Graphic : MonoBehaviour
-	{
-		public Color color = Color.white;
-	}
-
-	public class Text : Graphic
+	public class Text : MonoBehaviour
 	{
 		public string text = "";
 	}
 
-	public class Image : Graphic
+	public class Image : MonoBehaviour
 	{
 		public Sprite sprite;
 		public float fillAmount = 1f;

@@ -127,7 +127,7 @@ public class GamePlayRulesTests
 				GameObject bullet = new GameObject("Shot");
 				bullet.tag = "Bullet";
 				bullet.AddComponent<PlayerBullet>().color = shots[i];
-				GameObject target = container.transform.GetChild(targets[i]).gameObject;
+				GameObject target = container.GetComponentsInChildren<Candy>()[targets[i]].gameObject;
 				removed.Clear();
 				block.dispatchCollision(bullet, target);
 				Assert.Equal(expected[i], removed[0]);
