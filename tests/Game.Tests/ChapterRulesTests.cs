@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -26,5 +29,20 @@ public class ChapterRulesTests
 				Assert.NotEmpty(goals);
 				Assert.DoesNotContain(null, goals);
 			}
+	}
+
+	[Theory]
+	[InlineData("en")]
+	[InlineData("ru")]
+	public void everyMission_hasOneDescriptionPerGoal(string lang)
+	{
+		XDocument dictionary = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "dictionaries", lang, "tasks.xml"));
+		for (int chapter = 1; chapter <= 8; chapter++)
+		{
+			XElement book = dictionary.Descendants("chapter").Single(c => (int) c.Attribute("value") == chapter);
+			for (int mission = 1; mission <= maxMissions[chapter - 1]; mission++)
+				Assert.True(tasks(chapter, mission).Count == book.Elements("task").Single(t => (int) t.Attribute("level") == mission).Elements("description").Count(),
+					lang + " " + chapter + "-" + mission);
+		}
 	}
 }
