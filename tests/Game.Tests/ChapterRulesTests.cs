@@ -12,7 +12,7 @@ public class ChapterRulesTests
 		typeof(Chapter5), typeof(Chapter6), typeof(Chapter7), typeof(Chapter8) };
 	public static readonly int[] maxMissions = { 24, 24, 18, 22, 15, 17, 24, 16 };
 
-	public static List<BaseTask> tasks(int chapter, int mission)
+	internal static List<BaseTask> tasks(int chapter, int mission)
 	{
 		Chapter c = (Chapter) new GameObject().AddComponent(chapters[chapter - 1]);
 		c.init(mission);

@@ -11,7 +11,7 @@ public class GamePlayJobTests
 	private const string pickMission = "click StartButton;click PlayChapterButton;wait 0.1;click MissionButton(Clone)#{0};wait 0.2";
 
 	/// <summary>A game whose save opens chapter 1 up to the given mission, with the given keys.</summary>
-	public static HostRun prepared(int progress, int keys = 2)
+	internal static HostRun prepared(int progress, int keys = 2)
 	{
 		HostRun host = new HostRun().run("show");
 		string save = Regex.Replace(host.save, "<ChapterProgresses>1</ChapterProgresses>", "<ChapterProgresses>" + progress + "</ChapterProgresses>");
@@ -30,7 +30,7 @@ public class GamePlayJobTests
 	/// One move of a player: dismiss a hint, use the attack once it is offered, or shoot the loaded
 	/// sweet at a candy of its colour (a drag of 50 pixels per unit of launch speed, one second of flight).
 	/// </summary>
-	public static void play(HostRun host, string screen)
+	internal static void play(HostRun host, string screen)
 	{
 		var loaded = objects(screen, "Bullet").Where(b => Math.Abs(b.x + 6.89f) < 0.01f && Math.Abs(b.y + 2f) < 0.01f).ToArray();
 		var candies = objects(screen, "Candy");
@@ -50,7 +50,7 @@ public class GamePlayJobTests
 	}
 
 	/// <summary>Plays the mission on screen until the win panel shows.</summary>
-	public static string win(HostRun host)
+	internal static string win(HostRun host)
 	{
 		string screen = host.show();
 		for (int move = 0; move < 200 && !screen.Contains("[WinNextButton]"); move++)

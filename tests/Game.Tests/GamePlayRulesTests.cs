@@ -38,7 +38,7 @@ public class GamePlayRulesTests
 			new CandyTask { type = 1, id = 0, maxCount = 5, color = 2, subColors = new[] { 3 } },
 			new CandyTask { type = 3, id = 1, maxCount = 2, color = -1, length = 4 },
 			new BombTask { type = 4, id = 2, maxCount = 6, bomb = 14, color = -1 } };
-		Assert.Equal(1, ((List<BaseTask>) get(game, "_tasks")).Count);
+		Assert.Single((List<BaseTask>) get(game, "_tasks"));
 		((List<BaseTask>) get(game, "_tasks")).Clear();
 		((List<BaseTask>) get(game, "_tasks")).AddRange(tasks);
 		TaskPanel panel = find<TaskPanel>("TaskPanel");
