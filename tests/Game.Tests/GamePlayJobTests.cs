@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -9,15 +8,6 @@ using Xunit;
 public class GamePlayJobTests
 {
 	private const string pickMission = "click StartButton;click PlayChapterButton;wait 0.1;click MissionButton(Clone)#{0};wait 0.2";
-
-	/// <summary>A game whose save opens chapter 1 up to the given mission, with the given keys.</summary>
-	internal static HostRun prepared(int progress, int keys = 2)
-	{
-		HostRun host = new HostRun().run("show");
-		string save = Regex.Replace(host.save, "<ChapterProgresses>1</ChapterProgresses>", "<ChapterProgresses>" + progress + "</ChapterProgresses>");
-		File.WriteAllText(Path.Combine(host.dataDir, "saveDatas.xml"), save.Replace("<keys>2</keys>", "<keys>" + keys + "</keys>"));
-		return host;
-	}
 
 	private static (string name, float x, float y)[] objects(string screen, string tag)
 	{
@@ -103,7 +93,7 @@ public class GamePlayJobTests
 	[Fact]
 	public void earlyMission_isLostAtOnce_andRestarts()
 	{
-		HostRun host = prepared(6).start();
+		HostRun host = new HostRun().prepared(1, 6, 2).start();
 		host.send(string.Format(pickMission, 2));
 		string screen = host.waitFor("[LoseRestartButton]", 300);
 		Assert.DoesNotContain("[ContinueOkButton]", screen);
@@ -115,7 +105,7 @@ public class GamePlayJobTests
 	[Fact]
 	public void laterMission_offersContinue_forAKey_thenAnAd_thenTheStore()
 	{
-		HostRun host = prepared(6, 1).start();
+		HostRun host = new HostRun().prepared(1, 6, 1).start();
 		host.send(string.Format(pickMission, 6));
 		Assert.Contains("KeysBalance: 1", host.waitFor("[ContinueOkButton]", 300));
 		host.send("click ContinueOkButton");
@@ -165,7 +155,7 @@ public class GamePlayJobTests
 	[Fact]
 	public void timedMission_isWonWhenItsTimerEnds()
 	{
-		HostRun host = prepared(19, 50).start();
+		HostRun host = new HostRun().prepared(1, 19, 50).start();
 		host.send(string.Format(pickMission, 19) + ";wait 5");
 		Assert.Contains("TimerText: 5:54", host.show());
 		string screen = host.show();

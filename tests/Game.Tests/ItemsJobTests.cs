@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -13,23 +12,14 @@ public class ItemsJobTests
 	/// <summary>A game saved at the mission with the given item counts (id, count, ...), started with Continue.</summary>
 	private static HostRun prepared(int chapter, int mission, params int[] items)
 	{
-		HostRun host = new HostRun().run("show");
-		XDocument save = XDocument.Parse(host.save);
-		XElement root = save.Root;
-		root.Element("chapter").Value = root.Element("chapters").Value = chapter.ToString();
-		root.Element("mission").Value = mission.ToString();
-		root.Element("chaptersProgresses").Elements().ElementAt(chapter - 1).Value = mission.ToString();
-		for (int i = 0; i < items.Length; i += 2) item(root, items[i]).Element("count").Value = items[i + 1].ToString();
-		save.Save(Path.Combine(host.dataDir, "saveDatas.xml"));
-		host.start().send("click ContinueButton;wait 0.2");
+		HostRun host = new HostRun().prepared(chapter, mission, 2, items).start();
+		host.send("click ContinueButton;wait 0.2");
 		return host;
 	}
 
-	private static XElement item(XElement save, int id) { return save.Element("Equipments").Elements().Single(e => (int) e.Element("id") == id); }
-
 	private static int[] saved(HostRun host, params int[] ids)
 	{
-		return ids.Select(id => (int) item(XDocument.Parse(host.save).Root, id).Element("count")).ToArray();
+		return ids.Select(id => (int) HostRun.item(XDocument.Parse(host.save).Root, id).Element("count")).ToArray();
 	}
 
 	private static float[] heights(string screen, string tag)

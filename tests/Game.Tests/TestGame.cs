@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text;
@@ -83,6 +85,23 @@ public class HostRun
 	private readonly StringBuilder _output = new StringBuilder();
 
 	public string save { get { return File.ReadAllText(Path.Combine(dataDir, "saveDatas.xml")); } }
+
+	/// <summary>A saved game at the given mission (its chapter open up to it), with the keys and item counts (id, count, ...).</summary>
+	public HostRun prepared(int chapter, int mission, int keys, params int[] items)
+	{
+		run("show");
+		XDocument save = XDocument.Parse(this.save);
+		XElement root = save.Root;
+		root.Element("chapter").Value = root.Element("chapters").Value = chapter.ToString();
+		root.Element("mission").Value = mission.ToString();
+		root.Element("keys").Value = keys.ToString();
+		root.Element("chaptersProgresses").Elements().ElementAt(chapter - 1).Value = mission.ToString();
+		for (int i = 0; i < items.Length; i += 2) item(root, items[i]).Element("count").Value = items[i + 1].ToString();
+		save.Save(Path.Combine(dataDir, "saveDatas.xml"));
+		return this;
+	}
+
+	public static XElement item(XElement save, int id) { return save.Element("Equipments").Elements().Single(e => (int) e.Element("id") == id); }
 
 	/// <summary>Runs the commands (separated by ';') to the end and checks that nothing went to stderr.</summary>
 	public HostRun run(string commands, string lang = "en_US.UTF-8")
