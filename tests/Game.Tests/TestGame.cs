@@ -118,7 +118,7 @@ public class HostRun
 			RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
 		};
 		info.Environment["GAME_DATA_DIR"] = dataDir;
-		info.Environment["LANG"] = lang;
+		info.Environment["LANG"] = info.Environment["LC_ALL"] = lang;
 		_output.Clear();
 		_process = Process.Start(info);
 		_errors = _process.StandardError.ReadToEndAsync();
