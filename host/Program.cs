@@ -47,7 +47,8 @@ public static class Program
 			{
 				Button button = find<Button>(w[1]);
 				if (button == null) return false;
-				button.onClick.Invoke();
+				try { button.onClick.Invoke(); }
+				catch (Exception e) { Debug.LogException(e); }
 				Engine.frame();
 				return true;
 			}
@@ -55,7 +56,8 @@ public static class Program
 			{
 				Scrollbar bar = find<Scrollbar>(w[1]);
 				if (bar == null) return false;
-				bar.value = number(w[2]);
+				try { bar.value = number(w[2]); }
+				catch (Exception e) { Debug.LogException(e); }
 				Engine.frame();
 				return true;
 			}

@@ -32,7 +32,8 @@ public class ScreenTextsPool : MonoBehaviour {
 
     public PoolableText get() {
         // The last released index is tried first; a full scan runs only when it is taken, and -1
-        // means none is free.
+        // means none is free. A cleared pool has no texts to give.
+        if (_texts == null) return null;
         if (releasedText == -1 || _texts[releasedText].getOnUse()) {
             releasedText = -1;
             for (int i = 0; i < _maxCount; i++) {

@@ -137,4 +137,20 @@ public class GamePlayRulesTests
 		}
 		finally { BaseBlock.eventBlockRemoved -= listener; }
 	}
+
+	[Fact]
+	public void candiesHitJustBeforeAnExit_fallWithoutTheirScorePopups()
+	{
+		GamePlay game = mission(1, 7);
+		BaseBlock block = ScriptableObject.CreateInstance<Block1>();
+		GameObject container = block.create(3, 3, Vector2.zero, find<EnemyGenerator>("GamePlay").blocks, new[] { new[] { 1, 1, 2 }, new[] { 2, 1, 2 }, new[] { 3, 3, 2 } });
+		block.startMotion();
+		GameObject bullet = new GameObject("Shot");
+		bullet.tag = "Bullet";
+		bullet.AddComponent<PlayerBullet>().color = 1;
+		block.dispatchCollision(bullet, container.GetComponentInChildren<Candy>().gameObject);
+		game.ExitGame();
+		for (int i = 0; i < 30; i++) Engine.frame();
+		Assert.Equal(6, container.GetComponentsInChildren<Candy>().Length);
+	}
 }

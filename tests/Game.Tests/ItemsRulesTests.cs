@@ -88,6 +88,17 @@ public class ItemsRulesTests
 		game.setElement(13);
 		Assert.Equal(25f, (float) get(((GameObject) get(game, "_gameContainer")).GetComponent<Ice>(), "_time"));
 
+		foreach (int id in new[] { 10, 15, 16 })
+		{
+			((int[]) get(game, "_bonusEquipments"))[id] = 0;
+			owned(game)[id] = 2;
+			game.setElement(id);
+		}
+		GameObject container = (GameObject) get(game, "_gameContainer");
+		Assert.Equal(6, ((Martin) get(game, "_martin")).maxCount);
+		Assert.Equal(new[] { 10, 12 }, new[] { (int) get(container.GetComponent<DynamiteRain>(), "_count") + 1,
+			((GameObject[]) get(container.GetComponent<Hail>(), "_hails")).Length });
+
 		((List<GameObject>) get(game, "_stageEnemies")).Add(find<EnemyGenerator>("GamePlay").create(15));
 		GameObject hero = (GameObject) get(game, "_player");
 		owned(game)[9] = 4;

@@ -39,10 +39,10 @@ public class MenuJobTests
 	}
 
 	[Theory]
-	[InlineData("en_US.UTF-8", "Start", "Price", "Candy Meadow", "Chapter: 1 Mission: 1", "Collect 4 candies", "Defeat an enemy")]
-	[InlineData("ru_RU.UTF-8", "Играть", "Цена", "Луг конфет", "Глава: 1 Миссия: 1", "Соберите 4 конфеты", "Победите врага")]
+	[InlineData("en_US.UTF-8", "Start", "Price", "Candy Meadow", "Helena meets the first sweet monsters.", "Chapter: 1 Mission: 1", "Collect 4 candies", "Defeat an enemy")]
+	[InlineData("ru_RU.UTF-8", "Играть", "Цена", "Луг конфет", "Хелена встречает первых сладких монстров.", "Глава: 1 Миссия: 1", "Соберите 4 конфеты", "Победите врага")]
 	public void start_loadsTheSystemLanguage_andAPickedMissionStarts(string lang, string start, string priceCaption, string chapter,
-		string info, string goal1, string goal2)
+		string description, string info, string goal1, string goal2)
 	{
 		HostRun host = new HostRun().run("show;click ShopButton;show;click ShopBackButton;click StartButton;show;"
 			+ "click PlayChapterButton;click MissionButton(Clone);wait 0.2;show", lang);
@@ -50,6 +50,7 @@ public class MenuJobTests
 		Assert.Contains("price_caption_key: " + priceCaption, host.screen(1));
 		Assert.Contains("BuyButton_0/price_text: " + price(0), host.screen(1));
 		Assert.Contains("ChapterName: " + chapter, host.screen(2));
+		Assert.Contains("ChapterDescription: " + description, host.screen(2));
 		Assert.Contains("StartTaskInfo: " + info, host.screen(3));
 		Assert.Contains("StartTaskText_1: " + goal1, host.screen(3));
 		Assert.Contains("StartTaskText_2: " + goal2, host.screen(3));
