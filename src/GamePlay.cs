@@ -1189,6 +1189,7 @@ public class GamePlay : MainClass {
 		foreach (GameObject obj in _stageEnemies) {
 			Destroy(obj);
 		}
+		_stageEnemies.Clear();
 
 		if (checkTask ()) {
 			goToNextEnemy();

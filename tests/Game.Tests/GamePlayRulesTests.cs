@@ -139,7 +139,7 @@ public class GamePlayRulesTests
 	}
 
 	[Fact]
-	public void candiesHitJustBeforeAnExit_fallWithoutTheirScorePopups()
+	public void candiesHitJustBeforeAnExit_goWithTheSceneWithoutTheirScorePopups()
 	{
 		GamePlay game = mission(1, 7);
 		BaseBlock block = ScriptableObject.CreateInstance<Block1>();
@@ -149,8 +149,20 @@ public class GamePlayRulesTests
 		bullet.tag = "Bullet";
 		bullet.AddComponent<PlayerBullet>().color = 1;
 		block.dispatchCollision(bullet, container.GetComponentInChildren<Candy>().gameObject);
-		game.ExitGame();
+		game.LoadMenu();
 		for (int i = 0; i < 30; i++) Engine.frame();
-		Assert.Equal(6, container.GetComponentsInChildren<Candy>().Length);
+		Assert.True(container == null);
+	}
+
+	[Fact]
+	public void aKeyStillContinues_afterTheStageWasClearedOfItsEnemies()
+	{
+		GamePlay game = mission(1, 7);
+		((List<GameObject>) get(game, "_stageEnemies")).Add(find<EnemyGenerator>("GamePlay").create(15));
+		call(game, "enemyDiedComplete");
+		Engine.frame();
+		player(game).life = 1;
+		call(game, "continueAfterLose");
+		Assert.Equal((float) player(game).lifeDefault, player(game).life);
 	}
 }
