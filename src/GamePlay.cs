@@ -1559,6 +1559,7 @@ public class GamePlay : MainClass {
 
 	private void loose () {
 		_soundManager.stop ();
+		Time.timeScale = 0;
 		_missionCompleted.showLosePanel(_chapter, _mission, _score);
 		_continueAfterLose.hide();
 		_controlPanel.hideControlPanel();

@@ -58,6 +58,11 @@ public class GamePlayRulesTests
 		Assert.Equal(new[] { "1/2", "3/6" }, new[] { find<UnityEngine.UI.Text>("TaskRemain_1").text, find<UnityEngine.UI.Text>("TaskRemain_2").text });
 		call(game, "checkTaskDefender", 16, 1, -1);
 		Assert.Equal(new[] { "1/2", "3/6" }, new[] { find<UnityEngine.UI.Text>("TaskRemain_1").text, find<UnityEngine.UI.Text>("TaskRemain_2").text });
+
+		ScoreTask scoreTask = new ScoreTask { type = 2, id = 0, maxCount = 1000 };
+		((List<BaseTask>) get(game, "_tasks")).Add(scoreTask);
+		call(game, "updateScore", 7, 1, colors, 0, 0, false, 0, 0);
+		Assert.Equal(score(game), scoreTask.count);
 	}
 
 	[Fact]
@@ -164,5 +169,15 @@ public class GamePlayRulesTests
 		player(game).life = 1;
 		call(game, "continueAfterLose");
 		Assert.Equal((float) player(game).lifeDefault, player(game).life);
+	}
+
+	[Fact]
+	public void aTimedLoss_stopsTheMissionBehindTheLosePanel()
+	{
+		GamePlay game = mission(1, 15);
+		((LevelTimer) get(game, "_levelTimer")).time = 0.01f;
+		Engine.frame();
+		Assert.True(find<UnityEngine.UI.Button>("LoseRestartButton").gameObject.activeInHierarchy);
+		Assert.Equal(0f, Time.timeScale);
 	}
 }
