@@ -182,7 +182,7 @@ public static class GamePlayScene
 			case 10:
 				obj("EnemyFlyerCreator", go, -2, 2);
 				obj("EnemyBeeCreator", go, -2, 3);
-				obj("EnemySkeletonCreator", go, -1, -1);
+				obj("EnemySkeletonCreator", go, -1, 0);
 				add<StaticAttack>(go);
 				break;
 			default: add<StaticAttack>(go); break;
@@ -233,7 +233,10 @@ public static class GamePlayScene
 		text(score, "Score", "0");
 		add<ScoreCollect>(score);
 
-		GameObject equipments = obj("EquipmentsPanel", root);
+		GameObject control = obj("ControlPanel", root);
+		GameObject controls = obj("Controls", control), menu = obj("GameMenu", control);
+		// The item buttons belong to the controls that the win and lose panels hide.
+		GameObject equipments = obj("EquipmentsPanel", controls);
 		Button counted(string name, int id)
 		{
 			Button b = button(equipments, name, () => game().setPlayerBullet(id));
@@ -273,9 +276,10 @@ public static class GamePlayScene
 		add<RandomBonusGenerator>(obj("RandomBonus", root));
 		add<RandomBulletCreator>(obj("RandomBullet", root), "_coinPrefab", _coin);
 
-		GameObject timer = obj("LevelTimer", root);
-		GameObject timerPanel = obj("TimerPanel", timer);
-		add<LevelTimer>(timer, "timerPanel", timerPanel, "timerText", text(timerPanel, "TimerText"));
+		// The timer runs on its own panel, so hiding the panel for a mission without a time limit
+		// also stops a clock left running by the mission before.
+		GameObject timerPanel = obj("TimerPanel", root);
+		add<LevelTimer>(timerPanel, "timerPanel", timerPanel, "timerText", text(timerPanel, "TimerText"));
 
 		GameObject start = obj("TaskPanelStart", root);
 		GameObject startPanel = obj("StartTasksPanel", start);
@@ -314,8 +318,6 @@ public static class GamePlayScene
 			"showAdButton", button(buyAd, "ContinueAdButton"), "showIapButton", button(buyAd, "ContinueIapButton"),
 			"showCancelButton", button(buyAd, "ContinueAdCancelButton"), "balanceText", text(cont, "KeysBalance"), "panelBuyAd", buyAd);
 
-		GameObject control = obj("ControlPanel", root);
-		GameObject controls = obj("Controls", control), menu = obj("GameMenu", control);
 		add<AudioSource>(menu);
 		button(controls, "PauseButton", () => game().PauseGame());
 		text(button(menu, "ResumeButton", () => game().ResumeGame()).gameObject, "game_menu_resume_caption_key");

@@ -1107,9 +1107,11 @@ public class GamePlay : MainClass {
 
 	/// <summary>
 	/// Returns true only on the hit that kills. Clearing dieable stops a second collision in the
-	/// same frame from scoring, advancing goals or exploding twice.
+	/// same frame from scoring, advancing goals or exploding twice. A target already gone, such as
+	/// Anita's enemy killed before she reaches it, is not hit.
 	/// </summary>
 	private bool dieEnemy (GameObject target, int decrease = 0, int score = 0) {
+		if (target == null) return false;
 		Enemy enemy = target.GetComponent<Enemy>();
 		enemy.life -= decrease;
 		if (enemy.life <= 0 && enemy.dieable) {
@@ -1484,6 +1486,8 @@ public class GamePlay : MainClass {
 	/// reward, with integer division, and coins collected in the mission are added in full.
 	/// </summary>
 	private void win () {
+		// A mission already stopped is not won again by hits later in the same frame.
+		if (Time.timeScale == 0) return;
 		_soundManager.stop ();
 		
 		Time.timeScale = 0;
@@ -1530,7 +1534,7 @@ public class GamePlay : MainClass {
 			chapter ++;
 			mission = 1;
 			
-			model.chaptersProgresses[chapter - 1] = mission;
+			model.chaptersProgresses[chapter - 1] = model.chaptersProgresses[chapter - 1] < mission ? mission : model.chaptersProgresses[chapter - 1];
 		} else {
 			// After the last chapter, play wraps to chapter 1 mission 1.
 			chapter = mission = 1;
@@ -1546,6 +1550,7 @@ public class GamePlay : MainClass {
 	/// Chapter 1 missions 1 to 4 end at once; later missions offer a continue.
 	/// </summary>
 	private void lose () {
+		if (Time.timeScale == 0) return;
 		_soundManager.pause ();
 
 		Time.timeScale = 0;

@@ -307,8 +307,9 @@ public class PlayerAttack : MonoBehaviour {
 	public void updateColor ()
 	{
 
-		// Bombs and palette, indexes 5 and up, are left alone because they match any colour.
-		if (_currentBullet < 5) {
+		// Bombs and palette, indexes 5 and up, are left alone because they match any colour; -1,
+		// the launch before endPli, is no colour.
+		if (_currentBullet != -1 && _currentBullet < 5) {
 			if (colors != null) {
 				// When the current colour is gone from screen the queue advances and a fresh next
 				// piece is drawn.

@@ -97,8 +97,11 @@ public class GamePlayJobTests
 		host.send(string.Format(pickMission, 2));
 		string screen = host.waitFor("[LoseRestartButton]", 300);
 		Assert.DoesNotContain("[ContinueOkButton]", screen);
+		Assert.DoesNotContain("[BombButton]", screen);
 		host.send("click LoseRestartButton;wait 0.2");
-		Assert.Contains("StartTaskInfo: Chapter: 1 Mission: 2", host.show());
+		screen = host.show();
+		Assert.Contains("StartTaskInfo: Chapter: 1 Mission: 2", screen);
+		Assert.Contains("[BombButton]", screen);
 		host.stop();
 	}
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static TestGame;
@@ -84,7 +85,7 @@ public class GamePlayRulesTests
 	}
 
 	[Fact]
-	public void winMoney_growsWithChapterAndScore_andAReplayPaysAThird()
+	public void winMoney_growsWithChapterAndScore_andAReplayPaysAThird_andRunningAwayFromKaramillaEndsTheMissionOnce()
 	{
 		GamePlay game = mission(1, 2);
 		Assert.Equal(new[] { 320, 360, 660, 50160, 820, 350 }, new[] {
@@ -96,6 +97,17 @@ public class GamePlayRulesTests
 		Assert.Equal(5000 + 320 / 3, model.money);
 		Assert.Equal(5, model.chaptersProgresses[0]);
 		Assert.Equal(3, model.mission);
+
+		game = mission(1, 24);
+		game.GetType().GetField("_isKaramilla", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, true);
+		player(game).life = player(game).lifeDefault / 3;
+		call(game, "updateLife", 0f);
+		int money = model.money;
+		player(game).life = 0;
+		call(game, "updateLife", 0f);
+		Assert.True(money > 5000);
+		Assert.Equal(money, model.money);
+		Assert.False(find<UnityEngine.UI.Button>("ContinueOkButton").gameObject.activeInHierarchy);
 	}
 
 	[Fact]
@@ -105,6 +117,9 @@ public class GamePlayRulesTests
 		call(game, "generateNextMission");
 		GameModel model = GameModel.Instance;
 		Assert.Equal(new[] { 2, 1, 1, 2 }, new[] { model.chapter, model.mission, model.chaptersProgresses[1], model.chapters });
+		model.chaptersProgresses[1] = 10;
+		call(game, "generateNextMission");
+		Assert.Equal(10, model.chaptersProgresses[1]);
 
 		game = mission(8, 16);
 		call(game, "generateNextMission");
@@ -172,12 +187,23 @@ public class GamePlayRulesTests
 	}
 
 	[Fact]
-	public void aTimedLoss_stopsTheMissionBehindTheLosePanel()
+	public void aTimedLoss_stopsTheMissionBehindTheLosePanel_andAWinBeforeTheTimeLeavesNoClockToTheNext()
 	{
 		GamePlay game = mission(1, 15);
 		((LevelTimer) get(game, "_levelTimer")).time = 0.01f;
 		Engine.frame();
 		Assert.True(find<UnityEngine.UI.Button>("LoseRestartButton").gameObject.activeInHierarchy);
 		Assert.Equal(0f, Time.timeScale);
+
+		game = mission(1, 15);
+		Engine.frame();
+		call(game, "win");
+		game.NextLevel();
+		Engine.frame();
+		((LevelTimer) get(game, "_levelTimer")).time = 0.01f;
+		Engine.frame();
+		Assert.Equal(16, (int) get(game, "_mission"));
+		Assert.False(find<UnityEngine.UI.Button>("LoseRestartButton").gameObject.activeInHierarchy);
+		Assert.Equal(1f, Time.timeScale);
 	}
 }

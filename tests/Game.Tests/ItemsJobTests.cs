@@ -32,13 +32,16 @@ public class ItemsJobTests
 	public void bulletButtons_loadTheirBullet_spendMissionStockFirst_andBombsAdvanceTheBombGoal()
 	{
 		HostRun host = prepared(1, 4);
-		host.send("wait 4.5;tap 960 540;click MagnetButton;click PalitraButton;click BombButton");
+		host.send("wait 4.5;tap 960 540;wait 6;click MagnetButton;click PalitraButton;click BombButton");
 		string screen = host.show();
 		Assert.Contains("BombCount: 9", screen);
 		Assert.Contains("MagnetCount: 2", screen);
 		Assert.Contains("PalitraCount: 2", screen);
 		Assert.Contains("Bullet Bullet_14(Clone) @ -6.89,-2.00", screen);
 		Assert.Contains("Bullet Bullet_16(Clone) @ -8.09,-2.90", screen);
+		// The queued palette comes next, with candies on screen while the bomb flies.
+		host.send("drag 500 500 700 900;wait 0.6");
+		Assert.Contains("Bullet Bullet_16(Clone) @ -6.89,-2.00", host.show());
 		for (int move = 0; move < 30 && screen.Contains("TaskRemain_0: 0/4"); move++)
 		{
 			if (!screen.Contains("Bullet Bullet_14(Clone) @ -6.89,-2.00")) host.send("click BombButton");
@@ -113,6 +116,18 @@ public class ItemsJobTests
 		host.send(exit);
 		host.stop();
 		Assert.Equal(new[] { 5, 1, 0 }, saved(host, 9, 10, 11));
+	}
+
+	[Fact]
+	public void anita_whoseEnemyDiesBeforeSheReachesIt_leavesWithoutThrowing()
+	{
+		HostRun host = prepared(1, 22, 11, 1, 4, 2);
+		host.send("wait 8.5;tap 50 300;click AnitaButton;click FullEnergyButton;click AttackButton;wait 3.5");
+		string screen = host.show();
+		Assert.Contains("TaskRemain_0: 1/3", screen);
+		Assert.DoesNotContain("Anita Anita", screen);
+		host.send(exit);
+		host.stop();
 	}
 
 	[Fact]
