@@ -743,6 +743,7 @@ public class GamePlay : MainClass {
 		
 		_randomBonusCreator.stop();
 		_randomBonusGenerator.stop();
+		enemyCreatedEvent -= waitForEnemy;
 
 		for (int i = 0; i < _equipments.Length; i++) {
 			model.equipments[i].count = _equipments[i];

@@ -71,6 +71,7 @@ public class SelectChapter : MainClass
         }
 
         DelegateManager.loadMainMenuEvent += start;
+        DelegateManager.resetGameEvent += start;
     }
 
 

@@ -185,10 +185,11 @@ public class MenuJobTests
 			+ "scroll SoundScrollbar 0.25;scroll MusicScrollbar 0.5;scroll SensitivityScrollbar 0.75;click SettingsBackButton");
 		Assert.Equal(new[] { "0.25", "0.5", "1.5" }, new[] { "volSound", "volMusic", "sensitivity" }.Select(f => field(host, f)));
 
-		host.run("click SettingsButton;show;click ResetButton;click SettingsBackButton;show");
+		host.prepared(2, 5, 2).run("click SettingsButton;show;click ResetButton;click SettingsBackButton;show;click StartButton;click NextChapterButton;show");
 		Assert.Contains("SoundScrollbar = 0.25", host.screen(0));
 		Assert.Contains("SensitivityScrollbar = 0.75", host.screen(0));
 		Assert.Contains("MoneyText: 5000", host.screen(1));
+		Assert.DoesNotContain("[PlayChapterButton]", host.screen(2));
 		Assert.Equal("5000", field(host, "money"));
 		Assert.Equal("1", field(host, "volSound"));
 	}
