@@ -1487,8 +1487,8 @@ public class GamePlay : MainClass {
 	/// reward, with integer division, and coins collected in the mission are added in full.
 	/// </summary>
 	private void win () {
-		// A mission already stopped is not won again by hits later in the same frame.
-		if (Time.timeScale == 0) return;
+		// Running away from Karamilla wins once, however many hits follow in the same frame.
+		_isKaramilla = false;
 		_soundManager.stop ();
 		
 		Time.timeScale = 0;
@@ -1551,6 +1551,7 @@ public class GamePlay : MainClass {
 	/// Chapter 1 missions 1 to 4 end at once; later missions offer a continue.
 	/// </summary>
 	private void lose () {
+		// A mission already won, or lost, in this frame is not lost again.
 		if (Time.timeScale == 0) return;
 		_soundManager.pause ();
 
