@@ -14,7 +14,7 @@ public class Anita : MonoBehaviour {
 	private GameObject _anita;
 
 	private void OnDestroy() {
-		
+		Destroy(_anita);
 	}
 
 	public void start() {

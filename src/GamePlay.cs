@@ -1062,6 +1062,8 @@ public class GamePlay : MainClass {
 				if (targetTag == "MartinRadius") {
 					_martin.addCandy(bullet);
 				} else if (targetTag == "Martin") {
+					// A candy met in flight, not pulled by the beam, leaves its block here as a pulled one did.
+					if (bullet.GetComponent<MotionToMagnet>() == null) bullet.GetComponent<Candy>().parentBlock.clearPosition(bullet.GetComponent<Candy>());
 					_martin.removeCandy(bullet);
 					Destroy (bullet);
 					checkTaskDefender(10, 1, -1);
@@ -1173,9 +1175,11 @@ public class GamePlay : MainClass {
 	/// <summary>
 	/// Called once a death explosion finishes. While any stage enemy is still a named boss goal,
 	/// the stage stays and nothing advances. Otherwise the stage is cleared, and the game moves on
-	/// or wins once no goals remain.
+	/// or wins once no goals remain. An explosion that goes with the scene after the mission was
+	/// left, its container already gone, moves nothing on.
 	/// </summary>
 	private void enemyDiedComplete () {
+		if (_gameContainer == null) return;
 		foreach (GameObject deadEnemy in _stageEnemies) {
 			int i = -1;
 			while (++i < _tasks.Count) {

@@ -89,7 +89,7 @@ namespace UnityEngine
 			stepCoroutines();
 			stepInvokes();
 			Physics2D.step();
-			stepDestroys();
+			stepDestroys(Time.deltaTime);
 			Input.endFrame();
 			if (_pendingScene >= 0)
 			{
@@ -98,6 +98,8 @@ namespace UnityEngine
 				loadScene(scene);
 				_pendingOperation.isDone = true;
 				foreach (Coroutine c in coroutines.Where(c => c.wait == _pendingOperation).ToArray()) advance(c);
+				// What the new scene's Awake destroyed is gone before the player sees it.
+				stepDestroys(0);
 			}
 		}
 
@@ -256,10 +258,10 @@ namespace UnityEngine
 			destroys.Add((obj, t));
 		}
 
-		private static void stepDestroys()
+		private static void stepDestroys(float elapsed)
 		{
 			for (int i = 0; i < destroys.Count; i++)
-				destroys[i] = (destroys[i].obj, destroys[i].time - Time.deltaTime);
+				destroys[i] = (destroys[i].obj, destroys[i].time - elapsed);
 			for (int guard = 0; guard < 100; guard++)
 			{
 				var due = destroys.Where(d => d.time <= 0).ToList();

@@ -149,7 +149,9 @@ public class GamePlayJobTests
 		host.send("wait 4.2;click BombButton");
 		Assert.Contains("BombCount: 2", host.show());
 		win(host);
-		host.send("click WinExitButton;wait 0.5;click ShopButton");
+		host.send("click WinExitButton");
+		Assert.DoesNotContain("[IapBuyButton_0]", host.show());
+		host.send("click ShopButton");
 		Assert.Contains("BuyButton_0/count_text: x2", host.show());
 		host.stop();
 		Assert.Contains("<id>0</id>\n      <count>2</count>", host.save.Replace("\r", ""));

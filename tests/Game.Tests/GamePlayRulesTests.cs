@@ -159,9 +159,33 @@ public class GamePlayRulesTests
 	}
 
 	[Fact]
-	public void candiesHitJustBeforeAnExit_goWithTheSceneWithoutTheirScorePopups()
+	public void martin_eatsACandyMetInFlight_andItsBlockForgetsIt_soABombBesideItStillGoesOff()
 	{
-		GamePlay game = mission(1, 7);
+		GamePlay game = mission(6, 15);
+		game.setElement(10);
+		BaseBlock block = ScriptableObject.CreateInstance<Block1>();
+		GameObject container = block.create(3, 3, Vector2.zero, find<EnemyGenerator>("GamePlay").blocks, new[] { new[] { 1, 14, 2 }, new[] { 2, 1, 2 }, new[] { 3, 3, 2 } });
+		block.startMotion();
+		Candy[] candies = container.GetComponentsInChildren<Candy>();
+		Candy eaten = System.Array.Find(candies, c => c.position.x == 0 && c.position.y == 0);
+		GameObject martin = new GameObject("Martin");
+		martin.tag = "Martin";
+		call(game, "onCol", eaten.gameObject, martin);
+		Engine.frame();
+		Assert.True(eaten == null);
+		GameObject bullet = new GameObject("Shot");
+		bullet.tag = "Bullet";
+		bullet.AddComponent<PlayerBullet>().color = 2;
+		block.dispatchCollision(bullet, System.Array.Find(candies, c => c.color == 14).gameObject);
+	}
+
+	[Fact]
+	public void candiesAndAnEnemyHitJustBeforeAnExit_goWithTheScene_withoutPopupsOrANextEnemy()
+	{
+		GamePlay game = mission(4, 11);
+		List<GameObject> enemies = (List<GameObject>) get(game, "_stageEnemies");
+		for (int i = 0; i < 600 && enemies.Count == 0; i++) Engine.frame();
+		call(game, "dieEnemy", enemies[0], 100000, 0);
 		BaseBlock block = ScriptableObject.CreateInstance<Block1>();
 		GameObject container = block.create(3, 3, Vector2.zero, find<EnemyGenerator>("GamePlay").blocks, new[] { new[] { 1, 1, 2 }, new[] { 2, 1, 2 }, new[] { 3, 3, 2 } });
 		block.startMotion();

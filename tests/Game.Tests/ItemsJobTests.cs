@@ -119,14 +119,18 @@ public class ItemsJobTests
 	}
 
 	[Fact]
-	public void anita_waitingWhenTheMissionRestarts_staysBehind_andWhoseEnemyDiesFirst_leavesWithoutThrowing()
+	public void anita_waitingOrRunningWhenTheMissionRestarts_staysBehind_andWhoseEnemyDiesFirst_leavesWithoutThrowing()
 	{
-		HostRun host = prepared(1, 22, 11, 2, 4, 2);
+		HostRun host = prepared(1, 22, 11, 3, 4, 2);
 		host.send("wait 4.3;tap 50 300;click AnitaButton;click PauseButton;click RestartButton;wait 8.5");
 		string screen = host.show();
 		Assert.Contains("Enemy Enemy", screen);
 		Assert.DoesNotContain("Anita Anita", screen);
-		host.send("tap 50 300;click AnitaButton;click FullEnergyButton;click AttackButton;wait 3.5");
+		host.send("tap 50 300;click AnitaButton;wait 0.5");
+		Assert.Contains("Anita Anita", host.show());
+		host.send("click PauseButton;click RestartButton;wait 0.2");
+		Assert.DoesNotContain("Anita Anita", host.show());
+		host.send("wait 8.3;tap 50 300;click AnitaButton;click FullEnergyButton;click AttackButton;wait 3.5");
 		screen = host.show();
 		Assert.Contains("TaskRemain_0: 1/3", screen);
 		Assert.DoesNotContain("Anita Anita", screen);
