@@ -1063,7 +1063,8 @@ public class GamePlay : MainClass {
 					_martin.addCandy(bullet);
 				} else if (targetTag == "Martin") {
 					// A candy met in flight, not pulled by the beam, leaves its block here as a pulled one did.
-					if (bullet.GetComponent<MotionToMagnet>() == null) bullet.GetComponent<Candy>().parentBlock.clearPosition(bullet.GetComponent<Candy>());
+					Candy candy = bullet.GetComponent<Candy>();
+					if (bullet.GetComponent<MotionToMagnet>() == null) candy.parentBlock.clearPosition(candy);
 					_martin.removeCandy(bullet);
 					Destroy (bullet);
 					checkTaskDefender(10, 1, -1);
