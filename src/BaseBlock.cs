@@ -389,6 +389,8 @@ public class BaseBlock : ScriptableObject {
 		int[] colors = new int[25];
 		colors[candy.color] = 1;
 		pack(candy.position.x, candy.position.y);
+		_bombRemovedCount = _magnetRemoveCount = _fixedRemoveCount = _glazeRemoveCount = 0;
+		_isPalitra = false;
 		sendRemoveEvent(candy.score, 1, colors);
 	}
 

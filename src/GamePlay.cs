@@ -744,6 +744,7 @@ public class GamePlay : MainClass {
 		_randomBonusCreator.stop();
 		_randomBonusGenerator.stop();
 		enemyCreatedEvent -= waitForEnemy;
+		_hint.hideAll();
 
 		for (int i = 0; i < _equipments.Length; i++) {
 			model.equipments[i].count = _equipments[i];
@@ -897,7 +898,7 @@ public class GamePlay : MainClass {
 			_backgroundManager.pause();
 			
 			enemy.idle();
-			_enemyAttack.startAttack();
+			enemy.GetComponent<BaseAttack>().startAttack();
 			
 			ConveyorAttack conveyorAttack = enemy.GetComponent<ConveyorAttack>();
 			if (conveyorAttack != null) {

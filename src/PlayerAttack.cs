@@ -326,6 +326,7 @@ public class PlayerAttack : MonoBehaviour {
 					// The nearest candy's colour is forced into the next slot once, then cleared.
 					if (_minDistanceColor != -1) {
 						_holder.setNextBullet (_minDistanceColor);
+						_nextBullet = _minDistanceColor;
 
 						_minDistanceColor = -1;
 					}

@@ -276,6 +276,8 @@ public class PlayerClotches
                 DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_SHAWL);
                 DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_GLOVE_3);
                 DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_SOCKS_DEFAULT);
+                DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_SOCKS_1);
+                DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_SHOE_2);
                 DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_CLOTH_SET_1);
                 DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_CLOTH_SET_2);
                 DelegateManager.dispatchUnsetEvent(ControlPanelBtns.ID_CLOTH_SET_3);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -156,6 +157,69 @@ public class GamePlayRulesTests
 			}
 		}
 		finally { BaseBlock.eventBlockRemoved -= listener; }
+	}
+
+	[Fact]
+	public void aCandyTakenAfterABombShot_isNotCountedAsBombedAgain()
+	{
+		GamePlay game = mission(1, 7);
+		BaseBlock block = ScriptableObject.CreateInstance<Block1>();
+		GameObject container = block.create(3, 3, Vector2.zero, find<EnemyGenerator>("GamePlay").blocks, new[] { new[] { 1, 1, 2 }, new[] { 2, 1, 2 }, new[] { 3, 3, 2 } });
+		block.startMotion();
+		Candy[] candies = container.GetComponentsInChildren<Candy>();
+		GameObject bullet = new GameObject("Shot");
+		bullet.tag = "Bullet";
+		bullet.AddComponent<PlayerBullet>().color = 14;
+		block.dispatchCollision(bullet, System.Array.Find(candies, c => c.position.x == 0 && c.position.y == 0).gameObject);
+		List<int> bombed = new List<int>();
+		BaseBlock.OnBLocksRemove listener = (s, count, colors, bombs, magnets, palette, f, g) => bombed.Add(bombs);
+		BaseBlock.eventBlockRemoved += listener;
+		block.clearPosition(System.Array.Find(candies, c => c.position.x == 2 && c.position.y == 2));
+		BaseBlock.eventBlockRemoved -= listener;
+		Assert.Equal(new[] { 0 }, bombed);
+	}
+
+	[Fact]
+	public void theNextSweetShown_isTheOneQueued_whenACandyNearTheHeroinePicksIt()
+	{
+		GamePlay game = mission(1, 7);
+		for (int i = 0; i < 250; i++) Engine.frame();
+		Vector2[] places = { new Vector2(3, 3), new Vector2(-5, -1) };
+		for (int k = 0; k < 2; k++)
+		{
+			BaseBlock block = ScriptableObject.CreateInstance<Block1>();
+			block.create(1, 1, places[k], find<EnemyGenerator>("GamePlay").blocks, new[] { new[] { k == 0 ? 1 : 4 } });
+			block.startMotion();
+			for (int i = 0; i < 3; i++) Engine.frame();
+		}
+		GameObject player = (GameObject) get(game, "_player");
+		Assert.Equal(3, player.GetComponent<PlayerHolder>().getNextBullet());
+		Assert.Equal(new[] { player.GetComponent<PlayerAttack>().bulletObjects[3].name + "(Clone)" }, GameObject.Find("NextBulletContainer").GetComponentsInChildren<PlayerBullet>().Select(b => b.name));
+	}
+
+	[Fact]
+	public void theStageEnemy_attacksOnArrival_evenIfAMiniCameMeanwhile()
+	{
+		GamePlay game = mission(4, 2);
+		player(game).life = 100000;
+		List<GameObject> enemies = (List<GameObject>) get(game, "_stageEnemies");
+		for (int i = 0; i < 600 && enemies.Count == 0; i++) Engine.frame();
+		call(find<MiniMonsterGenerator>("GamePlay"), "createEnemy");
+		for (int i = 0; i < 600; i++) Engine.frame();
+		Assert.True((bool) get(enemies[0].GetComponent<BaseAttack>(), "attackStarted"));
+	}
+
+	[Fact]
+	public void aRestart_takesDownTheHintOnScreen_soATapDuringTheGoalsBringsNoEnemy()
+	{
+		GamePlay game = mission(1, 1);
+		for (int i = 0; i < 300; i++) Engine.frame();
+		Assert.True(find<Transform>("Hint_0").gameObject.activeSelf);
+		game.RestartGame();
+		Input.release(Vector3.zero);
+		Engine.frame();
+		Assert.False(find<Transform>("Hint_0").gameObject.activeSelf);
+		Assert.Equal(0, GameModel.Instance.hints[0]);
 	}
 
 	[Fact]

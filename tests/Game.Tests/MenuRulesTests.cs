@@ -52,6 +52,21 @@ public class MenuRulesTests
 	}
 
 	[Fact]
+	public void reset_takesEveryPieceOffHelena()
+	{
+		GameModel model = openShop();
+		click("BuyButton_29");
+		click("BuyButton_31");
+		Dictionary<string, SpriteRenderer> helena = TestGame.find<Transform>("Helena").GetComponentsInChildren<SpriteRenderer>().ToDictionary(r => r.name);
+		Assert.Equal("helena_mod_2_shoe_l", helena["clotch_shoe_l"].sprite.name);
+		Assert.Equal("helena_mod_1_socks_l", helena["clotch_socks_l"].sprite.name);
+		TestGame.find<MainMenuScript>("MenuRoot").showSettings();
+		click("ResetButton");
+		Assert.Equal("helena_mod_default_shoe_l", helena["clotch_shoe_l"].sprite.name);
+		Assert.Null(helena["clotch_socks_l"].sprite);
+	}
+
+	[Fact]
 	public void chapterBook_locksChaptersAndMissionsBeyondProgress()
 	{
 		GameModel model = TestGame.start();
