@@ -122,6 +122,7 @@ public static class GamePlayScene
 		prefab("prefabs/SnowMan", obj("SnowMan"));
 		// Dynamites and hail fall from above the screen: unlike the player's bullets, which get their
 		// gravity at launch, they keep the body's own gravity (DynamiteRain.cs, Hail.cs set none).
+		// Hail falls lightly, so that Hail.cs's push to the right can carry some of it to the enemy.
 		GameObject dynamite = bullet("DynamiteRain", "Dynamites", 14, 0.3f);
 		set(dynamite.GetComponent<Rigidbody2D>(), "gravityScale", 1f);
 		prefab("prefabs/DynamiteRain", dynamite);
@@ -130,7 +131,7 @@ public static class GamePlayScene
 		for (int i = 0; i < fruits.Length; i++)
 		{
 			GameObject fruit = bullet(fruits[i], "Hail", fruitColors[i], 0.3f);
-			set(fruit.GetComponent<Rigidbody2D>(), "gravityScale", 1f);
+			set(fruit.GetComponent<Rigidbody2D>(), "gravityScale", 0.3f);
 			add<CollisionTrigger>(fruit);
 			prefab("prefabs/" + fruits[i], fruit);
 		}

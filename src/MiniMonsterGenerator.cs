@@ -28,6 +28,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 		// Missions not listed keep a delay of 0 and no monsters, so nothing spawns unless the
 		// chapter fallback below fills them in.
 		delay = 0;
+		monsters = null;
 	
 		switch (chapter) {
 			case 2:
@@ -106,8 +107,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 		}
 		
 
-		// Chapters above 3 with no listed mission get a 60 second default pool. Monsters keeps its
-		// value from the last start call, so the check only holds on the first start.
+		// Chapters above 3 with no listed mission get a 60 second default pool.
 		if (chapter > 3  && monsters == null){
 			delay = 60;
 			monsters = new int[] {11, 14, 12, 13};}

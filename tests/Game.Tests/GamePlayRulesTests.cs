@@ -210,6 +210,17 @@ public class GamePlayRulesTests
 	}
 
 	[Fact]
+	public void aRestartedMission_ofALaterChapter_stillHasItsMiniMonsters()
+	{
+		GamePlay game = mission(4, 1);
+		player(game).life = 100000;
+		for (int i = 0; i < 250; i++) Engine.frame();
+		game.RestartGame();
+		for (int i = 0; i < 250; i++) Engine.frame();
+		Assert.Equal(60f, (float) get(find<MiniMonsterGenerator>("GamePlay"), "_delayDefault"));
+	}
+
+	[Fact]
 	public void aRestart_takesDownTheHintOnScreen_soATapDuringTheGoalsBringsNoEnemy()
 	{
 		GamePlay game = mission(1, 1);
