@@ -1501,7 +1501,7 @@ public class GamePlay : MainClass {
 
 		_controlPanel.hideControlPanel();
 		
-		int money = getWinMoney(_chapter, _mission);
+		int money = getWinMoney(_chapter, _mission, _score);
 		if (_mission < model.chaptersProgresses[_chapter - 1]) {
 			money /= 3;
 		}
@@ -1606,8 +1606,8 @@ public class GamePlay : MainClass {
 	}
 	
 	/// <summary>
-	/// Base 300, or 500 in chapter 8, plus 20 per chapter. Example: chapter 3 gives 300+60=360. The
-	/// score bonus applies only when a score is passed; win does not pass one.
+	/// Base 300, or 500 in chapter 8, plus 20 per chapter. Example: chapter 3 gives 300+60=360, and
+	/// a higher score adds its bonus.
 	/// </summary>
 	private int getWinMoney (int chapter, int mission, int score = 0) {
 		int money = 300;

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
 
+[Collection("game")]
 public class ChapterRulesTests
 {
 	public static readonly Type[] chapters = { typeof(Chapter1), typeof(Chapter2), typeof(Chapter3), typeof(Chapter4),

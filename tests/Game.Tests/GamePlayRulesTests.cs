@@ -94,8 +94,9 @@ public class GamePlayRulesTests
 			(int) call(game, "getWinMoney", 8, 16, 0), (int) call(game, "getWinMoney", 1, 1, 5001), (int) call(game, "getWinMoney", 1, 1, 301) });
 		GameModel model = GameModel.Instance;
 		model.chaptersProgresses[0] = 5;
+		game.GetType().GetField("_score", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, 301);
 		call(game, "win");
-		Assert.Equal(5000 + 320 / 3, model.money);
+		Assert.Equal(5000 + 350 / 3, model.money);
 		Assert.Equal(5, model.chaptersProgresses[0]);
 		Assert.Equal(3, model.mission);
 

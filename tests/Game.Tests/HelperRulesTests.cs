@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+[Collection("game")]
 public class HelperRulesTests
 {
 	[Fact]
