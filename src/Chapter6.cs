@@ -76,7 +76,7 @@ public class Chapter6: Chapter
 			ret.Add(generateTaskBoss(9,0));
 			break;
 		case 17:
-			ret.Add (generateTask (6, 3, -1,-1));
+			ret.Add (generateTask (6, 2, -1,-1));
 			break;
 		}
 		return ret;

@@ -5,7 +5,7 @@ public class Chapter7: Chapter
 	}
 	
 	/// <summary>
-	/// Missions 1 to 24. Missions 3, 11 and 22 share the same boss task arguments, (38, 0).
+	/// Missions 1 to 24. Missions 11 and 22 share the same boss task arguments, (39, 0).
 	/// </summary>
 	public override System.Collections.Generic.List<BaseTask> getTasks()
 	{
@@ -51,7 +51,7 @@ public class Chapter7: Chapter
 			ret.Add (generateTask (BaseTask.SCORE, 2100, -1,-1));
 			break;
 		case 11:
-			ret.Add(generateTaskBoss(38,0));
+			ret.Add(generateTaskBoss(39,0));
 			break;
 		case 12:
 			// Two extra names are passed, "Enemy32" and "Enemy33". A second boss task follows with
@@ -98,7 +98,7 @@ public class Chapter7: Chapter
 			ret.Add (generateTask (BaseTask.SCORE, 2500, -1,-1));
 			break;
 		case 22:
-			ret.Add(generateTaskBoss(38,0));
+			ret.Add(generateTaskBoss(39,0));
 			break;
 		case 23:
 			ret.Add (generateTask (BaseTask.ALIVE_TIME, 6, -1, 7));
@@ -177,7 +177,6 @@ public class Chapter7: Chapter
 			break;
 		case 11:
 			ret[pos++] = 21;
-			// Mission 11 lists kind 39, though its boss task uses 38. Mission 22 does the same.
 			ret[pos++] = 39;
 			break;
 		case 12:

@@ -136,7 +136,7 @@ public class Chapter8: Chapter
 			break;
 		case 6:
 			ret[pos++] = 8;
-			ret[pos++] = 1;
+			ret[pos++] = 23;
 			break;
 		case 7:
 			ret[pos++] = 7;

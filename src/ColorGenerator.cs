@@ -48,6 +48,11 @@ public class ColorGenerator
 				color[12] = (size / div) + 1;
 	        }
 	        
+	        if(mission == 14 || mission == 23)
+			{
+				color[5] = (size / div) + 1;
+	        }
+	        
 	        if(mission == 10) 
 			{
 				// Overrides the base counts set above for this mission; order matters because
@@ -132,6 +137,14 @@ public class ColorGenerator
 	        if(mission == 11) 
 			{
 				color[3] = (size / div) + 7;
+	        }
+
+			if(mission == 9 || mission == 18)
+			{
+				if(size > 1)
+				{
+					color[6] = (size / div) + 1;
+				}
 	        }
 	    }
 		else if(chapter == 4)
@@ -282,7 +295,7 @@ public class ColorGenerator
 				color[14] = (size / div) + 1;
 			}
 
-	        if(mission == 4) 
+	        if(mission == 2 || mission == 4) 
 			{
 				color[8] = (size / div) + 1;
 				color[10] = (size / div) + 1;

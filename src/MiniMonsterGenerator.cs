@@ -47,7 +47,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 						break;
 					case 7:
 						delay = 30;
-						monsters = new int[] {11, 14};
+						monsters = new int[] {11, 14, 12};
 						break;
 					case 20:
 						delay = 15;
@@ -59,6 +59,9 @@ public class MiniMonsterGenerator : MonoBehaviour
 			case 5:
 				switch (mission) {
 				case 7:
+					delay = 30;
+					monsters = new int[] {32, 33, 12};
+					break;
 				case 8:
 					delay = 30;
 					monsters = new int[] {32, 33};

@@ -46,4 +46,34 @@ public class ChapterRulesTests
 					lang + " " + chapter + "-" + mission);
 		}
 	}
+
+	[Fact]
+	public void everyGoal_asksForWhatItsMissionBrings()
+	{
+		var wrong = new List<string>();
+		for (int chapter = 1; chapter <= 8; chapter++)
+			for (int mission = 1; mission <= maxMissions[chapter - 1]; mission++)
+			{
+				Chapter c = (Chapter) new GameObject().AddComponent(chapters[chapter - 1]);
+				c.init(mission);
+				MiniMonsterGenerator minis = new GameObject().AddComponent<MiniMonsterGenerator>();
+				minis.start(chapter, mission);
+				var enemies = c.getEnemies().Concat((int[]) TestGame.get(minis, "monsters") ?? new int[0]).Select(e => "Enemy" + e).ToList();
+				ColorGenerator.chapter = chapter;
+				ColorGenerator.mission = mission;
+				var colors = Enumerable.Range(1, 121).SelectMany(size => ColorGenerator.genearte(size).Select((n, color) => n > 0 ? color : 0)).ToHashSet();
+				foreach (BaseTask goal in c.getTasks())
+				{
+					bool brought = goal switch
+					{
+						BossTask boss => boss.name == null || enemies.Contains(boss.name) || (boss.subBosses ?? new string[0]).Any(enemies.Contains),
+						GotoTask travel => travel.to < c.getEnemies().Length,
+						CandyTask candy => candy.color == -1 || colors.Contains(candy.color) || (candy.subColors ?? new int[0]).Any(colors.Contains),
+						_ => true
+					};
+					if (!brought) wrong.Add(chapter + "-" + mission);
+				}
+			}
+		Assert.True(wrong.Count == 0, string.Join(", ", wrong));
+	}
 }
