@@ -90,20 +90,20 @@ public static class MainMenuScene
 		helpButton.onClick.AddListener(menu.showHelp);
 		settingsButton.onClick.AddListener(menu.showSettings);
 
-		buildChapterSelect(chapterSelect, menu);
+		// A button that opens a set of pages also shows its first page (a second onClick listener).
+		startButton.onClick.AddListener(buildChapterSelect(chapterSelect, menu).showChaptersPage);
 		buildShop(shopPanel, menu);
-		buildHelp(helpPanel, menu);
+		helpButton.onClick.AddListener(buildHelp(helpPanel, menu).show);
 		buildSettings(settingsPanel, menu);
 
 		add<GameAds>(loadingRoot, "androidGameId", "1000000", "iosGameId", "1000001");
 	}
 
-	private static void buildChapterSelect(GameObject panel, MainMenuScript menu)
+	private static SelectChapter buildChapterSelect(GameObject panel, MainMenuScript menu)
 	{
 		add<AudioSource>(panel);
 		GameObject chaptersPage = obj("ChaptersPage", panel);
 		GameObject missionsPage = obj("MissionsPage", panel);
-		missionsPage.SetActive(false);
 		Button play = captioned(chaptersPage, "PlayChapterButton", "select_chapter_play_caption_key");
 		Button prev = button(chaptersPage, "PrevChapterButton");
 		Button next = button(chaptersPage, "NextChapterButton");
@@ -128,6 +128,7 @@ public static class MainMenuScene
 		prev.onClick.AddListener(() => select.leaf(-1));
 		next.onClick.AddListener(() => select.leaf(1));
 		captioned(missionsPage, "MissionsBackButton", "select_mission_back_caption_key", select.showChaptersPage);
+		return select;
 	}
 
 	private static void buildShop(GameObject panel, MainMenuScript menu)
@@ -175,12 +176,13 @@ public static class MainMenuScene
 		for (int i = 0; i < 3; i++)
 		{
 			int page = i;
-			button(panel, "ShopTab_" + i, () => shop.showPage(page));
+			Button tab = button(panel, "ShopTab_" + i, () => shop.showPage(page));
+			if (page == 2) tab.onClick.AddListener(() => shopClotches.showPage(0));
 		}
 		captioned(panel, "ShopBackButton", "shop_back_caption_key", menu.showMainMenu);
 	}
 
-	private static void buildHelp(GameObject panel, MainMenuScript menu)
+	private static Help buildHelp(GameObject panel, MainMenuScript menu)
 	{
 		GameObject[] pages = new GameObject[5];
 		string[] names = { "Description", "Rules", "Controls", "Authors", "Contacts" };
@@ -194,6 +196,7 @@ public static class MainMenuScene
 		for (int i = 0; i < 5; i++) captioned(panel, "Help" + names[i] + "Tab", "about_" + names[i].ToLower() + "_caption_key", tabs[i]);
 		button(pages[4], "ContactLinkButton", () => menu.openLink("mailto:support@example.com"));
 		captioned(panel, "HelpBackButton", "about_back_caption_key", menu.showMainMenu);
+		return help;
 	}
 
 	private static void buildSettings(GameObject panel, MainMenuScript menu)

@@ -61,18 +61,18 @@ public class MenuJobTests
 	{
 		string[] help = { "description", "rules", "controls", "authors", "contacts" };
 		HostRun host = new HostRun().run("click SoundOnButton;click StartButton;show;click ChaptersBackButton;click ShopButton;show;click ShopBackButton;"
-			+ "click SettingsButton;show;click SettingsBackButton;click HelpButton;"
+			+ "click SettingsButton;show;click SettingsBackButton;click HelpButton;show;"
 			+ string.Concat(help.Select(p => "click Help" + char.ToUpper(p[0]) + p.Substring(1) + "Tab;show;"))
 			+ "click ContactLinkButton;click HelpBackButton;show");
 		string[] panels = { "[ChaptersBackButton]", "[ShopBackButton]", "[SettingsBackButton]" };
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < 9; i++)
 		{
 			Assert.DoesNotContain("[StartButton]", host.screen(i));
 			if (i < 3) Assert.Contains(panels[i], host.screen(i));
-			else Assert.Equal("about_" + help[i - 3] + "_text", Regex.Matches(host.screen(i), @"about_\w+_text").Single().Value);
+			else Assert.Equal("about_" + help[Math.Max(i - 4, 0)] + "_text", Regex.Matches(host.screen(i), @"about_\w+_text").Single().Value);
 		}
 		Assert.Single(Regex.Matches(host.output, "open url: mailto:support@example.com"));
-		Assert.Contains("[StartButton]", host.screen(8));
+		Assert.Contains("[StartButton]", host.screen(9));
 		Assert.Equal("true", field(host, "soundOn"));
 
 		host.run("show;click SoundOffButton;show");
@@ -95,6 +95,7 @@ public class MenuJobTests
 		Assert.Contains("[MissionButton(Clone)]", host.screen(8));
 		Assert.DoesNotContain("[MissionButton(Clone)#", host.screen(8));
 		Assert.Contains("MissionNumber: 24", host.screen(8));
+		Assert.Contains("select_mission_back_caption_key: Back", host.screen(8));
 
 		XDocument save = XDocument.Parse(host.save);
 		save.Root.Element("chapters").Value = "2";
