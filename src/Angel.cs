@@ -88,6 +88,7 @@ public class Angel : MonoBehaviour {
 				_endPoint = _enemy.transform.position;
 				break;
 			}
+			if (_endPoint == GMath.VECTOR_3_NULL) return;
 		}
 		
 		// Force grows with distance, so farther targets get faster bullets.

@@ -432,8 +432,8 @@ public class BaseBlock : ScriptableObject {
 				} else {
 					// Any MotionTo or MotionBezier is removed so it does not fight the magnet pull
 					// toward the hit point.
-					Destroy(candyObject.AddComponent<MotionTo>());
-					Destroy(candyObject.AddComponent<MotionBezier>());
+					Destroy(candyObject.GetComponent<MotionTo>());
+					Destroy(candyObject.GetComponent<MotionBezier>());
 					MotionToMagnet motionMagnet = candyObject.AddComponent<MotionToMagnet>();
 					motionMagnet.to = _magnetPositionTo;
 					motionMagnet.speed = 10;

@@ -204,8 +204,7 @@ public class Block1 : BaseBlock {
 					if(colorsBalance[6] > 0) {
 						colorsBalance[6]--;
 						grid[x][y] += 200;
-					}
-					if(colorsBalance[7] > 0) {
+					} else if(colorsBalance[7] > 0) {
 						colorsBalance[7]--;
 						grid[x][y] += 100;
 					}

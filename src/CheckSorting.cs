@@ -106,8 +106,8 @@ public class CheckSorting {
 
 	/// <summary>
 	/// Walks one cell at a time, trying down (-1) and then right (1). A step that works resets the
-	/// try count; two failures in a row end the walk. Steps are kept in a fixed buffer of 25, so a
-	/// longer path would overflow it.
+	/// try count and turns back to down; two failures in a row end the walk. Steps are kept in a
+	/// fixed buffer of 25, so a longer path would overflow it.
 	/// </summary>
 	private static int[] checkNextStep (int y, int x, int step, int tryCount) {
 		int counter = 0;
@@ -137,6 +137,7 @@ public class CheckSorting {
 				}
 				returnValue[counter++] = step;
 				tryCount = 0;
+				step = -1;
 				x = tx;
 				y = ty;
 			} else {

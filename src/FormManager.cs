@@ -44,7 +44,6 @@ public class FormManager : MonoBehaviour {
 			for(int i=0; i<width; i++) {
 				formArray[i] = new int[height];
 			}
-			// The [0][2] and [1][1] writes mean [1][2] is never set, so that cell stays 0.
 			formArray[0][0] = 1;
 			formArray[1][0] = 1;
 			formArray[2][0] = 1;
@@ -52,7 +51,7 @@ public class FormManager : MonoBehaviour {
 			formArray[1][1] = 1;
 			formArray[2][1] = 1;
 			formArray[0][2] = 1;
-			formArray[1][1] = 1;
+			formArray[1][2] = 1;
 			formArray[2][2] = 1;
 		}
 		

@@ -33,11 +33,11 @@ public class Hint : MonoBehaviour
             click();
         }
 
-        // A single tap can also raise a mouse-up on devices that emulate the mouse, so listeners
-        // may get the event twice in one frame.
+        // A single tap can also raise a mouse-up on devices that emulate the mouse; that tap is
+        // not reported again.
         foreach (Touch touch in Input.touches)
         {
-            if (touch.phase == TouchPhase.Ended)
+            if (touch.phase == TouchPhase.Ended && !Input.GetMouseButtonUp(0))
             {
                 click();
             }

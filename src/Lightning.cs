@@ -43,7 +43,7 @@ public class Lightning : MonoBehaviour {
 				mouseDrag();
 			}
 
-			if (_touch.phase == TouchPhase.Ended) {
+			if (_touch.phase == TouchPhase.Ended && !Input.GetMouseButtonUp(0)) {
 				onMouseUp();
 			}
 		}

@@ -37,16 +37,16 @@ public class MouseDownDispatcher : MonoBehaviour
             onMouseUp();
         }
 
-        // Touches are read too, so on devices that also emulate the mouse one tap can fire both
-        // down and up twice.
+        // Touches are read too; on devices that also emulate the mouse, a touch the mouse already
+        // reported in this frame is not reported again.
         foreach (Touch touch in Input.touches) 
         {
-            if (touch.phase == TouchPhase.Began) 
+            if (touch.phase == TouchPhase.Began && !Input.GetMouseButtonDown(0)) 
             {
                 onMouseDown();
             }
 
-            if (touch.phase == TouchPhase.Ended) 
+            if (touch.phase == TouchPhase.Ended && !Input.GetMouseButtonUp(0)) 
             {
                 onMouseUp();
             }

@@ -63,9 +63,7 @@ public class PlayerAttack : MonoBehaviour {
 	{
 		colors = new List<int> ();
 		_speed *= sensitivity;
-		// Integer division, so for a 1920x1080 screen _resolution is 1, and it is 0 when the
-		// screen is taller than wide, which zeroes the aim force.
-		_resolution = Screen.width/Screen.height;
+		_resolution = (float)Screen.width/Screen.height;
 		_started = true;
 		_playerComponent = GetComponent<Player> ();
 		_mouseDown = false;
@@ -217,9 +215,12 @@ public class PlayerAttack : MonoBehaviour {
 		_lineRenderer.SetVertexCount(0);
 		_onAim = false;
 
-		// Ignored while the launch animation runs, so one piece is fired per press.
-		if (!_mouseDown || _onPli)
+		// A release while the launch animation runs ends the press and fires nothing, so one piece
+		// is fired per press.
+		if (!_mouseDown || _onPli) {
+			_mouseDown = false;
 			return;
+		}
 
 		_mouseDown = false;
 

@@ -10,8 +10,7 @@ public class RandomBulletCreator : MonoBehaviour {
     [SerializeField]
     private GameObject _coinPrefab;
     /// <summary>
-    /// Only the latest coin is tracked; a second create() before the first finishes orphans the
-    /// earlier coin.
+    /// Only the latest coin is tracked, for stop; each coin is destroyed when it arrives.
     /// </summary>
     GameObject _coin;
     
@@ -30,7 +29,7 @@ public class RandomBulletCreator : MonoBehaviour {
         motion.to = new Vector2(-15,4);
         motion.speed = moveSpeed;
         motion.onComplete = delegate(object[] args) {
-            stop();
+            Destroy(motion.gameObject);
         };
     }
 

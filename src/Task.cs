@@ -93,9 +93,7 @@ public class Task
 	/// </summary>
 	public bool checkTask()
 	{
-		// Exact equality: a value that passes targetValue counts as done only when completed is
-		// set.
-		return value == targetValue || completed;
+		return value >= targetValue || completed;
 	}
 
 	/// <summary>

@@ -21,6 +21,12 @@ public class ChapterRulesTests
 	}
 
 	[Fact]
+	public void aGoal_passedInOneStep_isDone()
+	{
+		Assert.True(new Task { value = 5, targetValue = 4 }.checkTask());
+	}
+
+	[Fact]
 	public void everyMission_buildsItsGoals_withNoNullGoal()
 	{
 		for (int chapter = 1; chapter <= 8; chapter++)

@@ -18,7 +18,7 @@ public class GamePlayJobTests
 
 	/// <summary>
 	/// One move of a player: dismiss a hint, use the attack once it is offered, or shoot the loaded
-	/// sweet at a candy of its colour (a drag of 50 pixels per unit of launch speed, one second of flight).
+	/// sweet at a candy of its colour (a drag of 28.125 pixels per unit of launch speed, one second of flight).
 	/// </summary>
 	internal static void play(HostRun host, string screen)
 	{
@@ -34,7 +34,7 @@ public class GamePlayJobTests
 			var target = candies.FirstOrDefault(c => c.name.Split('(')[0].Split('_')[1] == color);
 			if (target.name == null) target = candies[0];
 			float vx = target.x + 6.89f, vy = target.y + 2f + 4.4636f / 2;
-			host.send(string.Format(CultureInfo.InvariantCulture, "drag 500 500 {0:0} {1:0};wait 1.2", 500 + vx * 50, 500 + vy * 50));
+			host.send(string.Format(CultureInfo.InvariantCulture, "drag 500 500 {0:0} {1:0};wait 1.2", 500 + vx * 28.125f, 500 + vy * 28.125f));
 		}
 		else host.send("wait 1");
 	}
@@ -87,6 +87,16 @@ public class GamePlayJobTests
 		Assert.Contains("<ChapterProgresses>2</ChapterProgresses>", host.save);
 		host.send("click WinNextButton;wait 0.2");
 		Assert.Contains("StartTaskInfo: Chapter: 1 Mission: 2", host.show());
+		host.stop();
+	}
+
+	/// <summary>A drag let go while the last sweet is leaving shoots nothing; the next shoots as dragged (100 px up: 3.56 units/s).</summary>
+	[Fact]
+	public void aDragDuringALaunch_shootsNothing_andTheNextShootsAsDragged_byTheScreensAspect()
+	{
+		HostRun host = new HostRun().start();
+		host.send(string.Format(pickMission, 1) + ";wait 4.2;tap 960 540;drag 500 500 500 900;drag 500 500 900 500;wait 0.5;drag 500 500 500 600;wait 0.5");
+		Assert.Contains(objects(host.show(), "Bullet"), b => Math.Abs(b.x + 6.89f) < 0.01f && Math.Abs(b.y + 0.78f) < 0.05f);
 		host.stop();
 	}
 

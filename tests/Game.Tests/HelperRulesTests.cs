@@ -26,4 +26,20 @@ public class HelperRulesTests
 			Assert.Equal(4, size.y);
 		}
 	}
+
+	[Fact]
+	public void form2_isAFull3x3Block()
+	{
+		Assert.All((int[][]) FormManager.generate(2)[2], column => Assert.Equal(new[] { 1, 1, 1 }, column));
+	}
+
+	[Fact]
+	public void packing_letsAPieceFallAgain_afterItStepsRight()
+	{
+		GameObject candy = new GameObject();
+		candy.AddComponent<Candy>().position = new Position(0, 0);
+		int[][] grid = { new[] { 1, 0, 0 }, new[] { 6, 0, 6 } };
+		CheckSorting.check(grid, new[] { new[] { candy, null, null }, new GameObject[3] }, 3, 2, 2, 1);
+		Assert.Equal(new[] { new[] { 0, 0, 0 }, new[] { 6, 1, 6 } }, CheckSorting.grid);
+	}
 }
