@@ -43,7 +43,7 @@ public class BlocMoveMotionCreator : BaseMotion {
 
 		// This pauses only the delay timer; a motion that has already been added keeps running.
 		if (_timer != null)
-				_timer.pause (0);
+				_timer.pause (time);
 	}
 	
 	public override void resume(){

@@ -43,7 +43,7 @@ public class BlockMotionTo : BaseMotion
 				onComplete (onCompleteArgs);
 
 			if(once)
-				Destroy(this.gameObject.GetComponent<MotionTo>());
+				Destroy(this);
 		
 		}
 

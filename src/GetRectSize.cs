@@ -13,9 +13,8 @@ public class GetRectSize : MonoBehaviour {
 
 	private void Awake() {
 		SpriteRenderer _sprite = GetComponent<SpriteRenderer>();
-		// GetComponentInChildren also searches this object, so when the parent has a sprite this
-		// finds the parent's own renderer.
-		SpriteRenderer _spriteChild = GetComponentInChildren<SpriteRenderer>();
+		// GetComponentsInChildren also lists this object's own renderer, so that one is passed over.
+		SpriteRenderer _spriteChild = System.Array.Find(GetComponentsInChildren<SpriteRenderer>(), r => r != _sprite);
 
 		if (_sprite != null) {
 			this.size = _sprite.sprite.rect.size;

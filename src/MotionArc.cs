@@ -45,8 +45,7 @@ public class MotionArc : BaseMotion {
 		float y = Mathf.Sin (_angle) * radius;
 
 
-		// The centre comes from localPosition but is written as world position, so the two match
-		// only with no parent offset.
+		// The centre is the world position taken in start, written back as world position.
 		gameObject.transform.position = new Vector2 (_pos.x + x, _pos.y + y);
 
 	}
@@ -55,7 +54,7 @@ public class MotionArc : BaseMotion {
 	public override void start ()
 	{
 		 
-		_pos = (Vector2)this.gameObject.transform.localPosition;
+		_pos = (Vector2)this.gameObject.transform.position;
 		_angle = 0;
 
 		started = true;

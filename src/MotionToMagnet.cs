@@ -41,7 +41,7 @@ public class MotionToMagnet : BaseMotion
 			
 			
 			if(once)
-				Destroy(this.gameObject.GetComponent<MotionTo>());
+				Destroy(this);
 		}
 	}
 }

@@ -106,14 +106,14 @@ public class ShowBlockMotion : BaseMotion {
 
 			break;
 		case ShowType.CentralVertical:
-			// sizeX/2 is integer division before rounding, so for sizeX 5 the loop runs x from -2
-			// to 1 and the last column is never visited.
+			// sizeX/2 is integer division before rounding, so the loop ends at sizeX - center_v: for
+			// sizeX 5 x runs from -2 to 2 and every column is visited.
 			int center_v_half = (int)-Mathf.Round(sizeX/2);
 			int center_v = (int)Mathf.Round(sizeX/2);
 
 			bool toUp = true;
 
-			for (int x = center_v_half; x < center_v; x++) {
+			for (int x = center_v_half; x < sizeX - center_v; x++) {
 				for (int y = 0; y < sizeY; y++) {
 					int _x = x + center_v;
 					int _y = toUp ? sizeY - y - 1 : y;
@@ -143,7 +143,7 @@ public class ShowBlockMotion : BaseMotion {
 			center_v = (int)Mathf.Round(sizeY/2);
 
 			for (int x = 0; x < sizeX; x++) {
-				for (int y = center_v_half; y < center_v; y++) {
+				for (int y = center_v_half; y < sizeY - center_v; y++) {
 					int _x = toRight ? sizeX - x - 1 : x;
 					int _y = y + center_v;
 
@@ -167,8 +167,7 @@ public class ShowBlockMotion : BaseMotion {
 			}
 
 			break;
-		// Places blocks at once and calls onComplete here; the timer below still fires onComplete
-		// a second time.
+		// Places blocks at once and calls onComplete here, so no timer follows.
 		case ShowType.Immediately:
 			for (int x = 0; x < sizeX; x++) {
 				for (int y = 0; y < sizeY; y++) {
@@ -183,13 +182,13 @@ public class ShowBlockMotion : BaseMotion {
 			if (onComplete != null)
 				onComplete (new object[0]);
 			
-			break;
+			return;
 		case ShowType.Epic:
 			center_v_half = (int)-Mathf.Round(sizeY/2);
 			center_v = (int)Mathf.Round(sizeY/2);
 
 			for (int x = 0; x < sizeX; x++) {
-				for (int y = center_v_half; y < center_v; y++) {
+				for (int y = center_v_half; y < sizeY - center_v; y++) {
 					int _x = toRight ? sizeX - x - 1 : x;
 					int _y = y + center_v;
 
@@ -233,27 +232,27 @@ public class ShowBlockMotion : BaseMotion {
 	private Stack<int> getSteps(float x, float y, float toX, float toY)
 	{
 		Stack<int> steps = new Stack<int>();
-		// Exact float comparison: if the distance is not a whole number, x or y steps past the
-		// target and the loop never ends.
-		while(x < toX || x > toX || y < toY || y > toY)
+		// Steps while more than half a unit away, so a distance that is not a whole number ends at
+		// the nearest whole step instead of stepping past the target forever.
+		while(x < toX - 0.5f || x > toX + 0.5f || y < toY - 0.5f || y > toY + 0.5f)
 		{
-			if(x < toX)
+			if(x < toX - 0.5f)
 			{
 				steps.Push(1);
 				x++;
 			}
-			else if(x > toX)
+			else if(x > toX + 0.5f)
 			{
 				steps.Push(-1);
 				x--;
 			}
 
-			if(y < toY)
+			if(y < toY - 0.5f)
 			{
 				steps.Push(2);
 				y++;
 			}
-			else if(y > toY)
+			else if(y > toY + 0.5f)
 			{
 				steps.Push(-2);
 				y--;

@@ -48,7 +48,7 @@ public class Timer : BaseMotion {
 					this._completed = true;
 					if (this.onComplete != null) this.onComplete(this.onCompleteArgs);
 					// With once set, only the Timer component is destroyed, not the GameObject.
-					if (this.once) Destroy(gameObject.GetComponent<Timer>());
+					if (this.once) Destroy(this);
 			}
 		}
 		if (this.onUpdate != null) this.onUpdate();
