@@ -46,7 +46,11 @@ public class ConveyorAttack : MonoBehaviour {
 
     private void generateResult() {
         createEnemy();
-        start();
+        if (enemies.Length > 0) {
+            start();
+        } else if (onComplete != null) {
+            onComplete();
+        }
     }
 
     private void createCandy() {

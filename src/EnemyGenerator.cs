@@ -299,14 +299,14 @@ public class EnemyGenerator : MonoBehaviour
 				block41.maxSizeX = 1;
 				block41.maxSizeY = 2;
 				block41.motionSpeedMin = 1.1f;
-				block41.motionSpeedMin = 1.25f;
+				block41.motionSpeedMax = 1.25f;
 				block41.showSpeed = 6;
 
 				Block block42= Block.Create();
 				block42.maxSizeX = 2;
 				block42.maxSizeY = 1;
 				block42.motionSpeedMin = 1f;
-				block42.motionSpeedMin = 1.3f;
+				block42.motionSpeedMax = 1.3f;
 				block42.showSpeed = 6;
 
 				blocksList[b++] = block41;
@@ -496,8 +496,8 @@ public class EnemyGenerator : MonoBehaviour
 				block12.minSizeY = 4;
 				block12.maxSizeX = 3;
 				block12.maxSizeY = 6;
-				block11.motionSpeedMin = 0.4f;
-				block11.motionSpeedMax = 0.6f;
+				block12.motionSpeedMin = 0.4f;
+				block12.motionSpeedMax = 0.6f;
 				block12.showSpeed = 7;
 
 				blocksList[b++] = block12;
@@ -688,7 +688,7 @@ public class EnemyGenerator : MonoBehaviour
 					block18.maxSizeX = 5;
 					block18.maxSizeY = 5;
 					block18.motionSpeedMin = 0.95f;
-					block18.motionSpeedMin = 1.10f;
+					block18.motionSpeedMax = 1.10f;
 					block18.showOffset = new Vector2(-2, 0);
 					block18.showSpeed = 7;
 					block18.delay = 6;
@@ -708,7 +708,7 @@ public class EnemyGenerator : MonoBehaviour
 					block18.maxSizeX = 9;
 					block18.maxSizeY = 9;
 					block18.motionSpeedMin = 0.1f;
-					block18.motionSpeedMin = 0.3f;
+					block18.motionSpeedMax = 0.3f;
 					block18.showOffset = new Vector2(-1, 0);
 					block18.showSpeed = 7;
 
@@ -848,7 +848,7 @@ public class EnemyGenerator : MonoBehaviour
 				block23.maxSizeX = 7;
 				block23.maxSizeY = 7;
 				block23.motionSpeedMin = 0.4f;
-				block23.motionSpeedMin = 0.7f;
+				block23.motionSpeedMax = 0.7f;
 				block23.delay = 26;
 				block23.showOffset = new Vector2(-0.5f, 0);
 				block23.showSpeed = 7;
@@ -860,7 +860,7 @@ public class EnemyGenerator : MonoBehaviour
 				block24.maxSizeX = 5;
 				block24.maxSizeY = 5;
 				block24.motionSpeedMin = 0.3f;
-				block24.motionSpeedMin = 0.5f;
+				block24.motionSpeedMax = 0.5f;
 				block24.delay = 20;
 				block24.showOffset = new Vector2(-0.5f, 0);
 				block24.showSpeed = 7;
@@ -1054,8 +1054,8 @@ public class EnemyGenerator : MonoBehaviour
 			
 				Block block32 = generateBlock(1,1,1,1, 4, 1f);
 				block32.motionTypes = new BlocMoveMotionCreator.MotionType[1];
-				block31.motionSpeedMin = 0.7f;
-				block31.motionSpeedMax = 0.9f;
+				block32.motionSpeedMin = 0.7f;
+				block32.motionSpeedMax = 0.9f;
 				block32.showSpeed = 7;
 				block32.minSizeX = 2;
 				block32.minSizeY = 2;
@@ -1067,8 +1067,8 @@ public class EnemyGenerator : MonoBehaviour
 			
 				Block block33 = generateBlock(1,1,1,1, 4, 1f);
 				block33.motionTypes = new BlocMoveMotionCreator.MotionType[1];
-				block31.motionSpeedMin = 0.7f;
-				block31.motionSpeedMax = 0.9f;
+				block33.motionSpeedMin = 0.7f;
+				block33.motionSpeedMax = 0.9f;
 				block33.showSpeed = 7;
 				block33.minSizeX = 3;
 				block33.minSizeY = 2;
@@ -1080,8 +1080,8 @@ public class EnemyGenerator : MonoBehaviour
 			
 				Block block34 = generateBlock(1,1,1,1, 4, 1f);
 				block34.motionTypes = new BlocMoveMotionCreator.MotionType[1];
-				block31.motionSpeedMin = 0.7f;
-				block31.motionSpeedMax = 0.9f;
+				block34.motionSpeedMin = 0.7f;
+				block34.motionSpeedMax = 0.9f;
 				block34.showSpeed = 7;
 				block34.minSizeX = 3;
 				block34.minSizeY = 2;
@@ -1153,7 +1153,7 @@ public class EnemyGenerator : MonoBehaviour
 				block37.maxSizeX = 10;
 				block37.maxSizeY = 10;
 				block37.motionSpeedMin = 0.4f;
-				block37.motionSpeedMin = 0.6f;
+				block37.motionSpeedMax = 0.6f;
 				block37.showSpeed = 8;
 				block37.delay = 42;
 				block37.showOffset = new Vector2(-1.5f, 0);
@@ -1165,7 +1165,7 @@ public class EnemyGenerator : MonoBehaviour
 				block38.maxSizeX = 7;
 				block38.maxSizeY = 7;
 				block38.motionSpeedMin = 0.3f;
-				block38.motionSpeedMin = 0.5f;
+				block38.motionSpeedMax = 0.5f;
 				block38.showSpeed = 8;
 				block38.delay = 30;
 				block38.showOffset = new Vector2(-1.5f, 0);
@@ -1193,7 +1193,7 @@ public class EnemyGenerator : MonoBehaviour
 				block44.maxSizeX = 1;
 				block44.maxSizeY = 1;
 				block44.motionSpeedMin = 0.1f;
-				block44.motionSpeedMin = 0.3f;
+				block44.motionSpeedMax = 0.3f;
 				block44.showSpeed = 7;
 				blocksList[b++] = block44;
 
@@ -1202,7 +1202,7 @@ public class EnemyGenerator : MonoBehaviour
 				block45.maxSizeX = 1;
 				block45.maxSizeY = 2;
 				block45.motionSpeedMin = 0.1f;
-				block45.motionSpeedMin = 0.2f;
+				block45.motionSpeedMax = 0.2f;
 				block45.showSpeed = 7;
 				blocksList[b++] = block45;
 			break;
@@ -1221,7 +1221,7 @@ public class EnemyGenerator : MonoBehaviour
 				block39.maxSizeX = 11;
 				block39.maxSizeY = 11;
 				block39.motionSpeedMin = 0.3f;
-				block39.motionSpeedMin = 0.6f;
+				block39.motionSpeedMax = 0.6f;
 				block39.showSpeed = 8;
 				block39.delay = 40;
 				block39.showOffset = new Vector2(-1.5f, 0);
@@ -1230,10 +1230,10 @@ public class EnemyGenerator : MonoBehaviour
 				block40.motionTypes = new BlocMoveMotionCreator.MotionType[1];
 				block40.minSizeX = 5;
 				block40.minSizeY = 5;
-				block39.maxSizeX = 6;
+				block40.maxSizeX = 6;
 				block40.maxSizeY = 6;
 				block40.motionSpeedMin = 0.7f;
-				block40.motionSpeedMin = 1f;
+				block40.motionSpeedMax = 1f;
 				block40.showSpeed = 8;
 				block40.delay = 15;
 				block40.showOffset = new Vector2(-1.5f, 0);

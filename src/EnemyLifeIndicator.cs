@@ -31,7 +31,7 @@ public class EnemyLifeIndicator
 		_indicator.localScale = new Vector3(p, 1, 1);
 		if (percent <= 0)
 		{
-			indicator.SetActive(false);
+			_indicator.parent.gameObject.SetActive(false);
 		}
 	}
 }

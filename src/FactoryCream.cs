@@ -20,7 +20,7 @@ public class FactoryCream : MonoBehaviour {
         if (_from == _to) {
             // The target alternates 3 units left and right from the last end point, starting
             // leftward.
-            _to = _left ? new Vector3(_from.x - 3, _from.y) : new Vector3(_from.x + 3, _from.y);
+            _to = _left ? new Vector3(_from.x + 3, _from.y) : new Vector3(_from.x - 3, _from.y);
             _left = !_left;
         }
     }

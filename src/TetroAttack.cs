@@ -24,9 +24,7 @@ public class TetroAttack : BaseAttack {
 				
 				_mouthUp.localPosition = Vector3.MoveTowards (_mouthUp.localPosition, _endPosUp, Time.deltaTime * 0.2f);
 				_mouthDown.localPosition = Vector3.MoveTowards (_mouthDown.localPosition, _endPosDown, Time.deltaTime * 0.2f);
-				// The lower jaw test reads world position while the target is local, so the
-				// closing flag may stay on after the jaws stop.
-				_onClose = _mouthUp.localPosition != _endPosUp || _mouthDown.position != _endPosDown;
+				_onClose = _mouthUp.localPosition != _endPosUp || _mouthDown.localPosition != _endPosDown;
 			}
 			
 			return;

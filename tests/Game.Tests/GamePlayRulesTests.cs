@@ -211,6 +211,43 @@ public class GamePlayRulesTests
 	}
 
 	[Fact]
+	public void enemyBlocks_eachGetTheirOwnSpeedsAndSizes()
+	{
+		GamePlay game = mission(5, 10);
+		Block[] blocks(int id) { return (Block[]) get(find<EnemyGenerator>("GamePlay").create(id).GetComponent<BlockGenerator>(), "_blocks"); }
+		Block[] zirab = blocks(Enemy.ZIRAB), pawta = blocks(Enemy.PAWTA), zirab2 = blocks(Enemy.ZIRAB_2);
+		Assert.Equal(new[] { 0.5f, 0.7f, 0.4f, 0.6f }, new[] { zirab[0].motionSpeedMin, zirab[0].motionSpeedMax, zirab[1].motionSpeedMin, zirab[1].motionSpeedMax });
+		Assert.All(pawta, b => Assert.Equal(new[] { 0.7f, 0.9f }, new[] { b.motionSpeedMin, b.motionSpeedMax }));
+		Assert.Equal(new[] { 11, 6 }, new[] { zirab2[0].maxSizeX, zirab2[4].maxSizeX });
+	}
+
+	[Fact]
+	public void aDeadEnemy_hidesItsOwnLifeBar_andNotTheBarPrefab()
+	{
+		GamePlay game = mission(1, 7);
+		Enemy enemy = find<EnemyGenerator>("GamePlay").create(15).GetComponent<Enemy>();
+		enemy.life = 0;
+		Assert.False(enemy.transform.Find("LifeIndicator(Clone)").gameObject.activeSelf);
+		Assert.True(enemy.GetComponent<EnemyLifeIndicator>().indicator.activeSelf);
+	}
+
+	[Fact]
+	public void aConveyor_stopsOnceItHasSentEveryEnemyOfItsList()
+	{
+		GamePlay game = mission(7, 11);
+		ConveyorAttack conveyor = ((GameObject) call(game, "createEnemy", Enemy.BOAK_BG, false)).GetComponent<ConveyorAttack>();
+		conveyor.enemies = new[] { Enemy.ZIRAB };
+		conveyor.creationTime = 0.1f;
+		bool completed = false;
+		conveyor.onComplete = () => completed = true;
+		Engine.frame();
+		conveyor.start();
+		for (int i = 0; i < 30; i++) Engine.frame();
+		Assert.True(completed);
+		Assert.Null(conveyor.GetComponent<Timer>());
+	}
+
+	[Fact]
 	public void aRestartedMission_ofALaterChapter_stillHasItsMiniMonsters()
 	{
 		GamePlay game = mission(4, 1);
