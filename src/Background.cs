@@ -29,9 +29,10 @@ public class Background : MonoBehaviour
 		count = 0;
 		
 		usedPositions = new int[objectsCount];
+		for( int i = 0; i < objectsCount; ++i ) usedPositions[i] = -1;
 		
 		// usedPositions is allocated before this early return, so getRandomPosition still finds a
-		// zero-filled array of the right size.
+		// free array of the right size.
 		if( objects == null || objects.Length == 0 ) return;
 
 		for( int i = 0; i < objectsCount; ++i )
@@ -61,14 +62,11 @@ public class Background : MonoBehaviour
 	{
 		while( true )
 		{
-			// Stops one slot short of the full positions array, so with 6 positions at most 5
-			// objects are placed; -1 ends the caller's loop early.
-			if( count == positions.Length - 1 ) return -1;
+			// Stops once every position is taken; -1 ends the caller's loop early.
+			if( count == positions.Length ) return -1;
 
 			int randomPosition = Random.Range( 0, positions.Length );
 			bool isUsed = false;
-			// usedPositions starts zero-filled, so slot 0 reads as taken before anything is placed
-			// and is never chosen.
 			foreach( int used in usedPositions )
 			{
 				if( used == randomPosition )

@@ -18,9 +18,12 @@ public class ControlPanel : MonoBehaviour
 		// Redundant lookup; it throws if buttonAttack was not assigned.
 		buttonAttack = buttonAttack.GetComponent<Button>();
 
-		// The subscription is never removed, so the static event keeps this panel referenced after
-		// destruction.
 		DelegateManager.dictionaryLoaded += localize;
+	}
+
+	private void OnDestroy()
+	{
+		DelegateManager.dictionaryLoaded -= localize;
 	}
 
 	private void localize()

@@ -51,7 +51,7 @@ public class ControlPanelKeys
 	/// <summary>
 	/// Монетки.
 	/// </summary>
-	public static string MONEY_CAPTION = "score_caption";
+	public static string MONEY_CAPTION = "money_caption";
 
 	/// <summary>
 	/// Ключи.

@@ -73,9 +73,8 @@ public class DataLoader : MonoBehaviour
         newModel.chaptersScores = model.chaptersScores;
 
         // FileMode.Create truncates any existing save before writing.
-        FileStream stream = new FileStream(PATH, FileMode.Create, FileAccess.Write);
-        serializer.Serialize(stream, newModel);
-        stream.Close();
+        using (FileStream stream = new FileStream(PATH, FileMode.Create, FileAccess.Write))
+            serializer.Serialize(stream, newModel);
     }
 
     /// <summary>
@@ -93,8 +92,9 @@ public class DataLoader : MonoBehaviour
             return false;
         }
 
-        FileStream stream = new FileStream(PATH, FileMode.Open, FileAccess.Read);
-        Model newModel = serializer.Deserialize(stream) as Model;
+        Model newModel;
+        using (FileStream stream = new FileStream(PATH, FileMode.Open, FileAccess.Read))
+            newModel = serializer.Deserialize(stream) as Model;
 
         // Arrays are assigned by reference, so the model takes over the deserialized instances.
         model.isStarted = newModel.isStarted;
@@ -117,8 +117,6 @@ public class DataLoader : MonoBehaviour
 
         model.chaptersProgresses = newModel.chaptersProgresses;
         model.chaptersScores = newModel.chaptersScores;
-
-        stream.Close();
 
         return true;
     }

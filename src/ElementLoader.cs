@@ -27,11 +27,11 @@ public class ElementLoader : MonoBehaviour {
 		loadedTime = 0;
 		// Example: default 10, step 2, stored level 3 gives a 4 second recharge.
 		fullTime = defaultLoadTime - upgradeStep * level;
-		setEnabled(false);
+		setEnabled(fullTime == 0);
 	}
 
 	void Update () {
-		// A full time of zero never runs and never re-enables the button after reset.
+		// A full time of zero never runs; reset has already left that button enabled.
 		if (Time.timeScale == 0 || loadedTime == fullTime || fullTime == 0) return;
 		loadedTime += Time.deltaTime;
 		if (loadedTime >= fullTime) loadedTime = fullTime;

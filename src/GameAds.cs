@@ -91,7 +91,7 @@ public class GameAds : MainClass
         if (!initialized)
         {
             init();
-            dispatchEvent(adErrorEvent, currentId, AD_ERROR_NOT_INITIALIZED);
+            dispatchEvent(adErrorEvent, type, AD_ERROR_NOT_INITIALIZED);
             return;
         }
 
@@ -121,6 +121,7 @@ public class GameAds : MainClass
     {
         if (!checkReady(id))
         {
+            dispatchEvent(adErrorEvent, currentId, AD_ERROR_NOT_READY);
             return;
         }
 

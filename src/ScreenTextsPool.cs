@@ -70,7 +70,7 @@ public class ScreenTextsPool : MonoBehaviour {
         for (int i = 0; i < _maxCount; i++) {
             _texts[i].unUse();
             // The texts array is dropped here, so init must run again before get.
-            Destroy(_texts[i]);
+            Destroy(_texts[i].gameObject);
         }
         _texts = null;
         inited = false;

@@ -74,6 +74,12 @@ public class SelectChapter : MainClass
         DelegateManager.resetGameEvent += start;
     }
 
+    void OnDestroy()
+    {
+        DelegateManager.loadMainMenuEvent -= start;
+        DelegateManager.resetGameEvent -= start;
+    }
+
 
 
     void OnEnable()

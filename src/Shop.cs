@@ -155,14 +155,6 @@ public class Shop : MainClass {
             this.setElement(element);
 
             DelegateManager.dispatchUpdateStatePanelEvent();
-            
-            Element[] relatedElements = element.relatedElements;
-            if (relatedElements == null) return;
-            foreach (Element relatedElement in relatedElements) {
-                // Related items are marked bought without charging money and without updating the
-                // model.
-                relatedElement.buy();
-            }
 
         } else {
             
@@ -193,6 +185,9 @@ public class Shop : MainClass {
     }
     private void setElement(Element element) {
         int id = element.id;
+
+        // An outfit sets its pieces before buying them; a piece it could not pay for stays off.
+        if (!element.bought) return;
 
         // PlayerClotches.Set is called only on a real state change, so it is not applied twice.
         if (!element.setted) {

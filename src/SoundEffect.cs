@@ -19,8 +19,7 @@ public class SoundEffect : MonoBehaviour {
         _source = gameObject.AddComponent<AudioSource>();
         // loop has no effect on PlayOneShot; stop() still cuts off any playing shots.
         _source.loop = true;
-        // Uses the music volume, not the sound volume, and ignores soundOn.
-        _source.volume = GameModel.Instance.volMusic;
+        _source.volume = GameModel.Instance.soundOn ? GameModel.Instance.volSound : 0;
     }
 
     public void play(int num) {

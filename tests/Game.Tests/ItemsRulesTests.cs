@@ -72,6 +72,18 @@ public class ItemsRulesTests
 	}
 
 	[Fact]
+	public void weatherButton_withNoLoadTimeLeft_staysUsable()
+	{
+		GameObject button = new GameObject("WeatherButton", typeof(Button), typeof(ElementLoader));
+		ElementLoader loader = button.GetComponent<ElementLoader>();
+		loader.defaultLoadTime = 3;
+		loader.upgradeStep = 1;
+		loader.setLevel(4);
+		call(loader, "Update");
+		Assert.True(button.GetComponent<Button>().enabled);
+	}
+
+	[Fact]
 	public void helpersAndWeather_growWithBonusPlusOwnedCount_upToTheirCaps()
 	{
 		GamePlay game = mission(1, 22);

@@ -131,7 +131,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void clothes_areBoughtWornAndTakenOff_andAnOutfitBringsItsPieces()
+	public void clothes_areBoughtWornAndTakenOff_andAnOutfitBringsThePiecesItPaysFor()
 	{
 		int[] outfit = { 33, 17, 23, 31 };
 		HostRun host = new HostRun().run("click ShopButton;click ShopTab_2;click ClothesPiecesTab;show;click BuyButton_17;show;"
@@ -150,6 +150,11 @@ public class MenuJobTests
 		Assert.All(outfit.Skip(1), id => Assert.Contains("[SetButton_" + id + "]", host.screen(1)));
 		Assert.All(outfit, id => Assert.Equal("false", item(host, id).Element("setted").Value));
 		Assert.All(outfit, id => Assert.Equal("1", item(host, id).Element("count").Value));
+
+		host = new HostRun().run("click ShopButton;click ShopTab_2;click ClothesOutfitsTab;click BuyButton_35;click ClothesPiecesTab;show");
+		Assert.Contains("MoneyText: 400", host.screen(0));
+		Assert.Contains("[BuyButton_22]", host.screen(0));
+		Assert.Equal("false", item(host, 22).Element("setted").Value);
 	}
 
 	[Fact]
