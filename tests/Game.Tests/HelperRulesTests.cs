@@ -42,6 +42,7 @@ public class HelperRulesTests
 		int[][] grid = { new[] { 1, 0, 0 }, new[] { 6, 0, 6 } };
 		CheckSorting.check(grid, new[] { new[] { candy, null, null }, new GameObject[3] }, 3, 2, 2, 1);
 		Assert.Equal(new[] { new[] { 0, 0, 0 }, new[] { 6, 1, 6 } }, CheckSorting.grid);
+		Object.Destroy(candy);
 	}
 
 	/// <summary>The central and Epic shows reach every block of an odd grid, Epic ends its steps by a target off its unit grid, and every show completes once.</summary>

@@ -81,6 +81,7 @@ public class ItemsRulesTests
 		loader.setLevel(4);
 		call(loader, "Update");
 		Assert.True(button.GetComponent<Button>().enabled);
+		Object.Destroy(button);
 	}
 
 	[Fact]
