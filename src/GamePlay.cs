@@ -18,7 +18,7 @@ public class GamePlay : MainClass {
 
 	private LevelTimer _levelTimer;
 	private RandomBonusGenerator _randomBonusGenerator;
-	private RandomBulletCreator _randomBonusCreator;
+	private RandomBulletCreator _randomBulletCreator;
 	private ScoreCollect _scoreCollect;
 	private TaskPanel _taskPanel;
 	private TaskPanelStart _taskPanelStart;
@@ -89,8 +89,8 @@ public class GamePlay : MainClass {
 		_randomBonusGenerator.bonusEvent += bonusHandler;
 		_randomBonusGenerator.time = 10;
 
-		_randomBonusCreator = GetComponentInChildren<RandomBulletCreator>();
-		_randomBonusCreator.moveSpeed = 10;
+		_randomBulletCreator = GetComponentInChildren<RandomBulletCreator>();
+		_randomBulletCreator.moveSpeed = 10;
 
 		_levelTimer = GetComponentInChildren<LevelTimer>();
 		_taskPanelStart = GetComponentInChildren<TaskPanelStart>();
@@ -519,7 +519,7 @@ public class GamePlay : MainClass {
 		_player.GetComponent<PlayerAttack>().start (model.sensitivity);
 		_currentEnemy = -1;
 		_randomBonusGenerator.start();
-		_randomBonusCreator.container = _gameContainer;
+		_randomBulletCreator.container = _gameContainer;
 
 		if (_chapter == 1 && _mission == 1 && model.hints[0] == 0) {
 			_hint.showHint(0);
@@ -655,7 +655,7 @@ public class GamePlay : MainClass {
 	}
 	
 	private void bonusHandler (int bonus) {
-		_randomBonusCreator.create(bonus);
+		_randomBulletCreator.create(bonus);
 	}
 
 	/// <summary>
@@ -741,7 +741,7 @@ public class GamePlay : MainClass {
 			Destroy(item);
 		}
 		
-		_randomBonusCreator.stop();
+		_randomBulletCreator.stop();
 		_randomBonusGenerator.stop();
 		enemyCreatedEvent -= waitForEnemy;
 		_hint.hideAll();
