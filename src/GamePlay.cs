@@ -860,11 +860,11 @@ public class GamePlay : MainClass {
 			conveyorAttack.creator = createEnemy;
 		}
 
-		BlockAttack shitAttack = enemy.GetComponent<BlockAttack>();
-		if (shitAttack != null) {
-			shitAttack.setDamage (enemyComponent.damage);
-			shitAttack.setTarget (new Vector2(_player.transform.position.x, _player.transform.position.y+2));
-			shitAttack.eventBlockDestroyed += dieEnemy;
+		BlockAttack blockAttack = enemy.GetComponent<BlockAttack>();
+		if (blockAttack != null) {
+			blockAttack.setDamage (enemyComponent.damage);
+			blockAttack.setTarget (new Vector2(_player.transform.position.x, _player.transform.position.y+2));
+			blockAttack.eventBlockDestroyed += dieEnemy;
 		}
 
 		KaramillaAttack karamillaAttack = enemy.GetComponent<KaramillaAttack>();
