@@ -13,7 +13,7 @@ public class Block1 : BaseBlock {
 	/// cells that already hold a modifier.
 	/// </summary>
 	private int[][] initForm() {
-		int[] colorsBalance = ColorGenerator.genearte(sizeX * sizeY);
+		int[] colorsBalance = ColorGenerator.generate(sizeX * sizeY);
 		int[][] grid = new int[sizeX][];
 
 		for(int x = 0; x < sizeX; x++) {
@@ -178,7 +178,7 @@ public class Block1 : BaseBlock {
 			return initForm();
 		}
 
-		int[] colorsBalance = ColorGenerator.genearte(sizeX * sizeY);
+		int[] colorsBalance = ColorGenerator.generate(sizeX * sizeY);
 		int[][] grid = new int[sizeX][];
 
 		for(int x = 0; x < sizeX; x++) {

@@ -13,7 +13,7 @@ public class ColorGenerator
 	/// Returns per-color candy counts indexed 1..15; index 0 is never set. Each base count grows
 	/// with size / div, e.g. size 10 with div 4 gives 2 + 3 = 5.
 	/// </summary>
-	public static int[] genearte(int size = 1)
+	public static int[] generate(int size = 1)
 	{
 		int[] color = new int[16]; 
 		int div = 3;

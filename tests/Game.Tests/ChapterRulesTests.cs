@@ -67,7 +67,7 @@ public class ChapterRulesTests
 				var enemies = c.getEnemies().Concat((int[]) TestGame.get(minis, "monsters") ?? new int[0]).Select(e => "Enemy" + e).ToList();
 				ColorGenerator.chapter = chapter;
 				ColorGenerator.mission = mission;
-				var colors = Enumerable.Range(1, 121).SelectMany(size => ColorGenerator.genearte(size).Select((n, color) => n > 0 ? color : 0)).ToHashSet();
+				var colors = Enumerable.Range(1, 121).SelectMany(size => ColorGenerator.generate(size).Select((n, color) => n > 0 ? color : 0)).ToHashSet();
 				foreach (BaseTask goal in c.getTasks())
 				{
 					bool brought = goal switch
