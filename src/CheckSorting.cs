@@ -16,8 +16,8 @@ public class CheckSorting {
 	private static int _sizeX;
 	private static int _sizeY;
 
-	private static int xxx;
-	private static int yyy;
+	private static int _offsetX;
+	private static int _offsetY;
 
 
 
@@ -55,16 +55,16 @@ public class CheckSorting {
 				// Empty cells and FIXED pieces never move.
 				if (color != 0 && color != 6) {
 
-					xxx = 0;
-					yyy = 0;
-					// checkNextStep records the total offset in xxx and yyy, so both must be reset
+					_offsetX = 0;
+					_offsetY = 0;
+					// checkNextStep records the total offset in _offsetX and _offsetY, so both must be reset
 					// before each piece.
 					int[] steps = checkNextStep(cy, cx, -1, 0);
 					if (steps.Length == 0) {
 						continue;
 					}
-					int targetX = cx + xxx;
-					int targetY = cy + yyy;
+					int targetX = cx + _offsetX;
+					int targetY = cy + _offsetY;
 					// The block is moved before the null check, so a cell whose grid value is set
 					// but has no block still loses its block reference.
 					blocks[targetY][targetX] = blocks[cy][cx];
@@ -75,10 +75,10 @@ public class CheckSorting {
 					}
 
 
-					Position ppp = blocks[targetY][targetX].GetComponent<Candy>().position;
+					Position position = blocks[targetY][targetX].GetComponent<Candy>().position;
 
-					ppp.x = targetX;
-					ppp.y = targetY;
+					position.x = targetX;
+					position.y = targetY;
 
 					grid[targetY][targetX] = grid[cy][cx];
 					grid[cy][cx] = 0;
@@ -131,9 +131,9 @@ public class CheckSorting {
 			}
 			if(checkNext(ty, tx)) {
 				if(step == 1) {
-					xxx++;
+					_offsetX++;
 				} else {
-					yyy++;
+					_offsetY++;
 				}
 				returnValue[counter++] = step;
 				tryCount = 0;
