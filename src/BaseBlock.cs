@@ -103,8 +103,8 @@ public class BaseBlock : ScriptableObject {
 		_paused = true;
 		_container.GetComponent<BlocMoveMotionCreator>().pause(0);
 
-		MotionTo motion1 = _container.GetComponent<MotionTo>() as MotionTo ;
-		MotionBezier motion2 = _container.GetComponent<MotionBezier>() as MotionBezier;
+		MotionTo motion1 = _container.GetComponent<MotionTo>();
+		MotionBezier motion2 = _container.GetComponent<MotionBezier>();
 		if(motion1 != null) {
 			motion1.pause(0);
 		}
@@ -119,8 +119,8 @@ public class BaseBlock : ScriptableObject {
 
 		_container.GetComponent<BlocMoveMotionCreator>().resume();
 
-		MotionTo motion1 = _container.GetComponent<MotionTo>() as MotionTo;
-		MotionBezier motion2 = _container.GetComponent<MotionBezier>() as MotionBezier;
+		MotionTo motion1 = _container.GetComponent<MotionTo>();
+		MotionBezier motion2 = _container.GetComponent<MotionBezier>();
 		if(motion1 != null) {
 			motion1.resume();
 		}

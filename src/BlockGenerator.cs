@@ -49,7 +49,7 @@ public class BlockGenerator : MonoBehaviour {
 		// An inverted speed range collapses to min.
 		motionSpeed *= Random.Range(block.motionSpeedMin, block.motionSpeedMax < block.motionSpeedMin ? block.motionSpeedMin : block.motionSpeedMax);
 
-		BaseBlock blockObject = (BaseBlock)ScriptableObject.CreateInstance<T>();
+		BaseBlock blockObject = ScriptableObject.CreateInstance<T>();
 		blockObject.damage = damage;
 
 		// A template position of zero means "use the caller's position", as with target above.

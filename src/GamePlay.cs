@@ -777,7 +777,7 @@ public class GamePlay : MainClass {
 	}
 
 	private void createPlayer () {
-		_player = (GameObject) Instantiate(player);
+		_player = Instantiate(player);
 		_player.transform.parent = _gameContainer.transform;
 		_playerComponent = _player.AddComponent<Player>();
 		_playerComponent.life = _playerComponent.lifeDefault = model.life;
@@ -802,7 +802,7 @@ public class GamePlay : MainClass {
 			return;
 		}
 		_hint.hideAll();
-		GameObject pa = (GameObject) Instantiate(playerAttacker, _player.transform.position, Quaternion.identity);
+		GameObject pa = Instantiate(playerAttacker, _player.transform.position, Quaternion.identity);
 		pa.transform.parent = _gameContainer.transform;
 
 		PlayerAttackMega playerAttackMega = pa.AddComponent<PlayerAttackMega>();
