@@ -10,7 +10,7 @@ public class BaseBlock : ScriptableObject {
 	public delegate void OnBLocksRemove(int score, int count = 0, int[] colors = null,
 	                                    int bombRemoveCount = 0, int magnetRemoveCount = 0, bool isPalitra = false, int fixedRemoveCount = 0, int glazeRemoveCount = 0);
 	public delegate void OnBLocksRemoveEnd();
-	public delegate void onCompleteDelegate(BaseBlock gameObject);
+	public delegate void onCompleteDelegate(BaseBlock block);
 
 	/// <summary>
 	/// Read by setMotion: only when chapter is above 1 or mission above 5 does the end of the move
@@ -103,13 +103,13 @@ public class BaseBlock : ScriptableObject {
 		_paused = true;
 		_container.GetComponent<BlocMoveMotionCreator>().pause(0);
 
-		MotionTo motion1 = _container.GetComponent<MotionTo>();
-		MotionBezier motion2 = _container.GetComponent<MotionBezier>();
-		if(motion1 != null) {
-			motion1.pause(0);
+		MotionTo motionTo = _container.GetComponent<MotionTo>();
+		MotionBezier motionBezier = _container.GetComponent<MotionBezier>();
+		if(motionTo != null) {
+			motionTo.pause(0);
 		}
-		if(motion2 != null) {
-			motion2.pause(0);
+		if(motionBezier != null) {
+			motionBezier.pause(0);
 		}
 	}
 
@@ -119,13 +119,13 @@ public class BaseBlock : ScriptableObject {
 
 		_container.GetComponent<BlocMoveMotionCreator>().resume();
 
-		MotionTo motion1 = _container.GetComponent<MotionTo>();
-		MotionBezier motion2 = _container.GetComponent<MotionBezier>();
-		if(motion1 != null) {
-			motion1.resume();
+		MotionTo motionTo = _container.GetComponent<MotionTo>();
+		MotionBezier motionBezier = _container.GetComponent<MotionBezier>();
+		if(motionTo != null) {
+			motionTo.resume();
 		}
-		if(motion2 != null) {
-			motion2.resume();
+		if(motionBezier != null) {
+			motionBezier.resume();
 		}
 	}
 
@@ -313,12 +313,12 @@ public class BaseBlock : ScriptableObject {
 			if(bullet.tag == "Bullet" || bullet.tag == "AngieBullet" || bullet.tag == "Hail" || bullet.tag == "Dynamites") {
 				PlayerBullet bulletInfo = bullet.GetComponent<PlayerBullet>();
 				int color = bulletInfo.color;
-				Candy target1 = target.GetComponent<Candy>();
-				int targetColor = target1.color;
+				Candy targetCandy = target.GetComponent<Candy>();
+				int targetColor = targetCandy.color;
 
 				bool isBomb = color == 14;
 				bool isMagnet = color == 15;
-				bool isTargetBomb = target1.color == 14;
+				bool isTargetBomb = targetCandy.color == 14;
 
 				ExplorationManager.createExploration(-1, bullet.transform.position, null);
 				Destroy(bullet);
@@ -334,7 +334,7 @@ public class BaseBlock : ScriptableObject {
 					color = targetColor;
 				}
 
-				Position position = target1.position;
+				Position position = targetCandy.position;
 				int x = position.x;
 				int y = position.y;
 				List<Position> collisions = new List<Position>();
@@ -343,7 +343,7 @@ public class BaseBlock : ScriptableObject {
 					collisions.AddRange(checkBombCollision(y, x));
 				}
 				else if(color == targetColor || checkInBlock(targetColor)) {
-						target1.state = 0;
+						targetCandy.state = 0;
 					collisions.Add(new Position(x, y));
 					collisions.AddRange(checkNormalCollision(y, x, color));
 				} else if(isBomb) {
@@ -358,15 +358,15 @@ public class BaseBlock : ScriptableObject {
 				packAndDestroy();
 
 			} else if(bullet.tag == "Player") {
-				Candy target1 = target.GetComponent<Candy>();
-				target1.onPlayer = true;
+				Candy targetCandy = target.GetComponent<Candy>();
+				targetCandy.onPlayer = true;
 				// The lookup result is used on the line above before this null check.
-				if(target1 == null) return;
+				if(targetCandy == null) return;
 				ExplorationManager.createExploration(-1, target.transform.position, null);
-				emptyPositions(target1.position.y, target1.position.x);
+				emptyPositions(targetCandy.position.y, targetCandy.position.x);
 				packAndDestroy();
 				// A candy reached by the player counts as negative score.
-				sendRemoveEvent(-target1.score);
+				sendRemoveEvent(-targetCandy.score);
 				Destroy(target);
 			}
 		}
