@@ -492,11 +492,11 @@ public class GamePlay : MainClass {
 
 		// Applies each equipment's start effect once, with bonus stock taking priority over owned
 		// stock.
-		for (int i1 = 0, j1 = _equipments.Length; i1 < j1; i1++) {
-			if (!checkEquipmentBonus(i1)) {
-				checkEquipment(i1);
+		for (int id = 0, count = _equipments.Length; id < count; id++) {
+			if (!checkEquipmentBonus(id)) {
+				checkEquipment(id);
 			}
-			_equipmentsPanel.updateElement(i1);
+			_equipmentsPanel.updateElement(id);
 		}
 		_playerComponent.damage = _playerDamage;
 
@@ -802,10 +802,10 @@ public class GamePlay : MainClass {
 			return;
 		}
 		_hint.hideAll();
-		GameObject pa = Instantiate(playerAttacker, _player.transform.position, Quaternion.identity);
-		pa.transform.parent = _gameContainer.transform;
+		GameObject attacker = Instantiate(playerAttacker, _player.transform.position, Quaternion.identity);
+		attacker.transform.parent = _gameContainer.transform;
 
-		PlayerAttackMega playerAttackMega = pa.AddComponent<PlayerAttackMega>();
+		PlayerAttackMega playerAttackMega = attacker.AddComponent<PlayerAttackMega>();
 		playerAttackMega.damage = _playerComponent.energy;
 		playerAttackMega.target = _enemy.transform.position;
 		playerAttackMega.speed = 20;
@@ -889,11 +889,11 @@ public class GamePlay : MainClass {
 		if (enemy.id == 35) {
 			_enemyAttack.attack();
 		}
-		MotionTo m = target.AddComponent<MotionTo>();
-		m.speed = 2.5f;
-		m.to = new Vector2(target.transform.position.x - enemy.offsetX, target.transform.position.y);
-		m.resume();
-		m.onComplete = (object[] a) => {
+		MotionTo motion = target.AddComponent<MotionTo>();
+		motion.speed = 2.5f;
+		motion.to = new Vector2(target.transform.position.x - enemy.offsetX, target.transform.position.y);
+		motion.resume();
+		motion.onComplete = (object[] a) => {
 			_playerComponent.idle();
 			_backgroundManager.pause();
 			
