@@ -684,7 +684,7 @@ public class GamePlay : MainClass {
 	/// just reached.
 	/// </summary>
 	private void moveComplete (params object[] args) {
-		createEnem();
+		createNextEnemy();
 
 		int i = -1;
 		while (++i < _tasks.Count) {
@@ -823,7 +823,7 @@ public class GamePlay : MainClass {
 	/// <summary>
 	/// Once the list is exhausted, the last enemy entry repeats rather than indexing past the end.
 	/// </summary>
-	private void createEnem () {
+	private void createNextEnemy () {
 		_currentEnemy++;
 		if (_currentEnemy == _enemyCount) {
 			_currentEnemy = _enemyCount - 1;
