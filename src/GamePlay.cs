@@ -689,7 +689,7 @@ public class GamePlay : MainClass {
 		int i = -1;
 		while (++i < _tasks.Count) {
 			BaseTask task = _tasks[i];
-			if (task.type == 6) {
+			if (task.type == BaseTask.GOTO) {
 				GotoTask subTask = (GotoTask)task;
 				if (_currentEnemy == subTask.to) {
 					task.completed = true;
@@ -1141,7 +1141,7 @@ public class GamePlay : MainClass {
 		int i = -1;
 		while (++i < _tasks.Count) {
 			BaseTask task = _tasks[i];
-			if (task.type == 0) {
+			if (task.type == BaseTask.BOSS) {
 				BossTask subTask = (BossTask)task;
 				string taskName = subTask.name;
 				bool isSub = false;
@@ -1186,7 +1186,7 @@ public class GamePlay : MainClass {
 			int i = -1;
 			while (++i < _tasks.Count) {
 				BaseTask task = _tasks[i];
-				if (task.type == 0) {
+				if (task.type == BaseTask.BOSS) {
 					BossTask subTask = (BossTask)task;
 					if (subTask.name == deadEnemy.name) {
 						return;
@@ -1214,7 +1214,7 @@ public class GamePlay : MainClass {
 		int i = -1;
 		while (++i < _tasks.Count) {
 			BaseTask task = _tasks[i];
-			if (task.type == 5) {
+			if (task.type == BaseTask.DEFENDER) {
 				BombTask subTask = (BombTask)task;
 				if (subTask.bomb == element) {
 					if (subTask.color == -1 || subTask.color == color) {
@@ -1320,7 +1320,7 @@ public class GamePlay : MainClass {
 			int taskType = task.type;
 			int taskCount = task.count;
 			
-			if (taskType == 1) {
+			if (taskType == BaseTask.CANDY) {
 				CandyTask subTask = (CandyTask)task;
 				int color = subTask.color;
 				if (color == -1) {
@@ -1340,9 +1340,9 @@ public class GamePlay : MainClass {
 						}
 					}
 				}
-			} else if (taskType == 2) {
+			} else if (taskType == BaseTask.SCORE) {
 				taskCount = _score;
-			} else if (taskType == 3 && bombRemoveCount == 0 && magnetRemoveCount == 0) {
+			} else if (taskType == BaseTask.LENGTH && bombRemoveCount == 0 && magnetRemoveCount == 0) {
 				CandyTask subTask = (CandyTask)task;
 				int color = subTask.color;
 				if (count >= subTask.length) {
@@ -1368,7 +1368,7 @@ public class GamePlay : MainClass {
 						}
 					}
 				}
-			} else if (taskType == 4) {
+			} else if (taskType == BaseTask.BOMB) {
 				BombTask subTask = (BombTask)task;
 				if (subTask.bomb == 14 && bombRemoveCount > 0) {
 					if (subTask.color == -1) {
