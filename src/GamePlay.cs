@@ -155,34 +155,34 @@ public class GamePlay : MainClass {
 		}
 
 		switch (id) {
-			case 6: {
+			case Equipments.IceCream: {
 				_playerDamage += _playerDamage * 0.1f;
-				_equipments[6] --;
+				_equipments[Equipments.IceCream] --;
 				break;
 			}
-			case 7: {
+			case Equipments.Chocolate: {
 				_playerEnergyMultiplier += 0.1f;
-				_equipments[7] --;
+				_equipments[Equipments.Chocolate] --;
 				break;
 			}
-			case 8: {
+			case Equipments.Desert: {
 				_playerDamage += _playerDamage * 0.1f;
 				_playerEnergyMultiplier += 0.1f;
-				_equipments[8] --;
+				_equipments[Equipments.Desert] --;
 				break;
 			}
-			case 29:
-			case 32: {
+			case Equipments.Shoes:
+			case Equipments.Complect1: {
 				_playerEnergyMultiplier += 0.5f;
 				break;
 			}
-			case 34: {
+			case Equipments.Complect3: {
 				_playerDamage += _playerDamage * 0.1f;
 				break;
 			}
 			// Items 3 and 4 are only offered on the panel while life is under half or energy under
 			// 80%; otherwise the panel shows zero.
-			case 3: {
+			case Equipments.LifeFull: {
 				if (_playerComponent != null && _playerComponent.life / _playerComponent.lifeDefault < 0.5f) {
 					_equipmentsPanel.setValue(id, _equipments[id]);
 				} else {
@@ -190,7 +190,7 @@ public class GamePlay : MainClass {
 				}
 				break;
 			}
-			case 4: {
+			case Equipments.EnergyFull: {
 				if (_playerComponent != null && _playerComponent.energy / _playerComponent.energyMax < 0.8f) {
 					_equipmentsPanel.setValue(id, _equipments[id]);
 				} else {
@@ -216,28 +216,28 @@ public class GamePlay : MainClass {
 		_equipmentsPanel.setValue(id, _bonusEquipments[id]);
 
 		switch (id) {
-			case 6: {
+			case Equipments.IceCream: {
 				_playerDamage += _playerDamage * 0.1f;
-				_bonusEquipments[6] --;
+				_bonusEquipments[Equipments.IceCream] --;
 				break;
 			}
-			case 7: {
+			case Equipments.Chocolate: {
 				_playerEnergyMultiplier += 0.1f;
-				_bonusEquipments[7] --;
+				_bonusEquipments[Equipments.Chocolate] --;
 				break;
 			}
-			case 8: {
+			case Equipments.Desert: {
 				_playerDamage += _playerDamage * 0.1f;
 				_playerEnergyMultiplier += 0.1f;
-				_bonusEquipments[8] --;
+				_bonusEquipments[Equipments.Desert] --;
 				break;
 			}
-			case 29:
-			case 32: {
+			case Equipments.Shoes:
+			case Equipments.Complect1: {
 				_playerEnergyMultiplier += 0.5f;
 				break;
 			}
-			case 3: {
+			case Equipments.LifeFull: {
 				if (_playerComponent != null && _playerComponent.life / _playerComponent.lifeDefault < 0.5f) {
 					_equipmentsPanel.setValue(id, _equipments[id]);
 				} else {
@@ -245,7 +245,7 @@ public class GamePlay : MainClass {
 				}
 				break;
 			}
-			case 4: {
+			case Equipments.EnergyFull: {
 				if (_playerComponent != null && _playerComponent.energy / _playerComponent.energyMax < 0.8f) {
 					_equipmentsPanel.setValue(id, _equipments[id]);
 				} else {
@@ -279,13 +279,13 @@ public class GamePlay : MainClass {
 		int itemCount = _bonusEquipments[id] + _equipments[id];
 
 		switch (id) {
-			case 9: {
+			case Equipments.Angie: {
 				Angel angel = _player.AddComponent<Angel>();
 				angel.enemies = _stageEnemies.ToArray();
 				angel.start(itemCount);
 				break;
 			}
-			case 10: {
+			case Equipments.Martin: {
 				int candyCount = itemCount * 3;
 
 				_martin = _player.AddComponent<Martin>();
@@ -295,7 +295,7 @@ public class GamePlay : MainClass {
 				_soundEffect.play(SoundEffect.UFO);
 				break;
 			}
-			case 11: {
+			case Equipments.Anita: {
 				int speed = itemCount;
 				float startSpeed = speed * 1.5f;
 				int startDamage = speed * 20;
@@ -321,7 +321,7 @@ public class GamePlay : MainClass {
 				_soundEffect.play(SoundEffect.ANITA);
 				break;
 			}
-			case 12: {
+			case Equipments.Wind: {
 				int candyCount = itemCount * 3;
 				int currentCount = UnityEngine.Random.Range(candyCount, 20);
 				if (currentCount > BaseBlock.CANDY_COUNT) {
@@ -335,7 +335,7 @@ public class GamePlay : MainClass {
 				_soundEffect.play(SoundEffect.WIND);
 				break;
 			}
-			case 13: {
+			case Equipments.Ice: {
 				float time = itemCount * 4f;
 
 				if (time > 25) {
@@ -354,13 +354,13 @@ public class GamePlay : MainClass {
 				}
 				break;
 			}
-			case 15: {
+			case Equipments.DynamiteRain: {
 				int count = itemCount * 5;
 				DynamiteRain dynamiteRain = _gameContainer.AddComponent<DynamiteRain>();
 				dynamiteRain.start(count);
 				break;
 			}
-			case 16: {
+			case Equipments.Hail: {
 				int count = itemCount * 6;
 				Hail hail = _gameContainer.AddComponent<Hail>();
 				hail.start(count);
@@ -376,11 +376,11 @@ public class GamePlay : MainClass {
 	}
 
 	private void onWind(int count) {
-		checkTaskDefender(12, count, -1);
+		checkTaskDefender(Equipments.Wind, count, -1);
 	}
 
 	private void onIce(int count) {
-		checkTaskDefender(13, count, -1);
+		checkTaskDefender(Equipments.Ice, count, -1);
 	}
 
 	/// <summary>
@@ -388,21 +388,21 @@ public class GamePlay : MainClass {
 	/// using more.
 	/// </summary>
 	public void addLife () {
-		if (_equipments[3] > 0) {
-			_equipments[3] --;
+		if (_equipments[Equipments.LifeFull] > 0) {
+			_equipments[Equipments.LifeFull] --;
 			_playerComponent.life = _playerComponent.lifeDefault;
 			updateLife();
 		}
-		checkEquipment(3);
+		checkEquipment(Equipments.LifeFull);
 	}
 
 	public void addEnergy () {
-		if (_equipments[4] > 0) {
-			_equipments[4] --;
+		if (_equipments[Equipments.EnergyFull] > 0) {
+			_equipments[Equipments.EnergyFull] --;
 			_playerComponent.energy = _playerComponent.energyMax;
 			updateEnergy();
 		}
-		checkEquipment(4);
+		checkEquipment(Equipments.EnergyFull);
 	}
 
 	private void startGame (int chapter, int mission) {
@@ -787,9 +787,9 @@ public class GamePlay : MainClass {
 		_player.AddComponent<PlayerHolder>();
 		PlayerClotches.clotch(_player);
 
-		_itemMenu.setEquipment(0, _equipments[9] + _bonusEquipments[9]);
-		_itemMenu.setEquipment(1, _equipments[10] + _bonusEquipments[10]);
-		_itemMenu.setEquipment(2, _equipments[11] + _bonusEquipments[11]);
+		_itemMenu.setEquipment(0, _equipments[Equipments.Angie] + _bonusEquipments[Equipments.Angie]);
+		_itemMenu.setEquipment(1, _equipments[Equipments.Martin] + _bonusEquipments[Equipments.Martin]);
+		_itemMenu.setEquipment(2, _equipments[Equipments.Anita] + _bonusEquipments[Equipments.Anita]);
 
 		_playerComponent.itemMenu = _itemMenu;
 
@@ -940,7 +940,7 @@ public class GamePlay : MainClass {
 			_controlPanel.updateLife (0);
 			lose();
 		}
-		checkEquipment(3, 0);
+		checkEquipment(Equipments.LifeFull, 0);
 	}
 	
 	/// <summary>
@@ -974,7 +974,7 @@ public class GamePlay : MainClass {
 		if (pro >= 0) {
 			_controlPanel.updateEnergy(pro);
 		}
-		checkEquipment(4, 0);
+		checkEquipment(Equipments.EnergyFull, 0);
 	}
 	
 	/// <summary>
@@ -1037,17 +1037,17 @@ public class GamePlay : MainClass {
 				ExplorationManager.createExploration(-1, bullet.transform.position);
 				Destroy (bullet);
 				if (dieEnemy (target, damage)) {
-					checkTaskDefender(16, 1, -1);
+					checkTaskDefender(Equipments.Hail, 1, -1);
 				}
 			} else if (targetTag == "Candy") {
-				checkTaskDefender(16, 1, target.GetComponent<Candy>().color);
+				checkTaskDefender(Equipments.Hail, 1, target.GetComponent<Candy>().color);
 			}
 		} else if (bulletTag == "Anita") {
 			if (targetTag == "Enemy") {
 				Destroy (bullet.GetComponent<MotionTo>());
 				bool canEat = _anita.startEating(target);
 				if (canEat) {
-					checkTaskDefender(11, 1, -1);
+					checkTaskDefender(Equipments.Anita, 1, -1);
 				}
 			}
 		}
@@ -1068,7 +1068,7 @@ public class GamePlay : MainClass {
 					if (bullet.GetComponent<MotionToMagnet>() == null) candy.parentBlock.clearPosition(candy);
 					_martin.removeCandy(bullet);
 					Destroy (bullet);
-					checkTaskDefender(10, 1, -1);
+					checkTaskDefender(Equipments.Martin, 1, -1);
 				}
 			}
 		}
