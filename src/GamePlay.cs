@@ -886,7 +886,7 @@ public class GamePlay : MainClass {
 	/// stops scrolling and starts its attacks, and notifies waiting items such as Anita.
 	/// </summary>
 	private void startEnemyMotion (GameObject target, Enemy enemy) {
-		if (enemy.id == 35) {
+		if (enemy.id == Enemy.QUEN) {
 			_enemyAttack.attack();
 		}
 		MotionTo motion = target.AddComponent<MotionTo>();
@@ -912,7 +912,7 @@ public class GamePlay : MainClass {
 			
 			// Enemy id 35 starts attacking before it moves and is never announced to
 			// enemyCreatedEvent listeners.
-			if (enemy.id != 35 && enemyCreatedEvent != null) { 
+			if (enemy.id != Enemy.QUEN && enemyCreatedEvent != null) { 
 				enemyCreatedEvent (target);
 			}
 			if (_chapter == 1 && _mission == 1 && model.hints[1] == 0) {
