@@ -989,7 +989,7 @@ public class GamePlay : MainClass {
 		if (bulletTag == "Bullet") {
 			if (targetTag == "Candy") {
 				Candy candy = target.GetComponent<Candy>();
-				if (candy.color == 13) {
+				if (candy.color == Color.MINE) {
 					_playerComponent.life -= candy.damage;
 					updateLife ();
 				}
@@ -1325,9 +1325,9 @@ public class GamePlay : MainClass {
 				int color = subTask.color;
 				if (color == -1) {
 					taskCount += count;
-				} else if (color == 6) {
+				} else if (color == Color.FIXED) {
 					taskCount += glazeRemoveCount;
-				} else if (color == 7) {
+				} else if (color == Color.FIXED_COLOR) {
 					taskCount += fixedRemoveCount;
 				} else {
 					// colors is indexed by goal color, so every color and sub-color a goal names
@@ -1370,7 +1370,7 @@ public class GamePlay : MainClass {
 				}
 			} else if (taskType == BaseTask.BOMB) {
 				BombTask subTask = (BombTask)task;
-				if (subTask.bomb == 14 && bombRemoveCount > 0) {
+				if (subTask.bomb == Color.BOMB && bombRemoveCount > 0) {
 					if (subTask.color == -1) {
 						if (subTask.length <= 0) {
 							taskCount += bombRemoveCount;
@@ -1403,7 +1403,7 @@ public class GamePlay : MainClass {
 							}
 						}
 					}
-				} else if (subTask.bomb == 15 && magnetRemoveCount > 0) {
+				} else if (subTask.bomb == Color.MAGNET && magnetRemoveCount > 0) {
 					if (subTask.color == -1) {
 						if (subTask.length <= 0) {
 							taskCount += magnetRemoveCount;
@@ -1436,7 +1436,7 @@ public class GamePlay : MainClass {
 							}
 						}
 					}
-				} else if (subTask.bomb == 16 && isPalitra) {
+				} else if (subTask.bomb == Color.PALITRA && isPalitra) {
 					if (subTask.color == -1) {
 						if (subTask.length <= 0) {
 							taskCount += count;
