@@ -200,13 +200,13 @@ public class BaseBlock : ScriptableObject {
 				if(isGlaze) {
 					// Glaze candies are stored with color 6, so they never match a bullet color
 					// and are left out of the main count by checkExceptionBlock.
-					candyInfo.color = 6;
-					GameObject glazeHelper = Instantiate<GameObject>(blocks[6]);
+					candyInfo.color = Color.FIXED;
+					GameObject glazeHelper = Instantiate<GameObject>(blocks[Color.FIXED]);
 					glazeHelper.transform.parent = candy.transform;
 					glazeHelper.transform.localPosition = new Vector3(0, 0); ;
 					glazeHelper.transform.localScale = new Vector3(1, 1, 1);
 				} else if(isFixed) {
-					GameObject fixedHelper = Instantiate<GameObject>(blocks[7]);
+					GameObject fixedHelper = Instantiate<GameObject>(blocks[Color.FIXED_COLOR]);
 					fixedHelper.transform.parent = candy.transform;
 					fixedHelper.transform.localPosition = new Vector3(0, 0);
 					fixedHelper.transform.localScale = new Vector3(1, 1, 1);
@@ -316,9 +316,9 @@ public class BaseBlock : ScriptableObject {
 				Candy targetCandy = target.GetComponent<Candy>();
 				int targetColor = targetCandy.color;
 
-				bool isBomb = color == 14;
-				bool isMagnet = color == 15;
-				bool isTargetBomb = targetCandy.color == 14;
+				bool isBomb = color == Color.BOMB;
+				bool isMagnet = color == Color.MAGNET;
+				bool isTargetBomb = targetCandy.color == Color.BOMB;
 
 				ExplorationManager.createExploration(-1, bullet.transform.position, null);
 				Destroy(bullet);
@@ -329,7 +329,7 @@ public class BaseBlock : ScriptableObject {
 				_fixedRemoveCount = 0;
 				_glazeRemoveCount = 0;
 				// Code 16 takes on the color of the candy it hits.
-				if(color == 16) {
+				if(color == Color.PALITRA) {
 					_isPalitra = true;
 					color = targetColor;
 				}
@@ -348,7 +348,7 @@ public class BaseBlock : ScriptableObject {
 					collisions.AddRange(checkNormalCollision(y, x, color));
 				} else if(isBomb) {
 					collisions.AddRange(checkBombCollision(y, x));
-				} else if(isMagnet && targetColor != 6) {
+				} else if(isMagnet && targetColor != Color.FIXED) {
 					magnetCollisions = checkMagnetCollision(targetColor);
 					_magnetPositionTo = target.transform.position;
 					collisions.AddRange(magnetCollisions);
@@ -452,18 +452,18 @@ public class BaseBlock : ScriptableObject {
 	}
 
 	private bool checkExceptionBlock(int color) {
-		return color == 0 ||
-			color == 6 ||
-			color == 13 ||
-			color == 14;
+		return color == Color.EMPTY ||
+			color == Color.FIXED ||
+			color == Color.MINE ||
+			color == Color.BOMB;
 	}
 
 	private bool checkInBlock(int color) {
-		return color == 11 ||
-			color == 10 ||
-			color == 8 ||
-			color == 9 ||
-			color == 12;
+		return color == Color.CHOCOLATE ||
+			color == Color.BAGEL ||
+			color == Color.CHUPS ||
+			color == Color.CAKE ||
+			color == Color.ICE_CREAM;
 	}
 
 	/// <summary>
@@ -567,7 +567,7 @@ public class BaseBlock : ScriptableObject {
 				Candy candy = _candies[my][mx].GetComponent<Candy>();
 				if(candy.state == 0) continue;
 				candy.state = 0;
-				if(_grid[my][mx] == 14) {
+				if(_grid[my][mx] == Color.BOMB) {
 					remaining.AddRange(checkBombCollision(my, mx));
 				}
 				if(candy.life - 1 == 0) {
