@@ -53,7 +53,7 @@ public class CheckSorting {
 				int color = grid[cy][cx];
 
 				// Empty cells and FIXED pieces never move.
-				if (color != 0 && color != 6) {
+				if (color != Color.EMPTY && color != Color.FIXED) {
 
 					_offsetX = 0;
 					_offsetY = 0;
