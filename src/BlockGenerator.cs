@@ -53,14 +53,14 @@ public class BlockGenerator : MonoBehaviour {
 		blockObject.damage = damage;
 
 		// A template position of zero means "use the caller's position", as with target above.
-		Vector2 startPosition1 = block.startPosition == GMath.VECTOR_ZERO ? startPosition : block.startPosition;
-		GameObject bl = blockObject.create((int)randomSize.x, (int)randomSize.y, new Vector2(startPosition1.x, startPosition1.y), _blockObjects, block.pattern);
+		Vector2 position = block.startPosition == GMath.VECTOR_ZERO ? startPosition : block.startPosition;
+		GameObject container = blockObject.create((int)randomSize.x, (int)randomSize.y, new Vector2(position.x, position.y), _blockObjects, block.pattern);
 
 		if(block.asChild) {
-			bl.transform.parent = this.gameObject.transform;
+			container.transform.parent = this.gameObject.transform;
 		}
 
-		blockObject.setShow(showType, block.showSpeed, new Vector2(startPosition1.x + block.showOffset.x, startPosition1.y + block.showOffset.y));
+		blockObject.setShow(showType, block.showSpeed, new Vector2(position.x + block.showOffset.x, position.y + block.showOffset.y));
 		blockObject.setMotion(motionType, motionSpeed, target, block.delay);
 
 		if(block.once) {
