@@ -20,9 +20,6 @@ public class BaseTask {
     public const int GOTO = 6;
     public const int TIME = 7;
     public const int ELEMENT = 8;
-    // Имена из глав 3-8 для тех же заданий: конфеты и длина цепочки.
-    public const int KILL_ENEMY = CANDY;
-    public const int ALIVE_TIME = LENGTH;
 
     //тип задания
     public int type = 0;

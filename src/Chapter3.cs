@@ -20,48 +20,48 @@ public class Chapter3: Chapter
 			break;
 		case 2:
 			ret.Add(generateTask (BaseTask.SCORE, 440, -1,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 50, 10,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 50, 10,-1));
 			break;
 		case 3:
-			ret.Add(generateTask (BaseTask.ALIVE_TIME, 7, 3,5,new int[]{1}));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 30, 12,-1));
+			ret.Add(generateTask (BaseTask.LENGTH, 7, 3,5,new int[]{1}));
+			ret.Add(generateTask (BaseTask.CANDY, 30, 12,-1));
 			break;
 		case 4:
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 50, 9,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 120, 2,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 120, 4,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 50, 9,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 120, 2,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 120, 4,-1));
 			break;
 		case 5:
 			ret.Add(generateTaskBomb(14,80));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 65, 8,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 65, 8,-1));
 			break;
 		case 6:
 			ret.Add(generateTaskBoss(1,0));
 			break;
 		case 7:
 			ret.Add(generateTaskBomb(15,45));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 40, 12,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 40, 12,-1));
 			break;
 		case 8:
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 55, 9,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 55, 11,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 55, 9,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 55, 11,-1));
 			break;
 		case 9:
-			// This kill goal passes -1 as the third argument, where its neighbours pass a specific
-			// enemy kind.
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 300, -1,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 50, 6,-1));
+			// This candy goal passes -1 as the third argument, where its neighbours pass a specific
+			// colour.
+			ret.Add(generateTask (BaseTask.CANDY, 300, -1,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 50, 6,-1));
 			break;
 		case 10:
 			ret.Add(generateTask (7, 10, -1,-1));
 			break;
 		case 11:
-			ret.Add(generateTask (BaseTask.ALIVE_TIME, 3, -1, 7));
-			ret.Add(generateTask (BaseTask.ALIVE_TIME, 2, 3,6));
+			ret.Add(generateTask (BaseTask.LENGTH, 3, -1, 7));
+			ret.Add(generateTask (BaseTask.LENGTH, 2, 3,6));
 			break;
 		case 12:
 			ret.Add(generateTaskBoss(-1,4));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 400, -1,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 400, -1,-1));
 			break;
 		case 13:
 			ret.Add(generateTask (BaseTask.SCORE, 500, -1,-1));
@@ -73,15 +73,15 @@ public class Chapter3: Chapter
 			ret.Add(generateTask (BaseTask.SCORE, 600, -1,-1));
 			break;
 		case 16:
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 100, 1,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 100, 2,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 100, 3,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 100, 1,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 100, 2,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 100, 3,-1));
 			break;
 		case 17:
 			ret.Add(generateTaskBoss(-1,5));
 			break;
 		case 18:
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 40, 6,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 40, 6,-1));
 			break;
 		}
 		return ret;

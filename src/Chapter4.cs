@@ -21,21 +21,21 @@ public class Chapter4: Chapter
 			ret.Add(generateTaskBoss(12,5,new string[]{"Enemy"+14}));
 			break;
 		case 3:
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 500, -1,-1));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 50, 13,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 500, -1,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 50, 13,-1));
 			break;
 		case 4:
 			ret.Add(generateTaskBoss(3,0));
 			break;
 		case 5:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,60,13,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,20,6,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,160,3,-1));
+			ret.Add(generateTask(BaseTask.CANDY,60,13,-1));
+			ret.Add(generateTask(BaseTask.CANDY,20,6,-1));
+			ret.Add(generateTask(BaseTask.CANDY,160,3,-1));
 			break;
 		case 6:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,160,2,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,160,1,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,160,4,-1));
+			ret.Add(generateTask(BaseTask.CANDY,160,2,-1));
+			ret.Add(generateTask(BaseTask.CANDY,160,1,-1));
+			ret.Add(generateTask(BaseTask.CANDY,160,4,-1));
 			break;
 		case 7:
 			// This mission carries two boss tasks. The list keeps them in the order they are added
@@ -44,49 +44,49 @@ public class Chapter4: Chapter
 			ret.Add(generateTaskBoss(12,4));
 			break;
 		case 8:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,800,-1,-1));
+			ret.Add(generateTask(BaseTask.CANDY,800,-1,-1));
 			break;
 		case 9:
 			ret.Add(generateTask(BaseTask.SCORE,950,-1,-1));
 			break;
 		case 10:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,330,3,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,100,10,-1));
+			ret.Add(generateTask(BaseTask.CANDY,330,3,-1));
+			ret.Add(generateTask(BaseTask.CANDY,100,10,-1));
 			break;
 		case 11:
-			ret.Add(generateTask(BaseTask.ALIVE_TIME,0,4,9));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,50,13,-1));
+			ret.Add(generateTask(BaseTask.LENGTH,0,4,9));
+			ret.Add(generateTask(BaseTask.CANDY,50,13,-1));
 			break;
 		case 12:
-			ret.Add(generateTask(BaseTask.ALIVE_TIME,2,-1,9));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,60,8,-1));
+			ret.Add(generateTask(BaseTask.LENGTH,2,-1,9));
+			ret.Add(generateTask(BaseTask.CANDY,60,8,-1));
 			break;
 		case 13:
 			ret.Add(generateTaskBoss(-1,4));
 			break;
 		case 14:
 			ret.Add(generateTaskBomb(15,150));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 40, 6,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 40, 6,-1));
 			break;
 		case 15:
 			ret.Add(generateTaskDefender(12,50));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 100, 7,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 100, 7,-1));
 			break;
 		case 16:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 800, -1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 200, 5,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 200, 2,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 800, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 200, 5,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 200, 2,-1));
 			break;
 		case 17:
 			ret.Add(generateTaskBoss(-1,5));
 			break;
 		case 18:
 			ret.Add (generateTask (BaseTask.SCORE, 1100, -1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 100, 10,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 100, 10,-1));
 			break;
 		case 19:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 120, 10,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 60, 6,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 120, 10,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 60, 6,-1));
 			break;
 		case 20:
 			// Two extra names, "Enemy32" and "Enemy33", are passed to this boss task.

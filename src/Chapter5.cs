@@ -22,20 +22,20 @@ public class Chapter5: Chapter
 			// calls in other chapters.
 			ret.Add(generateTaskBomb(15,90,-1));
 			ret.Add(generateTaskBomb(16,90,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 240, 1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 240, 1,-1));
 			break;
 		case 3:
 			// The trailing int array {10, 9} is an extra argument accepted by this generateTask
 			// overload.
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,500,8,-1,new int[]{10,9}));
+			ret.Add(generateTask(BaseTask.CANDY,500,8,-1,new int[]{10,9}));
 			break;
 		case 4:
 			ret.Add(generateTaskDefender(16,1));
 			break;
 		case 5:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,330,2,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,380,5,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,390,4,-1));
+			ret.Add(generateTask(BaseTask.CANDY,330,2,-1));
+			ret.Add(generateTask(BaseTask.CANDY,380,5,-1));
+			ret.Add(generateTask(BaseTask.CANDY,390,4,-1));
 			break;
 		case 6:
 			ret.Add (generateTask (BaseTask.SCORE, 1500, -1,-1));
@@ -49,8 +49,8 @@ public class Chapter5: Chapter
 			ret.Add(generateTaskBoss(2,0));
 			break;
 		case 9:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,150,13,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 220, 7,-1));
+			ret.Add(generateTask(BaseTask.CANDY,150,13,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 220, 7,-1));
 			break;
 		case 10:
 			ret.Add (generateTask (7, 10, -1,-1));
@@ -59,16 +59,16 @@ public class Chapter5: Chapter
 			ret.Add (generateTask (BaseTask.SCORE, 300, -1,-1));
 			break;
 		case 12:
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 4, -1, 7));
+			ret.Add (generateTask (BaseTask.LENGTH, 4, -1, 7));
 			ret.Add(generateTaskBoss(-1,4));
 			break;
 		case 13:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 800, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 800, -1,-1));
 			ret.Add(generateTaskBomb(14,100));
 			break;
 		case 14:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 500, 5,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 200, 10,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 500, 5,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 200, 10,-1));
 			break;
 		case 15:
 			ret.Add(generateTaskBoss(4,0));

@@ -13,13 +13,13 @@ public class Chapter6: Chapter
 		System.Collections.Generic.List<BaseTask> ret=new System.Collections.Generic.List<BaseTask>();
 		switch (_mission){
 		case 1:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,100,7,-1));
+			ret.Add(generateTask(BaseTask.CANDY,100,7,-1));
 			// This bomb call passes five arguments, the last being the int array {3}.
 			ret.Add (generateTaskBomb (14,100,2,0,new int[]{3}));
 			break;
 		case 2:
 			ret.Add(generateTaskBomb(15,220));
-			ret.Add(generateTask (BaseTask.KILL_ENEMY, 110, 6,-1));
+			ret.Add(generateTask (BaseTask.CANDY, 110, 6,-1));
 			break;
 		case 3:
 			ret.Add(generateTaskDefender(16,500));
@@ -28,29 +28,29 @@ public class Chapter6: Chapter
 			ret.Add(generateTaskBoss(-1,3));
 			break;
 		case 5:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 155, 8,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 400, 4,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 155, 8,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 400, 4,-1));
 			break;
 		case 6:
 			ret.Add(generateTask (BaseTask.SCORE, 1900, -1,-1));
 			break;
 		case 7:
 			ret.Add (generateTask (7, 6, -1,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,60,13,-1));
+			ret.Add(generateTask(BaseTask.CANDY,60,13,-1));
 			break;
 		case 8:
 			ret.Add(generateTaskBoss(0,0));
 			break;
 		case 9:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,220,7,-1));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 3, -1, 9));
+			ret.Add(generateTask(BaseTask.CANDY,220,7,-1));
+			ret.Add (generateTask (BaseTask.LENGTH, 3, -1, 9));
 			break;
 		case 10:
 			ret.Add(generateTaskBoss(32,5,new string[]{"Enemy"+33}));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,50,6,-1));
+			ret.Add(generateTask(BaseTask.CANDY,50,6,-1));
 			break;
 		case 11:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1100, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1100, -1,-1));
 			break;
 		case 12:
 			ret.Add (generateTask (BaseTask.SCORE, 300, -1,-1));
@@ -67,10 +67,10 @@ public class Chapter6: Chapter
 			ret.Add(generateTaskBoss(0,0));
 			break;
 		case 15:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1200, -1,-1));
-			// This alive-time task passes 0 as its second argument, where other alive-time tasks
+			ret.Add (generateTask (BaseTask.CANDY, 1200, -1,-1));
+			// This length task passes 0 as its second argument, where other length tasks
 			// pass positive values.
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 0, -1, 15));
+			ret.Add (generateTask (BaseTask.LENGTH, 0, -1, 15));
 			break;
 		case 16:
 			ret.Add(generateTaskBoss(9,0));

@@ -16,9 +16,9 @@ public class Chapter7: Chapter
 			ret.Add(generateTaskBoss(29,3));
 			break;
 		case 2:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 250, 12,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 250, 8,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 250, 10,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 250, 12,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 250, 8,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 250, 10,-1));
 			break;
 		case 3:
 			ret.Add(generateTaskBoss(38,0));
@@ -27,15 +27,15 @@ public class Chapter7: Chapter
 			ret.Add (generateTask (BaseTask.SCORE, 900, -1,-1));
 			break;
 		case 5:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 440, 3,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 440, 5,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 300, 12,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 440, 3,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 440, 5,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 300, 12,-1));
 			break;
 		case 6:
 			ret.Add(generateTaskBoss(7,0));
 			break;
 		case 7:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,120,6,-1));
+			ret.Add(generateTask(BaseTask.CANDY,120,6,-1));
 			ret.Add(generateTaskBoss(-1,4));
 			break;
 		case 8:
@@ -43,9 +43,9 @@ public class Chapter7: Chapter
 			ret.Add(generateTaskBoss(11,10,new string[]{"Enemy"+14}));
 			break;
 		case 9:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1500, -1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 400, 2,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 400, 1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1500, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 400, 2,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 400, 1,-1));
 			break;
 		case 10:
 			ret.Add (generateTask (BaseTask.SCORE, 2100, -1,-1));
@@ -60,19 +60,19 @@ public class Chapter7: Chapter
 			ret.Add(generateTaskBoss(0,0));
 			break;
 		case 13:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1600, -1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 700, 5,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1600, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 700, 5,-1));
 			break;
 		case 14:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1200, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1200, -1,-1));
 			break;
 		case 15:
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,500,7,-1));
-			ret.Add(generateTask(BaseTask.KILL_ENEMY,130,6,-1));
+			ret.Add(generateTask(BaseTask.CANDY,500,7,-1));
+			ret.Add(generateTask(BaseTask.CANDY,130,6,-1));
 			break;
 		case 16:
 			ret.Add (generateTask (BaseTask.SCORE, 2200, -1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 20, 14,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 20, 14,-1));
 			break;
 		case 17:
 			// A defender task is combined with a score goal in this mission. The list keeps them
@@ -84,25 +84,25 @@ public class Chapter7: Chapter
 			ret.Add(generateTaskBoss(8,0));
 			break;
 		case 19:
-			// This mission uses two alive-time tasks, one with -1 as its third argument and one
+			// This mission uses two length tasks, one with -1 as its third argument and one
 			// with 4.
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 2, -1, 11));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 0, 4, 9));
+			ret.Add (generateTask (BaseTask.LENGTH, 2, -1, 11));
+			ret.Add (generateTask (BaseTask.LENGTH, 0, 4, 9));
 			break;
 		case 20:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 600, 2,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 600, 3,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 600, 2,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 600, 3,-1));
 			break;
 		case 21:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1400, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1400, -1,-1));
 			ret.Add (generateTask (BaseTask.SCORE, 2500, -1,-1));
 			break;
 		case 22:
 			ret.Add(generateTaskBoss(39,0));
 			break;
 		case 23:
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 6, -1, 7));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 3, 3, 5));
+			ret.Add (generateTask (BaseTask.LENGTH, 6, -1, 7));
+			ret.Add (generateTask (BaseTask.LENGTH, 3, 3, 5));
 			break;
 		case 24:
 			ret.Add(generateTaskBoss(-1,3));

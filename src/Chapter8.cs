@@ -13,29 +13,29 @@ public class Chapter8: Chapter
 		System.Collections.Generic.List<BaseTask> ret=new System.Collections.Generic.List<BaseTask>();
 		switch (_mission){
 		case 1:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 800, 1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 800, 4,-1));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 3, -1, 9));
+			ret.Add (generateTask (BaseTask.CANDY, 800, 1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 800, 4,-1));
+			ret.Add (generateTask (BaseTask.LENGTH, 3, -1, 9));
 			break;
 		case 2:
-			// Mission 2 adds two boss tasks before an alive-time task, so the list holds three
+			// Mission 2 adds two boss tasks before a length task, so the list holds three
 			// entries in that order.
 			ret.Add (generateTaskBoss(8,0));
 			ret.Add (generateTaskBoss(4,0));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 3, 4, 8));
+			ret.Add (generateTask (BaseTask.LENGTH, 3, 4, 8));
 			break;
 		case 3:
 			ret.Add (generateTask (BaseTask.SCORE, 3000, -1,-1));
 			ret.Add (generateTaskBoss(39,2));
 			break;
 		case 4:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 2900, -1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 600, 13,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 2900, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 600, 13,-1));
 			break;
 		case 5:
 			ret.Add (generateTask (BaseTask.SCORE, 3500, -1,-1));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 0, -1, 10));
-			ret.Add (generateTask (BaseTask.ALIVE_TIME, 0, 4, 8));
+			ret.Add (generateTask (BaseTask.LENGTH, 0, -1, 10));
+			ret.Add (generateTask (BaseTask.LENGTH, 0, 4, 8));
 			break;
 		case 6:
 			ret.Add (generateTaskBoss(8,0));
@@ -46,9 +46,9 @@ public class Chapter8: Chapter
 			ret.Add (generateTaskBoss(6,0));
 			break;
 		case 8:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1000, 1,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1000, 2,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1000, 5,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1000, 1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1000, 2,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1000, 5,-1));
 			break;
 		case 9:
 			ret.Add (generateTaskBoss(4,0));
@@ -57,22 +57,22 @@ public class Chapter8: Chapter
 			ret.Add (generateTaskBoss(3,2));
 			break;
 		case 10:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 300, 14,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 300, 14,-1));
 			ret.Add (generateTaskBomb(15,400));
 			break;
 		case 11:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 4000, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 4000, -1,-1));
 			ret.Add (generateTaskDefender(12,200));
 			break;
 		case 12:
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 200, 6,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 650, 2,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 200, 6,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 650, 2,-1));
 			ret.Add (generateTask (BaseTask.SCORE, 2600, -1,-1));
 			break;
 		case 13:
 			ret.Add(generateTaskBoss(-1,4));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1400, 5,-1));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 1000, 7,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1400, 5,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 1000, 7,-1));
 			break;
 		case 14:
 			ret.Add (generateTaskBoss(39,2));
@@ -80,9 +80,9 @@ public class Chapter8: Chapter
 			break;
 		case 15:
 			// This boss task passes -1 as its first argument, the form several chapters use
-			// alongside kill goals.
+			// alongside candy goals.
 			ret.Add(generateTaskBoss(-1,6));
-			ret.Add (generateTask (BaseTask.KILL_ENEMY, 4500, -1,-1));
+			ret.Add (generateTask (BaseTask.CANDY, 4500, -1,-1));
 			break;
 		case 16:
 			ret.Add (generateTaskBoss(10,0));
