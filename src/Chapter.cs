@@ -37,7 +37,7 @@ public class Chapter : MonoBehaviour {
 	/// creates BossTask. Any other code returns null and that null is still added to the list.
 	/// </summary>
 	protected BaseTask generateTask(int type, int count=0, int param1=-1, int param2=-1, int[] subColors=null) {
-		if(type == 1) {
+		if(type == BaseTask.CANDY) {
 			return new CandyTask () {
 				type = type,
 				id = id++,
@@ -45,19 +45,19 @@ public class Chapter : MonoBehaviour {
 				color = param1,
 				subColors = subColors
 			};
-		} else if(type == 2) {
+		} else if(type == BaseTask.SCORE) {
 			return new ScoreTask () {
 				type = type,
 				id = id++,
 				maxCount = count
 			};
-		} else if(type == 6) {
+		} else if(type == BaseTask.GOTO) {
 			return new GotoTask () {
 				type = type,
 				id = id++,
 				to = count
 			};
-		} else if(type == 3) {
+		} else if(type == BaseTask.LENGTH) {
 			return new CandyTask () {
 				type = type,
 				id = id++,
@@ -66,7 +66,7 @@ public class Chapter : MonoBehaviour {
 				length = param2,
 				subColors = subColors
 			};
-		} else if(type == 7) {
+		} else if(type == BaseTask.TIME) {
 			return new BossTask () {
 				type = type,
 				id = id++
@@ -82,7 +82,7 @@ public class Chapter : MonoBehaviour {
 	/// </summary>
 	protected BaseTask generateTaskBoss(int bossId=-1, int count=0, string[] subBosses=null) {
 		BossTask task = new BossTask();
-		task.type = 0;
+		task.type = BaseTask.BOSS;
 		task.id = id++;
 		task.maxCount = count;
 		if(bossId != -1) {
@@ -94,7 +94,7 @@ public class Chapter : MonoBehaviour {
 
 	protected BaseTask generateTaskBomb(int bomb, int count=0, int color=-1, int length=0, int[] subColors=null) {
 		BombTask task = new BombTask();
-		task.type = 4;
+		task.type = BaseTask.BOMB;
 		task.id = id++;
 		task.bomb = bomb;
 		task.maxCount = count;
@@ -110,7 +110,7 @@ public class Chapter : MonoBehaviour {
 	/// </summary>
 	protected BaseTask generateTaskDefender(int defenderId, int count=-1, int color=-1) {
 		BombTask task = new BombTask();
-		task.type = 5;
+		task.type = BaseTask.DEFENDER;
 		task.bomb = defenderId;
 		task.id = id++;
 		task.maxCount = count;

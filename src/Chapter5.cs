@@ -53,7 +53,7 @@ public class Chapter5: Chapter
 			ret.Add (generateTask (BaseTask.CANDY, 220, 7,-1));
 			break;
 		case 10:
-			ret.Add (generateTask (7, 10, -1,-1));
+			ret.Add (generateTask (BaseTask.TIME, 10, -1,-1));
 			break;
 		case 11:
 			ret.Add (generateTask (BaseTask.SCORE, 300, -1,-1));

@@ -35,7 +35,7 @@ public class Chapter6: Chapter
 			ret.Add(generateTask (BaseTask.SCORE, 1900, -1,-1));
 			break;
 		case 7:
-			ret.Add (generateTask (7, 6, -1,-1));
+			ret.Add (generateTask (BaseTask.TIME, 6, -1,-1));
 			ret.Add(generateTask(BaseTask.CANDY,60,13,-1));
 			break;
 		case 8:
@@ -76,7 +76,7 @@ public class Chapter6: Chapter
 			ret.Add(generateTaskBoss(9,0));
 			break;
 		case 17:
-			ret.Add (generateTask (6, 2, -1,-1));
+			ret.Add (generateTask (BaseTask.GOTO, 2, -1,-1));
 			break;
 		}
 		return ret;
