@@ -32,14 +32,14 @@ public class Chapter3: Chapter
 			ret.Add(generateTask (BaseTask.CANDY, 120, 4,-1));
 			break;
 		case 5:
-			ret.Add(generateTaskBomb(14,80));
+			ret.Add(generateTaskBomb((int)Color.colors.Bomb,80));
 			ret.Add(generateTask (BaseTask.CANDY, 65, 8,-1));
 			break;
 		case 6:
 			ret.Add(generateTaskBoss(1,0));
 			break;
 		case 7:
-			ret.Add(generateTaskBomb(15,45));
+			ret.Add(generateTaskBomb((int)Color.colors.Magnet,45));
 			ret.Add(generateTask (BaseTask.CANDY, 40, 12,-1));
 			break;
 		case 8:

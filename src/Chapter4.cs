@@ -65,7 +65,7 @@ public class Chapter4: Chapter
 			ret.Add(generateTaskBoss(-1,4));
 			break;
 		case 14:
-			ret.Add(generateTaskBomb(15,150));
+			ret.Add(generateTaskBomb((int)Color.colors.Magnet,150));
 			ret.Add(generateTask (BaseTask.CANDY, 40, 6,-1));
 			break;
 		case 15:

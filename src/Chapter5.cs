@@ -20,8 +20,8 @@ public class Chapter5: Chapter
 		case 2:
 			// These bomb tasks pass an explicit third argument of -1, unlike the two-argument bomb
 			// calls in other chapters.
-			ret.Add(generateTaskBomb(15,90,-1));
-			ret.Add(generateTaskBomb(16,90,-1));
+			ret.Add(generateTaskBomb((int)Color.colors.Magnet,90,-1));
+			ret.Add(generateTaskBomb((int)Color.colors.Palitra,90,-1));
 			ret.Add (generateTask (BaseTask.CANDY, 240, 1,-1));
 			break;
 		case 3:
@@ -64,7 +64,7 @@ public class Chapter5: Chapter
 			break;
 		case 13:
 			ret.Add (generateTask (BaseTask.CANDY, 800, -1,-1));
-			ret.Add(generateTaskBomb(14,100));
+			ret.Add(generateTaskBomb((int)Color.colors.Bomb,100));
 			break;
 		case 14:
 			ret.Add (generateTask (BaseTask.CANDY, 500, 5,-1));

@@ -15,10 +15,10 @@ public class Chapter6: Chapter
 		case 1:
 			ret.Add(generateTask(BaseTask.CANDY,100,7,-1));
 			// This bomb call passes five arguments, the last being the int array {3}.
-			ret.Add (generateTaskBomb (14,100,2,0,new int[]{3}));
+			ret.Add (generateTaskBomb ((int)Color.colors.Bomb,100,2,0,new int[]{3}));
 			break;
 		case 2:
-			ret.Add(generateTaskBomb(15,220));
+			ret.Add(generateTaskBomb((int)Color.colors.Magnet,220));
 			ret.Add(generateTask (BaseTask.CANDY, 110, 6,-1));
 			break;
 		case 3:
@@ -58,8 +58,8 @@ public class Chapter6: Chapter
 		case 13:
 			// Two bomb tasks on the same first argument, 14, are added with different remaining
 			// arguments. The list keeps both of them, in this order.
-			ret.Add(generateTaskBomb(14,0,4,5));
-			ret.Add(generateTaskBomb(14,2,2,4));
+			ret.Add(generateTaskBomb((int)Color.colors.Bomb,0,4,5));
+			ret.Add(generateTaskBomb((int)Color.colors.Bomb,2,2,4));
 			ret.Add(generateTaskBoss(-1,4));
 			break;
 		case 14:

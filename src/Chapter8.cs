@@ -58,7 +58,7 @@ public class Chapter8: Chapter
 			break;
 		case 10:
 			ret.Add (generateTask (BaseTask.CANDY, 300, 14,-1));
-			ret.Add (generateTaskBomb(15,400));
+			ret.Add (generateTaskBomb((int)Color.colors.Magnet,400));
 			break;
 		case 11:
 			ret.Add (generateTask (BaseTask.CANDY, 4000, -1,-1));
