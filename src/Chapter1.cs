@@ -86,7 +86,7 @@ public class Chapter1 : Chapter {
 			break;
 		case 22:
 			tasks.Add(generateTaskBoss(-1, 3));
-			tasks.Add(generateTaskDefender(11));
+			tasks.Add(generateTaskDefender(Equipments.Anita));
 			break;
 		case 23:
 			tasks.Add(generateTaskBoss(9));

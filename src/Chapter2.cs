@@ -19,7 +19,7 @@ public class Chapter2 : Chapter {
 			break;
 		case 3:
 			tasks.Add(generateTask(1, 120));
-			tasks.Add(generateTaskDefender(10, 20));
+			tasks.Add(generateTaskDefender(Equipments.Martin, 20));
 			break;
 		case 4:
 			tasks.Add(generateTask(2, 150));
@@ -87,7 +87,7 @@ public class Chapter2 : Chapter {
 			break;
 		case 21:
 			// Defender 12 with a count of 36 and no colour filter.
-			tasks.Add(generateTaskDefender(12, 36));
+			tasks.Add(generateTaskDefender(Equipments.Wind, 36));
 			tasks.Add(generateTask(1, 25, 12));
 			break;
 		case 22:

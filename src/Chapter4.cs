@@ -69,7 +69,7 @@ public class Chapter4: Chapter
 			ret.Add(generateTask (BaseTask.CANDY, 40, 6,-1));
 			break;
 		case 15:
-			ret.Add(generateTaskDefender(12,50));
+			ret.Add(generateTaskDefender(Equipments.Wind,50));
 			ret.Add (generateTask (BaseTask.CANDY, 100, 7,-1));
 			break;
 		case 16:

@@ -30,7 +30,7 @@ public class Chapter5: Chapter
 			ret.Add(generateTask(BaseTask.CANDY,500,8,-1,new int[]{10,9}));
 			break;
 		case 4:
-			ret.Add(generateTaskDefender(16,1));
+			ret.Add(generateTaskDefender(Equipments.Hail,1));
 			break;
 		case 5:
 			ret.Add(generateTask(BaseTask.CANDY,330,2,-1));

@@ -22,7 +22,7 @@ public class Chapter6: Chapter
 			ret.Add(generateTask (BaseTask.CANDY, 110, 6,-1));
 			break;
 		case 3:
-			ret.Add(generateTaskDefender(16,500));
+			ret.Add(generateTaskDefender(Equipments.Hail,500));
 			break;
 		case 4:
 			ret.Add(generateTaskBoss(-1,3));

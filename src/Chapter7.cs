@@ -77,7 +77,7 @@ public class Chapter7: Chapter
 		case 17:
 			// A defender task is combined with a score goal in this mission. The list keeps them
 			// in the order they are added.
-			ret.Add(generateTaskDefender(13,120));
+			ret.Add(generateTaskDefender(Equipments.Ice,120));
 			ret.Add (generateTask (BaseTask.SCORE, 2300, -1,-1));
 			break;
 		case 18:

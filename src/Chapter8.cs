@@ -62,7 +62,7 @@ public class Chapter8: Chapter
 			break;
 		case 11:
 			ret.Add (generateTask (BaseTask.CANDY, 4000, -1,-1));
-			ret.Add (generateTaskDefender(12,200));
+			ret.Add (generateTaskDefender(Equipments.Wind,200));
 			break;
 		case 12:
 			ret.Add (generateTask (BaseTask.CANDY, 200, 6,-1));
