@@ -654,11 +654,11 @@ public class GameTask {
                 return score;
             }
             case ETaskType.GOTO: {
-                GotoTask score = new GotoTask();
-                score.type = type;
-                score.id = id++;
-                score.to = count;
-                return score;
+                GotoTask gotoTask = new GotoTask();
+                gotoTask.type = type;
+                gotoTask.id = id++;
+                gotoTask.to = count;
+                return gotoTask;
             }
             // TRAIN builds a CandyTask as well, adding length from param2.
             case ETaskType.TRAIN: {
