@@ -75,7 +75,7 @@ public class Task
 	/// Признаки задания.
 	/// </summary>
 	public bool isOnly;
-	public bool isSignle;
+	public bool isSingle;
 	public bool isInfinity;
 
 	/// <summary>
@@ -122,7 +122,7 @@ public class Task
 			else if (part == ONLY)
 				isOnly = true;
 			else if (part == SINGLE)
-				isSignle = true;
+				isSingle = true;
 			else if (part == INFINITY)
 				isInfinity = true;
 			else
