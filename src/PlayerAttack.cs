@@ -42,7 +42,7 @@ public class PlayerAttack : MonoBehaviour {
 
 	private float _speed = 1f;
 	private bool _onPli;
-	private int _verticlesCount = 12;
+	private int _verticesCount = 12;
 
 	private float _resolution;
 
@@ -83,11 +83,11 @@ public class PlayerAttack : MonoBehaviour {
 	{
 		_mouseDown = false;
 	}
-	void checkScreenClors ()
+	void checkScreenColors ()
 	{
 		GameObject[] candies = BaseBlock.CANDIES;
 		colors = new List<int> ();
-		float _minDistation = 3.5f;
+		float _minDistance = 3.5f;
 		int _minColorId = -1;
 		foreach (GameObject brick in candies) {
 			if (brick == null)
@@ -102,8 +102,8 @@ public class PlayerAttack : MonoBehaviour {
 
 			float _dist = GMath.getDistationBetween2 (_bulletStartPos, brick.transform.position);
 			// Only candies within 3.5 units of the launch point can set the nearest colour.
-			if (_dist < _minDistation) {
-				_minDistation = _dist;
+			if (_dist < _minDistance) {
+				_minDistance = _dist;
 				_minColorId = color;
 			}
 		}
@@ -129,7 +129,7 @@ public class PlayerAttack : MonoBehaviour {
 			return;
 
 		// Runs every frame, so the queued pieces follow the candies still on screen.
-		checkScreenClors ();
+		checkScreenColors ();
 
 		if (Input.GetMouseButtonDown (0))
 			mouseDown ();
@@ -177,7 +177,7 @@ public class PlayerAttack : MonoBehaviour {
 		if (!_onAim || !_mouseDown || Vector3.Distance(endPos, _startPos) < 40) 
 			return;
 
-		_lineRenderer.SetVertexCount(_verticlesCount);
+		_lineRenderer.SetVertexCount(_verticesCount);
 		setLineColor ();
 		// Launch force is the drag vector scaled by sensitivity and aspect.
 		_endPos = (endPos - _startPos)*_speed*_resolution;
@@ -187,27 +187,27 @@ public class PlayerAttack : MonoBehaviour {
 	}
 	void setLineColor ()
 	{
-		UnityEngine.Color colorText = UnityEngine.Color.white;
+		UnityEngine.Color lineColor = UnityEngine.Color.white;
 		switch (_currentBullet + 1) {
 		case 1:
-			colorText = UnityEngine.Color.red;
+			lineColor = UnityEngine.Color.red;
 			break;
 		case 2:
-			colorText = UnityEngine.Color.blue;
+			lineColor = UnityEngine.Color.blue;
 			break;
 		case 3:
-			colorText = UnityEngine.Color.green;
+			lineColor = UnityEngine.Color.green;
 			break;
 		case 4:
-			colorText = UnityEngine.Color.yellow;
+			lineColor = UnityEngine.Color.yellow;
 			break;
 		case 5:
-			colorText = UnityEngine.Color.magenta;
+			lineColor = UnityEngine.Color.magenta;
 			break;
 		}
 
-		colorText.a = 0.5f;
-		_lineRenderer.SetColors (colorText, colorText);
+		lineColor.a = 0.5f;
+		_lineRenderer.SetColors (lineColor, lineColor);
 	}
 	void onMouseUp ()
 	{
@@ -237,7 +237,7 @@ public class PlayerAttack : MonoBehaviour {
 			body.AddForce (_endPos);
 
 			BulletRemover _remover = _bullet.GetComponent <BulletRemover> ();
-			_remover.onComplete = onBLockFlyComplete;
+			_remover.onComplete = onBulletFlyComplete;
 
 			_playerComponent.pli ();
 
@@ -258,7 +258,7 @@ public class PlayerAttack : MonoBehaviour {
 		_onPli = false;
 		generateNext ();
 	}
-	void onBLockFlyComplete (GameObject gameObj)
+	void onBulletFlyComplete (GameObject gameObj)
 	{
 		DelegateManager.dispatchEnergyUpdateEvent (-1);
 	}
@@ -271,7 +271,7 @@ public class PlayerAttack : MonoBehaviour {
 		Vector2 gravity = Physics2D.gravity;
 		Vector2 position = _bulletStartPos;
 
-		for (int i = 1; i < _verticlesCount; i++) {
+		for (int i = 1; i < _verticesCount; i++) {
 			Vector2 _position = position/100;
 
 			if (_position.x > 20 || _position.x < -3 || _position.y > 12 || _position.y < -5f) {
