@@ -316,12 +316,12 @@ public class PlayerAttack : MonoBehaviour {
 				// piece is drawn.
 				if (colors.IndexOf (_currentBullet) == -1) {
 					generateNext ();
-					_nextBullet = _holder.genearateAndGetNextBullet ();
+					_nextBullet = _holder.generateAndGetNextBullet ();
 				}
 
 				if (_nextBullet < 5) {
 					if (colors.IndexOf (_nextBullet) == -1) {
-						_nextBullet = _holder.genearateAndGetNextBullet ();
+						_nextBullet = _holder.generateAndGetNextBullet ();
 					}
 
 					// The nearest candy's colour is forced into the next slot once, then cleared.

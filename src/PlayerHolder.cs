@@ -31,11 +31,11 @@ public class PlayerHolder : MonoBehaviour
 
     public void next()
     {
-        setCurrentBullet(genearateAndGetCurrentBullet());
-        setNextBullet(genearateAndGetNextBullet());
+        setCurrentBullet(generateAndGetCurrentBullet());
+        setNextBullet(generateAndGetNextBullet());
     }
 
-    private int genearateAndGetCurrentBullet()
+    private int generateAndGetCurrentBullet()
     {
         int result = _nextBullet;
 
@@ -47,7 +47,7 @@ public class PlayerHolder : MonoBehaviour
         return result;
     }
 
-    public int genearateAndGetNextBullet()
+    public int generateAndGetNextBullet()
     {
         setNextBullet(getRandomBullet());
 
