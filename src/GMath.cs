@@ -24,18 +24,18 @@ public class GMath {
 		return (float)(radian * 180.0 / Math.PI);
 	}
 
-	public static float degToRad(float radian) {
-		return (float)(radian * Math.PI / 180.0);
+	public static float degToRad(float degree) {
+		return (float)(degree * Math.PI / 180.0);
 	}
 
 	//получает угол на основе векторов
-	public static float getAngleRad(Vector2 vec) {
-		// Despite the name, this returns degrees in (-180, 180].
+	public static float getAngleDeg(Vector2 vec) {
+		// Returns degrees in (-180, 180].
 		return (float)(Math.Atan2(vec.y, vec.x) * 180.0 / Math.PI);
 	}
 	
 	//получает угол на основе векторов
-	public static float getAngleRad(float y, float x) {
+	public static float getAngleDeg(float y, float x) {
 		return (float)(Math.Atan2(y, x) * 180.0 / Math.PI);
 	}
 
@@ -48,7 +48,7 @@ public class GMath {
 	}
 
 	//получает расстояние между точками
-	public static float getDistationBetween2(Vector2 pos1, Vector2 pos2) {
+	public static float getDistanceBetween2(Vector2 pos1, Vector2 pos2) {
 		float dx2 = pos1.x - pos2.x;
 		float dy2 = pos1.y - pos2.y;
 		return (float)Math.Sqrt((double)(dx2 * dx2 + dy2 * dy2));

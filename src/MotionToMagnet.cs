@@ -25,7 +25,7 @@ public class MotionToMagnet : BaseMotion
 		if (!started)
 			return;
 	
-		_comped = GMath.getDistationBetween2 ((Vector2)transform.position, (Vector2)to) < 0.1f;
+		_comped = GMath.getDistanceBetween2 ((Vector2)transform.position, (Vector2)to) < 0.1f;
 
 		if (transform.position != to && !_comped) {
 			

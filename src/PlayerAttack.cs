@@ -100,7 +100,7 @@ public class PlayerAttack : MonoBehaviour {
 				continue;
 			colors.Add (color);
 
-			float _dist = GMath.getDistationBetween2 (_bulletStartPos, brick.transform.position);
+			float _dist = GMath.getDistanceBetween2 (_bulletStartPos, brick.transform.position);
 			// Only candies within 3.5 units of the launch point can set the nearest colour.
 			if (_dist < _minDistance) {
 				_minDistance = _dist;
@@ -183,7 +183,7 @@ public class PlayerAttack : MonoBehaviour {
 		_endPos = (endPos - _startPos)*_speed*_resolution;
 		drawTraject (_endPos);
 
-		_headRotation = GMath.getAngleRad (_endPos)/20;
+		_headRotation = GMath.getAngleDeg (_endPos)/20;
 	}
 	void setLineColor ()
 	{
