@@ -38,7 +38,7 @@ public class Anita : MonoBehaviour {
 	public bool startEating(GameObject target) {
 		// eatingEvent needs at least one subscriber, or invoking it throws.
 		bool _result = eatingEvent (target, damage, 80);
-		ExplorationManager.createExploration(11, new Vector2(_anita.transform.position.x, _anita.transform.position.y + 1), null);
+		ExplorationManager.createExploration(Equipments.Anita, new Vector2(_anita.transform.position.x, _anita.transform.position.y + 1), null);
 		// The component and its spawned sprite are both removed after one eat, so startEating runs
 		// once per start.
 		Destroy (this);

@@ -36,7 +36,7 @@ public class DynamiteRain : MonoBehaviour {
 
 		BulletRemover _bullet = _obj.GetComponent<BulletRemover> ();
 		_bullet.onComplete = delegate (GameObject gameObj) {
-			ExplorationManager.createExploration(15, gameObj.transform.position, null);
+			ExplorationManager.createExploration(Equipments.DynamiteRain, gameObj.transform.position, null);
 		};
 
 		// One drop every half second; count must be at least 1, and the component removes itself

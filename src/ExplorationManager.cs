@@ -95,10 +95,10 @@ public class ExplorationManager
 		// Ids 15, 16 and any unlisted id fall back to the block effect.
 		switch (id)
 		{
-			case 13 :	selectedExploration = explorationSnowman; break;
-			case 11 :	selectedExploration = explorationAnita; break;
-			case 15 :	selectedExploration = exploration; break;
-			case 16 :	selectedExploration = exploration; break;
+			case Equipments.Ice :	selectedExploration = explorationSnowman; break;
+			case Equipments.Anita :	selectedExploration = explorationAnita; break;
+			case Equipments.DynamiteRain :	selectedExploration = exploration; break;
+			case Equipments.Hail :	selectedExploration = exploration; break;
 		}
 
 		GameObject gameObjectExploration = Instantiate(selectedExploration, position, Quaternion.identity) as GameObject;

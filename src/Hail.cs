@@ -53,7 +53,7 @@ public class Hail : MonoBehaviour {
 
 		BulletRemover _bullet = _obj.GetComponent<BulletRemover> ();
 		_bullet.onComplete = delegate (GameObject gameObj) {
-			ExplorationManager.createExploration(16, gameObj.transform.position, null);
+			ExplorationManager.createExploration(Equipments.Hail, gameObj.transform.position, null);
 		};
 
 		// A start count of 0 would index slot -1 on the first spawn, so count must be positive.

@@ -33,7 +33,7 @@ public class Ice : MonoBehaviour {
 
 	public void exploration(params object[] args) {
 		pause ();
-		GameObject _exploration = ExplorationManager.createExploration(13, _snowMan.transform.position, null);
+		GameObject _exploration = ExplorationManager.createExploration(Equipments.Ice, _snowMan.transform.position, null);
 		_exploration.transform.localScale = new Vector3(2, 2, 1);
 		Destroy (_snowMan);
 	}
