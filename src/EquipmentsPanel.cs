@@ -51,49 +51,49 @@ public class EquipmentsPanel
     {
         if( value <= 0 )
         {
-            if (id == 3)
+            if (id == Equipments.LifeFull)
             {
                 // The full life and energy buttons are only toggled here. Their value texts are
                 // never written by this method, and they are not taken out of layout.
                 buttonFullLife.gameObject.SetActive(false);
             }
-            else if (id == 4) 
+            else if (id == Equipments.EnergyFull) 
             {
                 buttonFullEnergy.gameObject.SetActive(false);
             }
-            else if (id == 0)
+            else if (id == Equipments.BulletBombSmall)
             {
                 // The button is taken out of layout before it is hidden so the layout group closes
                 // the gap. Each of these buttons needs a LayoutElement.
                 buttonBomb.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonBomb.gameObject.SetActive(false);
             }
-            else if (id == 1)
+            else if (id == Equipments.BulletMagnet)
             {
                 buttonMagnet.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonMagnet.gameObject.SetActive(false);
             }
-            else if (id == 2)
+            else if (id == Equipments.BulletPalitra)
             {
                 buttonPalitra.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonPalitra.gameObject.SetActive(false);
             }
-            else if (id == 12)
+            else if (id == Equipments.Wind)
             {
                 buttonWind.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonWind.gameObject.SetActive(false);
             }
-            else if (id == 13)
+            else if (id == Equipments.Ice)
             {
                 buttonIce.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonIce.gameObject.SetActive(false);
             }
-            else if (id == 15)
+            else if (id == Equipments.DynamiteRain)
             {
                 buttonDynamiteRain.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonDynamiteRain.gameObject.SetActive(false);
             }
-            else if (id == 16)
+            else if (id == Equipments.Hail)
             {
                 buttonHail.GetComponent<LayoutElement>().ignoreLayout = true;
                 buttonHail.gameObject.SetActive(false);
@@ -101,15 +101,15 @@ public class EquipmentsPanel
         }
         else
         {
-            if (id == 3)
+            if (id == Equipments.LifeFull)
             {
                 buttonFullLife.gameObject.SetActive(true);
             }
-            else if (id == 4)
+            else if (id == Equipments.EnergyFull)
             {
                 buttonFullEnergy.gameObject.SetActive(true);
             }
-            else if (id == 0)
+            else if (id == Equipments.BulletBombSmall)
             {
                 // ignoreLayout is cleared before showing so the button gets its slot back in the
                 // group.
@@ -117,19 +117,19 @@ public class EquipmentsPanel
                 buttonBomb.gameObject.SetActive(true);
                 _textValueBombSmall.text = value.ToString();
             }
-            else if (id == 1)
+            else if (id == Equipments.BulletMagnet)
             {
                 buttonMagnet.GetComponent<LayoutElement>().ignoreLayout = false;
                 buttonMagnet.gameObject.SetActive(true);
                 _textValueMagnet.text = value.ToString();
             }
-            else if (id == 2)
+            else if (id == Equipments.BulletPalitra)
             {
                 buttonPalitra.GetComponent<LayoutElement>().ignoreLayout = false;
                 buttonPalitra.gameObject.SetActive(true);
                 _textValuePalitra.text = value.ToString();
             }
-            else if (id == 12)
+            else if (id == Equipments.Wind)
             {
                 buttonWind.GetComponent<LayoutElement>().ignoreLayout = false;
                 buttonWind.gameObject.SetActive(true);
@@ -137,19 +137,19 @@ public class EquipmentsPanel
                 // number.
                 buttonWind.GetComponent<ElementLoader>().setLevel(value);
             }
-            else if (id == 13)
+            else if (id == Equipments.Ice)
             {
                 buttonIce.GetComponent<LayoutElement>().ignoreLayout = false;
                 buttonIce.gameObject.SetActive(true);
                 buttonIce.GetComponent<ElementLoader>().setLevel(value);
             }
-            else if (id == 15)
+            else if (id == Equipments.DynamiteRain)
             {
                 buttonDynamiteRain.GetComponent<LayoutElement>().ignoreLayout = false;
                 buttonDynamiteRain.gameObject.SetActive(true);
                 buttonDynamiteRain.GetComponent<ElementLoader>().setLevel(value);
             }
-            else if (id == 16)
+            else if (id == Equipments.Hail)
             {
                 buttonHail.GetComponent<LayoutElement>().ignoreLayout = false;
                 buttonHail.gameObject.SetActive(true);
@@ -163,19 +163,19 @@ public class EquipmentsPanel
     /// </summary>
     public void updateElement(int id)
     {
-        if (id == 12)
+        if (id == Equipments.Wind)
         {
             buttonWind.GetComponent<ElementLoader>().reset();
         }
-        else if (id == 13)
+        else if (id == Equipments.Ice)
         {
             buttonIce.GetComponent<ElementLoader>().reset();
         }
-        else if (id == 15)
+        else if (id == Equipments.DynamiteRain)
         {
             buttonDynamiteRain.GetComponent<ElementLoader>().reset();
         }
-        else if (id == 16)
+        else if (id == Equipments.Hail)
         {
             buttonHail.GetComponent<ElementLoader>().reset();
         }
