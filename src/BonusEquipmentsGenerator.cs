@@ -13,19 +13,19 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 4:
-						inventory[0] = 10;
+						inventory[Equipments.BulletBombSmall] = 10;
 					break;
 
 					case 17:
-						inventory[1] = 5;
+						inventory[Equipments.BulletMagnet] = 5;
 					break;
 
 					case 20:
-						inventory[2] = 8;
+						inventory[Equipments.BulletPalitra] = 8;
 					break;
 
 					case 22:
-						inventory[11] = 7;
+						inventory[Equipments.Anita] = 7;
 					break;
 				}
 			break;
@@ -34,19 +34,19 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 3:
-						inventory[10] = 7;
+						inventory[Equipments.Martin] = 7;
 					break;
 
 					case 12:
-						inventory[0] = 12;
+						inventory[Equipments.BulletBombSmall] = 12;
 					break;
 
 					case 18:
-						inventory[0] = 3;
+						inventory[Equipments.BulletBombSmall] = 3;
 					break;
 
 					case 21:
-						inventory[12] = 7;
+						inventory[Equipments.Wind] = 7;
 					break;
 				}
 			break;
@@ -55,11 +55,11 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 5:
-						inventory[0] = 18;
+						inventory[Equipments.BulletBombSmall] = 18;
 					break;
 
 					case 7:
-						inventory[1] = 10;
+						inventory[Equipments.BulletMagnet] = 10;
 					break;
 				}
 			break;
@@ -68,15 +68,15 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 14:
-						inventory[0] = 25;
+						inventory[Equipments.BulletBombSmall] = 25;
 					break;
 
 					case 15:
-						inventory[12] = 7;
+						inventory[Equipments.Wind] = 7;
 					break;
 
 					case 19:
-						inventory[0] = 5;
+						inventory[Equipments.BulletBombSmall] = 5;
 					break;
 				}
 			break;
@@ -85,16 +85,16 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 2:
-						inventory[1] = 13;
-						inventory[2] = 15;
+						inventory[Equipments.BulletMagnet] = 13;
+						inventory[Equipments.BulletPalitra] = 15;
 					break;
 
 					case 4:
-						inventory[16] = 7;
+						inventory[Equipments.Hail] = 7;
 					break;
 
 					case 13:
-						inventory[0] = 19;
+						inventory[Equipments.BulletBombSmall] = 19;
 					break;
 				}
 			break;
@@ -103,27 +103,27 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 1:
-						inventory[0] = 30;
+						inventory[Equipments.BulletBombSmall] = 30;
 					break;
 
 					case 2:
-						inventory[1] = 27;
+						inventory[Equipments.BulletMagnet] = 27;
 					break;
 
 					case 3:
-						inventory[16] = 7;
+						inventory[Equipments.Hail] = 7;
 					break;
 
 					case 10:
-						inventory[0] = 4;
+						inventory[Equipments.BulletBombSmall] = 4;
 					break;
 
 					case 13:
-						inventory[0] = 7;
+						inventory[Equipments.BulletBombSmall] = 7;
 					break;
 
 					case 15:
-						inventory[1] = 2;
+						inventory[Equipments.BulletMagnet] = 2;
 					break;
 				}
 			break;
@@ -135,11 +135,11 @@ public class BonusEquipmentsGenerator
 					// Missions 7 and 15 share the same bonus.
 					case 7:	
 					case 15: 
-						inventory[0] = 10;
+						inventory[Equipments.BulletBombSmall] = 10;
 					break;
 	
 					case 17:
-						inventory[13] = 7;
+						inventory[Equipments.Ice] = 7;
 					break;
 				}		
 				break;
@@ -149,15 +149,15 @@ public class BonusEquipmentsGenerator
 				switch( mission )
 				{
 					case 10:
-						inventory[1] = 50;
+						inventory[Equipments.BulletMagnet] = 50;
 					break;
 
 					case 11:
-						inventory[12] = 10;
+						inventory[Equipments.Wind] = 10;
 					break;
 
 					case 12:
-						inventory[0] = 10;
+						inventory[Equipments.BulletBombSmall] = 10;
 					break;
 				}
 			break;
