@@ -94,7 +94,7 @@ public class Angel : MonoBehaviour {
 		// Force grows with distance, so farther targets get faster bullets.
 		Vector3 _force = (_endPoint - _angel.transform.position) * 50;
 
-		GameObject _bullet = Instantiate(_bulletPrefab, _bulletCreator.position, Quaternion.identity) as GameObject;
+		GameObject _bullet = Instantiate(_bulletPrefab, _bulletCreator.position, Quaternion.identity);
 		_bulletCreator.gameObject.SetActive(false);
 
 		Rigidbody2D _rigidbody = _bullet.GetComponent<Rigidbody2D>();

@@ -22,7 +22,7 @@ public class DynamiteRain : MonoBehaviour {
 		_count--;
 
 		float _x = Random.Range (_minX, _maxX);
-		GameObject _obj = Instantiate (_hail, new Vector3 (_x, _posY + 1), Quaternion.identity) as GameObject;
+		GameObject _obj = Instantiate (_hail, new Vector3 (_x, _posY + 1), Quaternion.identity);
 		float _scale = Random.Range (0.8F, 1F);
 
 		Transform _transform = _obj.GetComponent<Transform> ();

@@ -72,7 +72,7 @@ public class ExplorationManager
 		if (!started || parent == null) 
 			return null;
 
-		GameObject gameObjectExploration = Instantiate(exploration, position, Quaternion.identity) as GameObject;
+		GameObject gameObjectExploration = Instantiate(exploration, position, Quaternion.identity);
 		gameObjectExploration.transform.parent = parent.transform;
 
 		if (onComplete != null)
@@ -101,7 +101,7 @@ public class ExplorationManager
 			case Equipments.Hail :	selectedExploration = exploration; break;
 		}
 
-		GameObject gameObjectExploration = Instantiate(selectedExploration, position, Quaternion.identity) as GameObject;
+		GameObject gameObjectExploration = Instantiate(selectedExploration, position, Quaternion.identity);
 		gameObjectExploration.transform.parent = parent.transform;
 
 		if (onComplete != null)
@@ -121,7 +121,7 @@ public class ExplorationManager
 
 		// Unlike the other effects, this one is not placed under parent. It is turned 60 degrees
 		// on z and fires 1000 particles at once.
-		GameObject gameObjectExploration = Instantiate(explorationMonster, position, Quaternion.Euler(0, 0, 60)) as GameObject;
+		GameObject gameObjectExploration = Instantiate(explorationMonster, position, Quaternion.Euler(0, 0, 60));
         gameObjectExploration.GetComponent<ParticleSystem>().Emit(1000);
 
 		if (onComplete != null)

@@ -51,6 +51,6 @@ public class GMath {
 	public static float getDistanceBetween2(Vector2 pos1, Vector2 pos2) {
 		float dx2 = pos1.x - pos2.x;
 		float dy2 = pos1.y - pos2.y;
-		return (float)Math.Sqrt((double)(dx2 * dx2 + dy2 * dy2));
+		return (float)Math.Sqrt(dx2 * dx2 + dy2 * dy2);
 	}
 }

@@ -39,7 +39,7 @@ public class Hail : MonoBehaviour {
 	private void createHail() {
 		float _x = Random.Range (_minX, _maxX);
 		int i = Random.Range(0, _fruits.Length);
-		GameObject _obj = Instantiate (_fruits[i], new Vector3 (_x, _posY + 1), Quaternion.identity) as GameObject;
+		GameObject _obj = Instantiate (_fruits[i], new Vector3 (_x, _posY + 1), Quaternion.identity);
 		_hails [--_count] = _obj;
 		float _scale = Random.Range (0.6F, 1.1F);
 

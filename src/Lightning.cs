@@ -88,7 +88,7 @@ public class Lightning : MonoBehaviour {
 		hideTarget ();
 
 		_endPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		_lightningAnim = (GameObject) Instantiate(_lightningAnimPrefab, new Vector3 (_endPoint.x, _endPoint.y, 0), Quaternion.identity);
+		_lightningAnim = Instantiate(_lightningAnimPrefab, new Vector3 (_endPoint.x, _endPoint.y, 0), Quaternion.identity);
 		
 		// The strike animation grows from 0.2 to full scale; the lightning object spawns when
 		// scaling completes.
@@ -102,7 +102,7 @@ public class Lightning : MonoBehaviour {
 
 	private void lightin(params object[] args) {
 		print ("lightin");
-		_lightning = Instantiate (_lightningPrefab, new Vector2(_endPoint.x, _endPoint.y), Quaternion.identity) as GameObject;
+		_lightning = Instantiate (_lightningPrefab, new Vector2(_endPoint.x, _endPoint.y), Quaternion.identity);
 		// The target, bolt and animation are all cleared 0.2 seconds after the bolt appears.
 		Invoke ("destroy", 0.2F);
 	}
@@ -110,7 +110,7 @@ public class Lightning : MonoBehaviour {
 	private void showTarget() {
 		Vector2 _p = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		if (_target == null) {
-			_target = Instantiate(_lightningTargetPrefab, new Vector2(_p.x, _p.y), Quaternion.identity) as GameObject;
+			_target = Instantiate(_lightningTargetPrefab, new Vector2(_p.x, _p.y), Quaternion.identity);
 		} else {
 			_target.transform.position = _p;
 		}

@@ -231,7 +231,7 @@ public class PlayerAttack : MonoBehaviour {
 		{
 			_onPli = true;
 
-			_bullet = Instantiate (bulletObjects[_currentBullet], _bulletStartPos, Quaternion.identity) as GameObject;
+			_bullet = Instantiate (bulletObjects[_currentBullet], _bulletStartPos, Quaternion.identity);
 			Rigidbody2D body = _bullet.GetComponent<Rigidbody2D> ();
 			body.gravityScale = 1*0.455f;
 			body.AddForce (_endPos);

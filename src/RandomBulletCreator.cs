@@ -16,7 +16,7 @@ public class RandomBulletCreator : MonoBehaviour {
     
 
     public void create(int bonus) {
-        _coin = Instantiate(_coinPrefab) as GameObject;
+        _coin = Instantiate(_coinPrefab);
         _coin.transform.parent = container.transform;
         _coin.transform.localPosition = Vector2.zero;
         // The world position overrides the local zero set just before it.
