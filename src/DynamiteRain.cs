@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class DynamiteRain : MonoBehaviour {
 
-	private GameObject _hail;
+	private GameObject _dynamitePrefab;
 	private float _minX,_maxX, _posY, _speed;
 	private int _count;
 
 	public void start(int count) {
 		_count = count;
-		_hail = Resources.Load<GameObject>("prefabs/DynamiteRain");
+		_dynamitePrefab = Resources.Load<GameObject>("prefabs/DynamiteRain");
 
 		_posY = Camera.main.orthographicSize;
 		// Half the visible width minus 4; the left bound reaches 3 units further out to make up
@@ -22,7 +22,7 @@ public class DynamiteRain : MonoBehaviour {
 		_count--;
 
 		float _x = Random.Range (_minX, _maxX);
-		GameObject _obj = Instantiate (_hail, new Vector3 (_x, _posY + 1), Quaternion.identity);
+		GameObject _obj = Instantiate (_dynamitePrefab, new Vector3 (_x, _posY + 1), Quaternion.identity);
 		float _scale = Random.Range (0.8F, 1F);
 
 		Transform _transform = _obj.GetComponent<Transform> ();
@@ -34,8 +34,8 @@ public class DynamiteRain : MonoBehaviour {
 		_body.AddForce (new Vector2 (200, 0));
 		_body.mass = 6 * _scale;
 
-		BulletRemover _bullet = _obj.GetComponent<BulletRemover> ();
-		_bullet.onComplete = delegate (GameObject gameObj) {
+		BulletRemover _remover = _obj.GetComponent<BulletRemover> ();
+		_remover.onComplete = delegate (GameObject gameObj) {
 			ExplorationManager.createExploration(Equipments.DynamiteRain, gameObj.transform.position, null);
 		};
 

@@ -51,8 +51,8 @@ public class Hail : MonoBehaviour {
 		_body.AddForce (new Vector2 (200, 0));
 		_body.mass = 6 * _scale;
 
-		BulletRemover _bullet = _obj.GetComponent<BulletRemover> ();
-		_bullet.onComplete = delegate (GameObject gameObj) {
+		BulletRemover _remover = _obj.GetComponent<BulletRemover> ();
+		_remover.onComplete = delegate (GameObject gameObj) {
 			ExplorationManager.createExploration(Equipments.Hail, gameObj.transform.position, null);
 		};
 
