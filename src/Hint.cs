@@ -7,8 +7,8 @@ using UnityEngine;
 public class Hint : MonoBehaviour
 {
 
-    public delegate void cliked(int num);
-    public event cliked clickedEvent;
+    public delegate void OnClicked(int num);
+    public event OnClicked clickedEvent;
 
     [SerializeField] private GameObject[] _hints;
 

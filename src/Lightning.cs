@@ -7,7 +7,7 @@ public class Lightning : MonoBehaviour {
 
 	private bool _mouseDown, _started;
 	private int _clickCount;
-	private Vector3 _tagretPosition;
+	private Vector3 _targetPosition;
 
 	private bool _ended;
 	private Vector3 _endPoint;

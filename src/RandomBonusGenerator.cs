@@ -13,7 +13,7 @@ public class RandomBonusGenerator : MonoBehaviour {
     public delegate void Delegate(int bonus);
     public event Delegate bonusEvent;
 
-    float _probablity;
+    float _probability;
 
     float _time;
     bool _started = false;
@@ -21,7 +21,7 @@ public class RandomBonusGenerator : MonoBehaviour {
     public void start() {
         _time = time;
         // Probability is read once at start(); later changes need another start().
-        _probablity = GameModel.Instance.moneyProbability;
+        _probability = GameModel.Instance.moneyProbability;
         _started = true;
     }
 
@@ -48,8 +48,8 @@ public class RandomBonusGenerator : MonoBehaviour {
         }
 
         float result = Random.Range(0f,1f);
-        // Passes with chance _probablity; for example 0.2 passes when result is above 0.8.
-        if(result > (1 - _probablity)) {
+        // Passes with chance _probability; for example 0.2 passes when result is above 0.8.
+        if(result > (1 - _probability)) {
             // The int overload gives 0 to 3, so only one case in four emits gold.
             float rand = Random.Range(0,4);
             switch((int)rand) {
