@@ -117,13 +117,13 @@ public class Player : MainClass {
 	public void setBullet (int bullet)
 	{
 		switch (bullet) {
-		case 0:
+		case Equipments.BulletBombSmall:
 			_playerAttack.setCurrentBullet (PlayerBullets.BOMB_SMALL);
 			break;
-		case 1:
+		case Equipments.BulletMagnet:
 			_playerAttack.setCurrentBullet (PlayerBullets.BOMB_CHAIN);
 			break;
-		case 2:
+		case Equipments.BulletPalitra:
 			_playerAttack.setCurrentBullet (PlayerBullets.PALITRA);
 			break;
 		}
