@@ -189,19 +189,19 @@ public class PlayerAttack : MonoBehaviour {
 	{
 		UnityEngine.Color lineColor = UnityEngine.Color.white;
 		switch (_currentBullet + 1) {
-		case 1:
+		case Color.RED:
 			lineColor = UnityEngine.Color.red;
 			break;
-		case 2:
+		case Color.BLUE:
 			lineColor = UnityEngine.Color.blue;
 			break;
-		case 3:
+		case Color.GREEN:
 			lineColor = UnityEngine.Color.green;
 			break;
-		case 4:
+		case Color.YELLOW:
 			lineColor = UnityEngine.Color.yellow;
 			break;
-		case 5:
+		case Color.PURPLE:
 			lineColor = UnityEngine.Color.magenta;
 			break;
 		}
