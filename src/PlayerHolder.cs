@@ -58,7 +58,7 @@ public class PlayerHolder : MonoBehaviour
     {
         if (_bulletTypes == null)
         {
-            return Random.Range(0, 0 + 4);
+            return Random.Range(0, 4);
         }
 
         return _bulletTypes[Random.Range(0, _bulletTypes.Count)];
