@@ -44,7 +44,7 @@ public class PlayerAttack : MonoBehaviour {
 	private bool _onPli;
 	private int _verticesCount = 12;
 
-	private float _resolution;
+	private float _aspect;
 
 
 	private List<int> colors;
@@ -63,7 +63,7 @@ public class PlayerAttack : MonoBehaviour {
 	{
 		colors = new List<int> ();
 		_speed *= sensitivity;
-		_resolution = (float)Screen.width/Screen.height;
+		_aspect = (float)Screen.width/Screen.height;
 		_started = true;
 		_playerComponent = GetComponent<Player> ();
 		_mouseDown = false;
@@ -180,7 +180,7 @@ public class PlayerAttack : MonoBehaviour {
 		_lineRenderer.SetVertexCount(_verticesCount);
 		setLineColor ();
 		// Launch force is the drag vector scaled by sensitivity and aspect.
-		_endPos = (endPos - _startPos)*_speed*_resolution;
+		_endPos = (endPos - _startPos)*_speed*_aspect;
 		drawTraject (_endPos);
 
 		_headRotation = GMath.getAngleDeg (_endPos)/20;
