@@ -17,7 +17,7 @@ public class MotionCompact : BaseMotion
 	float _height;
 
 	float _gridWidth;
-	float _gridheight;
+	float _gridHeight;
 
 	void Update ()
 	{
@@ -87,7 +87,7 @@ public class MotionCompact : BaseMotion
 
 
 		_gridWidth = 4;
-		_gridheight = 4;
+		_gridHeight = 4;
 
 		// Decrementing count consumes the array from the end; count must not be greater than
 		// steps.Length.
@@ -95,9 +95,9 @@ public class MotionCompact : BaseMotion
 
 		if (step == -1) {
 						_stepX = 0;
-						_stepY = _gridheight;
+						_stepY = _gridHeight;
 
-						_height = 1 / _gridheight;
+						_height = 1 / _gridHeight;
 
 		} else if (step == 1) {
 			_stepX = _gridWidth;

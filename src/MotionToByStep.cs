@@ -16,7 +16,7 @@ public class MotionToByStep : BaseMotion {
 	float _height;
 
 	float _gridWidth;
-	float _gridheight;
+	float _gridHeight;
 
 	void Update () {
 	
@@ -75,7 +75,7 @@ public class MotionToByStep : BaseMotion {
 		
 		
 		_gridWidth = 25;
-		_gridheight = 25;
+		_gridHeight = 25;
 		
 		// Values other than ±1 and ±2 leave the old counters at 0, so the next frame simply pops
 		// again.
@@ -85,7 +85,7 @@ public class MotionToByStep : BaseMotion {
 			_stepX = _gridWidth;
 			_stepY = 0;
 			
-			_width = -1 / _gridheight;
+			_width = -1 / _gridHeight;
 			_height = 0;
 			
 		} else if (step == 1) {
@@ -98,17 +98,17 @@ public class MotionToByStep : BaseMotion {
 
 		if (step == -2) {
 			_stepX = 0;
-			_stepY = _gridheight;
+			_stepY = _gridHeight;
 			
 			_width = 0;
-			_height = -1 / _gridheight;
+			_height = -1 / _gridHeight;
 			
 		} else if (step == 2) {
 			_stepX = 0;
-			_stepY = _gridheight;
+			_stepY = _gridHeight;
 			
 			_width = 0;
-			_height = 1 / _gridheight;
+			_height = 1 / _gridHeight;
 		}
 
 
