@@ -27,7 +27,7 @@ public class BackgroundClouds : MonoBehaviour
 		// 1920 / 1080 = 8.89.
 		_posX = posY * Screen.width / Screen.height;
 
-		int cloudsLeng = clouds.Length;
+		int cloudsLength = clouds.Length;
 		int i = 0;
 
 		_clouds = new GameObject[cloudsCount];
@@ -43,7 +43,7 @@ public class BackgroundClouds : MonoBehaviour
 			_cloud.transform.localScale = new Vector3( UnityEngine.Random.Range( 0F, 1F ) > 0.5F ? -1 : 1, 1 );
 
 			var _sr = _cloud.AddComponent<SpriteRenderer>();
-			_sr.sprite = clouds[UnityEngine.Random.Range( 0, cloudsLeng )];
+			_sr.sprite = clouds[UnityEngine.Random.Range( 0, cloudsLength )];
 			// Orders 2 and 4 let some clouds sit in front of background pieces and others behind
 			// them.
 			_sr.sortingOrder = UnityEngine.Random.Range( 0F, 1F ) > 0.5F ? 4 : 2;
