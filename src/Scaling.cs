@@ -8,7 +8,7 @@ public class Scaling : BaseMotion
 
 	public float toScale;
 	
-	Vector3 _startScale;
+	Vector3 _scale;
 	Vector3 _endScale;
 	
 	void Update ()
@@ -24,9 +24,9 @@ public class Scaling : BaseMotion
 		if (completed)
 						return;
 		
-		_startScale = Vector3.MoveTowards (_startScale, _endScale, Time.deltaTime * speed);
+		_scale = Vector3.MoveTowards (_scale, _endScale, Time.deltaTime * speed);
 		
-		transform.localScale = _startScale;
+		transform.localScale = _scale;
 
 		if (transform.localScale == _endScale) {
 		// The if applies only to the completed assignment; the once check runs whenever the scale
@@ -46,7 +46,7 @@ public class Scaling : BaseMotion
 	{
 		// The start value is captured now, so scaling begins from the current scale even after an
 		// earlier run.
-		_startScale = transform.localScale;
+		_scale = transform.localScale;
 		_endScale = new Vector3(toScale, toScale);
 		
 		completed = false;
