@@ -7,7 +7,7 @@ public class MotionToMagnet : BaseMotion
 {
 	
 	public Vector3 to;
-	bool _comped;
+	bool _arrived;
 	
 	void Start()
 	{
@@ -25,9 +25,9 @@ public class MotionToMagnet : BaseMotion
 		if (!started)
 			return;
 	
-		_comped = GMath.getDistanceBetween2 ((Vector2)transform.position, (Vector2)to) < 0.1f;
+		_arrived = GMath.getDistanceBetween2 ((Vector2)transform.position, (Vector2)to) < 0.1f;
 
-		if (transform.position != to && !_comped) {
+		if (transform.position != to && !_arrived) {
 			
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, to, step);
