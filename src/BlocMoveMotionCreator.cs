@@ -81,13 +81,13 @@ public class BlocMoveMotionCreator : BaseMotion {
 
 			float arcX = pos.x - Random.Range (0, 4);
 			float arcY = pos.y + Random.Range (0, 9);
-			float posX = to.x + Random.Range (1, 4);
-			float posY = to.y + Random.Range (-1, 8);
+			float arc2X = to.x + Random.Range (1, 4);
+			float arc2Y = to.y + Random.Range (-1, 8);
 
 
 			MotionBezier motionB = gameObject.AddComponent <MotionBezier>();
 			
-			motionB.path = new float[]{pos.x, pos.y, arcX, arcY, posX, posY,to.x, to.y};
+			motionB.path = new float[]{pos.x, pos.y, arcX, arcY, arc2X, arc2Y,to.x, to.y};
 			motionB.step = speed * _koef * aspect;
 			motionB.acceleration = acceleration;
 			motionB.onComplete = onComplete;

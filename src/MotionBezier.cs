@@ -39,8 +39,8 @@ public class MotionBezier : BaseMotion
 		
 		Vector2 startPos = new Vector2 (path [0], path [1]);
 		Vector2 arc = new Vector2 (path [2], path [3]);
-		Vector2 endPos = new Vector2 (path [4], path [5]);
-		Vector2 s = new Vector2 (path [6], path [7]);
+		Vector2 arc2 = new Vector2 (path [4], path [5]);
+		Vector2 endPos = new Vector2 (path [6], path [7]);
 		
 
 
@@ -54,7 +54,7 @@ public class MotionBezier : BaseMotion
 						// beyond the end point.
 						t += Time.deltaTime * step;
 
-						Vector2 p1 = CalculateBezierPoint (t, startPos, arc, endPos, s);
+						Vector2 p1 = CalculateBezierPoint (t, startPos, arc, arc2, endPos);
 
 		
 						// z is forced to -1 on every frame.
