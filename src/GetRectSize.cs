@@ -12,18 +12,18 @@ public class GetRectSize : MonoBehaviour {
 	private Vector2 childSize;
 
 	private void Awake() {
-		SpriteRenderer _sprite = GetComponent<SpriteRenderer>();
+		SpriteRenderer _renderer = GetComponent<SpriteRenderer>();
 		// GetComponentsInChildren also lists this object's own renderer, so that one is passed over.
-		SpriteRenderer _spriteChild = System.Array.Find(GetComponentsInChildren<SpriteRenderer>(), r => r != _sprite);
+		SpriteRenderer _childRenderer = System.Array.Find(GetComponentsInChildren<SpriteRenderer>(), r => r != _renderer);
 
-		if (_sprite != null) {
-			this.size = _sprite.sprite.rect.size;
+		if (_renderer != null) {
+			this.size = _renderer.sprite.rect.size;
 			// Dividing pixels by 100 assumes 100 pixels per unit, for example 256px becomes 2.56.
 			this.size.x /= 100f;
 			this.size.y /= 100f;
 		}
-		if (_spriteChild != null) {
-			this.childSize = _spriteChild.sprite.rect.size;
+		if (_childRenderer != null) {
+			this.childSize = _childRenderer.sprite.rect.size;
 			this.childSize.x /= 100f;
 			this.childSize.y /= 100f;
 		}
