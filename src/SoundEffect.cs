@@ -22,8 +22,8 @@ public class SoundEffect : MonoBehaviour {
         _source.volume = GameModel.Instance.soundOn ? GameModel.Instance.volSound : 0;
     }
 
-    public void play(int num) {
-        _source.PlayOneShot(_clips[num]);
+    public void play(int index) {
+        _source.PlayOneShot(_clips[index]);
     }
 
     public void stop() {
