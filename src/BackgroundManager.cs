@@ -85,16 +85,16 @@ public class BackgroundManager : MonoBehaviour
 		for( int i = 0; i < _imageCount; ++i )
 		{
 			Transform trans = _images[i].transform;
-			Vector3 pos2 = new Vector3( trans.position.x, _posY );
+			Vector3 tilePos = new Vector3( trans.position.x, _posY );
 			
 			// A tile fully past the left edge jumps ahead by count * width, e.g. 5 * 19.2 = 96, to
 			// the end of the strip.
-			if( pos2.x <= -_imageWidth - _posX )
+			if( tilePos.x <= -_imageWidth - _posX )
 			{
-				pos2.x += _imageWidth * _imageCount;
+				tilePos.x += _imageWidth * _imageCount;
 			}
 			
-			trans.position = pos2;
+			trans.position = tilePos;
 		}
 	}
 
