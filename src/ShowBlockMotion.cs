@@ -106,16 +106,16 @@ public class ShowBlockMotion : BaseMotion {
 
 			break;
 		case ShowType.CentralVertical:
-			// sizeX/2 is integer division before rounding, so the loop ends at sizeX - center_v: for
+			// sizeX/2 is integer division before rounding, so the loop ends at sizeX - center: for
 			// sizeX 5 x runs from -2 to 2 and every column is visited.
-			int center_v_half = (int)-Mathf.Round(sizeX/2);
-			int center_v = (int)Mathf.Round(sizeX/2);
+			int firstOffset = (int)-Mathf.Round(sizeX/2);
+			int center = (int)Mathf.Round(sizeX/2);
 
 			bool toUp = true;
 
-			for (int x = center_v_half; x < sizeX - center_v; x++) {
+			for (int x = firstOffset; x < sizeX - center; x++) {
 				for (int y = 0; y < sizeY; y++) {
-					int _x = x + center_v;
+					int _x = x + center;
 					int _y = toUp ? sizeY - y - 1 : y;
 
 					GameObject _block = blocks[_y][_x];
@@ -139,13 +139,13 @@ public class ShowBlockMotion : BaseMotion {
 			break;
 		case ShowType.CentralHorizontal:
 
-			center_v_half = (int)-Mathf.Round(sizeY/2);
-			center_v = (int)Mathf.Round(sizeY/2);
+			firstOffset = (int)-Mathf.Round(sizeY/2);
+			center = (int)Mathf.Round(sizeY/2);
 
 			for (int x = 0; x < sizeX; x++) {
-				for (int y = center_v_half; y < sizeY - center_v; y++) {
+				for (int y = firstOffset; y < sizeY - center; y++) {
 					int _x = toRight ? sizeX - x - 1 : x;
-					int _y = y + center_v;
+					int _y = y + center;
 
 					GameObject _block = blocks[_y][_x];
 					if(_block == null)
@@ -184,13 +184,13 @@ public class ShowBlockMotion : BaseMotion {
 			
 			return;
 		case ShowType.Epic:
-			center_v_half = (int)-Mathf.Round(sizeY/2);
-			center_v = (int)Mathf.Round(sizeY/2);
+			firstOffset = (int)-Mathf.Round(sizeY/2);
+			center = (int)Mathf.Round(sizeY/2);
 
 			for (int x = 0; x < sizeX; x++) {
-				for (int y = center_v_half; y < sizeY - center_v; y++) {
+				for (int y = firstOffset; y < sizeY - center; y++) {
 					int _x = toRight ? sizeX - x - 1 : x;
-					int _y = y + center_v;
+					int _y = y + center;
 
 					GameObject _block = blocks[_y][_x];
 					if(_block == null)
