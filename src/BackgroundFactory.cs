@@ -43,21 +43,21 @@ public class BackgroundFactory : Background
 
 	private void createArm()
 	{
-		var _armObj = GameObject.Instantiate( _arm ) as GameObject;
+		var _armObj = GameObject.Instantiate( _arm );
 		_armObj.transform.parent = gameObject.transform;
 		_armObj.transform.localPosition = new Vector2( Random.Range( -6f, 0f ), 4.1f );
 	}
 
 	private void createCream()
 	{
-		var _creamObj = GameObject.Instantiate( _cream ) as GameObject;
+		var _creamObj = GameObject.Instantiate( _cream );
 		_creamObj.transform.parent = gameObject.transform;
 		_creamObj.transform.localPosition = new Vector2( Random.Range( 0f, 5f ), 2.8f );
 	}
 
 	private void createMixer()
 	{
-		var _mixObj = GameObject.Instantiate( _mixer ) as GameObject;
+		var _mixObj = GameObject.Instantiate( _mixer );
 		_mixObj.transform.parent = gameObject.transform;
 		// The Y arguments are reversed; the result lies between -2 and -0.7.
 		_mixObj.transform.localPosition = new Vector2( Random.Range( -8f, -1f ), Random.Range( -0.7f, -2 ) );

@@ -49,7 +49,7 @@ public class BackgroundManager : MonoBehaviour
 		int count = 5;
 		for( int i = 0; i < count; ++i )
 		{
-			var image = GameObject.Instantiate( loaded ) as GameObject;
+			var image = GameObject.Instantiate( loaded );
 			var background = image.GetComponent<Background>();
 			
 			background.generateObjects();
@@ -66,7 +66,7 @@ public class BackgroundManager : MonoBehaviour
 		// because Start is delayed until the next frame.
 		if( chapter < 6 )
 		{
-			_clouds = GameObject.Instantiate( Resources.Load<GameObject>( "images/backgrounds/1/Clouds" ) ) as GameObject;
+			_clouds = GameObject.Instantiate( Resources.Load<GameObject>( "images/backgrounds/1/Clouds" ) );
 
 			var comp = _clouds.GetComponent<BackgroundClouds>();
 			comp.parent = gameObject.transform.parent;

@@ -79,7 +79,7 @@ public class MotionToByStep : BaseMotion {
 		
 		// Values other than ±1 and ±2 leave the old counters at 0, so the next frame simply pops
 		// again.
-		int step = (int)steps.Pop ();
+		int step = steps.Pop ();
 		
 		if (step == -1) {
 			_stepX = _gridWidth;
