@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Exposes the inherited candy grid so an attack can recolour it.
 /// </summary>
-public class llusionistBlockI : Block1
+public class IllusionistBlock : Block1
 {
 
 	public GameObject[][] getCandies(){
