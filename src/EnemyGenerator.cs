@@ -38,7 +38,7 @@ public class EnemyGenerator : MonoBehaviour
 	/// </summary>
 	private GameObject createEnemyInstance(int enemy)
 	{
-		var instance = (GameObject)Instantiate(enemies[enemy]);
+		var instance = Instantiate(enemies[enemy]);
 		instance.name = "Enemy"+enemy;
 
 		return instance;
@@ -75,9 +75,9 @@ public class EnemyGenerator : MonoBehaviour
 		// It still goes through the generator setup with an empty list.
 		switch(enemy)
 		{
-			case (int) Enemy.ADELEN:
-			case (int) Enemy.ASSIS:
-			case (int) Enemy.KANUDA:
+			case Enemy.ADELEN:
+			case Enemy.ASSIS:
+			case Enemy.KANUDA:
 
 				score = 10;
 				timeout = 3f;
@@ -185,7 +185,7 @@ public class EnemyGenerator : MonoBehaviour
 
 				break;
 
-			case (int) Enemy.EMIL:
+			case Enemy.EMIL:
 				score = 20;
 				if(_chapter == 1)
 				{
@@ -289,7 +289,7 @@ public class EnemyGenerator : MonoBehaviour
 
 				break;
 
-			case (int) Enemy.GARSA:
+			case Enemy.GARSA:
 				score = 15;
 				life = 100;
 				damage = 3;
@@ -314,7 +314,7 @@ public class EnemyGenerator : MonoBehaviour
 
 				break;
 
-			case (int) Enemy.FISA:
+			case Enemy.FISA:
 
 				score = 18;
 				life = 200;
@@ -342,7 +342,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block43;
 			break;
 
-			case (int) Enemy.FORCUS:
+			case Enemy.FORCUS:
 
 				score = 20;
 				life = 250;
@@ -360,7 +360,7 @@ public class EnemyGenerator : MonoBehaviour
 
 			break;
 
-			case (int) Enemy.NADIA:
+			case Enemy.NADIA:
 
 				score = 25;
 				life = 400;
@@ -379,7 +379,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block5;
 			break;
 
-			case (int) Enemy.NONNA:
+			case Enemy.NONNA:
 
 				score = 25;
 				life = 380;
@@ -397,7 +397,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block6;
 			break;
 
-			case (int) Enemy.TOP:
+			case Enemy.TOP:
 
 				score = 55;
 				life = 640;
@@ -416,7 +416,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block7;
 			break;
 
-			case (int) Enemy.TUTIL:
+			case Enemy.TUTIL:
 
 				score = 30;
 				life = 400;
@@ -435,7 +435,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block8;
 			break;
 
-			case (int) Enemy.TXAMON:
+			case Enemy.TXAMON:
 
 				score = 40;
 				life = 550;
@@ -454,7 +454,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block9;
 			break;
 
-			case (int) Enemy.URZ:
+			case Enemy.URZ:
 
 				score = 50;
 				life = 600;
@@ -473,7 +473,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block10;
 			break;
 
-			case (int) Enemy.ZIRAB:
+			case Enemy.ZIRAB:
 
 				score = 40;
 				life = 750;
@@ -503,7 +503,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block12;
 			break;
 
-			case (int) Enemy.OZORA:
+			case Enemy.OZORA:
 				score = 70;
 				life = 750;
 				damage = 3;
@@ -523,7 +523,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block13;
 			break;
 
-			case (int) Enemy.VOLG:
+			case Enemy.VOLG:
 				score = 60;
 				life = 750;
 				damage = 3;
@@ -542,7 +542,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block14;
 			break;
 
-			case (int) Enemy.BOAK:
+			case Enemy.BOAK:
 
 				score = 120;
 				timeout = -5;
@@ -572,7 +572,7 @@ public class EnemyGenerator : MonoBehaviour
 
 					// The first entry is one enemy chosen by EnemyCreator between ADELEN and
 					// KANUDA when this enemy is built. It is not re-chosen for each spawn.
-					attack1.enemies = new int[]{EnemyCreator.getRandomEnemySweet((int)Enemy.ADELEN, (int)Enemy.KANUDA), (int)Enemy.ZIRAB};
+					attack1.enemies = new int[]{EnemyCreator.getRandomEnemySweet(Enemy.ADELEN, Enemy.KANUDA), Enemy.ZIRAB};
 
 					attack1.creationTime = 32;
 				}
@@ -588,7 +588,7 @@ public class EnemyGenerator : MonoBehaviour
 					block15.maxSizeX = 7;
 					block15.maxSizeY = 7;
 
-					attack1.enemies = new int[]{(int)Enemy.EMIL, (int)Enemy.NONNA, (int)Enemy.URZ};
+					attack1.enemies = new int[]{Enemy.EMIL, Enemy.NONNA, Enemy.URZ};
 
 					attack1.creationTime = 40;
 				}
@@ -596,7 +596,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block15;
 			break;
 
-			case (int) Enemy.BOAK_BG:
+			case Enemy.BOAK_BG:
 
 				score = 200;
 				timeout = -5;
@@ -622,7 +622,7 @@ public class EnemyGenerator : MonoBehaviour
 
 					block16.maxSizeX = 6;
 					block16.maxSizeY = 6;
-					attack2.enemies = new int[]{(int)Enemy.ZIRAB, (int)Enemy.TUTIL, (int)Enemy.TXAMON, (int)Enemy.OZORA};
+					attack2.enemies = new int[]{Enemy.ZIRAB, Enemy.TUTIL, Enemy.TXAMON, Enemy.OZORA};
 
 					attack2.creationTime = 40;
 				}
@@ -638,12 +638,12 @@ public class EnemyGenerator : MonoBehaviour
 
 					block16.maxSizeX = 6;
 					block16.maxSizeY = 6;
-					attack2.enemies = new int[]{(int)Enemy.GARSA_2, (int)Enemy.NEDIA, (int)Enemy.FISA_2, (int)Enemy.PATTA, (int)Enemy.ASSIS_2, (int)Enemy.ZIRAB_2};
+					attack2.enemies = new int[]{Enemy.GARSA_2, Enemy.NEDIA, Enemy.FISA_2, Enemy.PATTA, Enemy.ASSIS_2, Enemy.ZIRAB_2};
 					attack2.creationTime = 40;
 				}
 			break;
 
-			case (int) Enemy.QUEN:
+			case Enemy.QUEN:
 
 				score = 20;
 				life = 1;
@@ -670,7 +670,7 @@ public class EnemyGenerator : MonoBehaviour
 
 			break;
 
-			case (int) Enemy.KARAMILLA_1:
+			case Enemy.KARAMILLA_1:
 
 				score = 220;
 				timeoutOffset = 2.35f;
@@ -721,14 +721,14 @@ public class EnemyGenerator : MonoBehaviour
 				}
 				break;
 
-			case (int) Enemy.KARAMILLA_2:
+			case Enemy.KARAMILLA_2:
 
 				score = 2000;
 
 				KaramillaAttack attack3 = instance.AddComponent<KaramillaAttack>();
 				// Both branches end up with this same list of four spawned enemies. The else
 				// branch only assigns it again.
-				attack3.enemies = new int[]{(int)Enemy.KAWTIL, (int)Enemy.TXAWTIL, (int)Enemy.KAUTIL, (int)Enemy.TIWTIL};
+				attack3.enemies = new int[]{Enemy.KAWTIL, Enemy.TXAWTIL, Enemy.KAUTIL, Enemy.TIWTIL};
 
 				if(_chapter == 1 && _mission == 24)
 				{
@@ -765,11 +765,11 @@ public class EnemyGenerator : MonoBehaviour
 					blocksList[b++] = block18;
 
 					attack3.creationTime = 15;
-					attack3.enemies = new int[]{(int)Enemy.KAWTIL, (int)Enemy.TXAWTIL, (int)Enemy.KAUTIL, (int)Enemy.TIWTIL};
+					attack3.enemies = new int[]{Enemy.KAWTIL, Enemy.TXAWTIL, Enemy.KAUTIL, Enemy.TIWTIL};
 				}
 			break;
 
-			case (int) Enemy.KAUTIL:
+			case Enemy.KAUTIL:
 
 				score = 10;
 				life = 20;
@@ -785,7 +785,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block19;
 			break;
 
-			case (int) Enemy.KAWTIL:
+			case Enemy.KAWTIL:
 
 				score = 10;
 				life = 40;
@@ -801,7 +801,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block20;
 			break;
 
-			case (int) Enemy.TXAWTIL:
+			case Enemy.TXAWTIL:
 				score = 10;
 				life = 30;
 				damage = 3;
@@ -817,7 +817,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block21;
 			break;
 
-			case (int) Enemy.TIWTIL:
+			case Enemy.TIWTIL:
 
 				score = 10;
 				life = 25;
@@ -834,7 +834,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block22;
 			break;
 
-			case (int) Enemy.ASSIS_2:
+			case Enemy.ASSIS_2:
 				score = 100;
 				timeoutOffset = 0.55f;
 				life = 1250;
@@ -877,7 +877,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block24;
 			break;
 
-			case (int) Enemy.GARSA_2:
+			case Enemy.GARSA_2:
 				score = 85;
 				timeoutOffset = 1.15f;
 				life = 890;
@@ -919,7 +919,7 @@ public class EnemyGenerator : MonoBehaviour
 
 			break;
 
-			case (int) Enemy.FISA_2:
+			case Enemy.FISA_2:
 
 				score = 110;
 				timeoutOffset = 0.8f;
@@ -949,7 +949,7 @@ public class EnemyGenerator : MonoBehaviour
 			break;
 
 
-			case (int) Enemy.NEDIA:
+			case Enemy.NEDIA:
 
 				score = 90;
 				timeoutOffset = 0.5f;
@@ -978,7 +978,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block28;
 			break;
 
-			case (int) Enemy.NONNA_2:
+			case Enemy.NONNA_2:
 
 				score = 110;
 				life = 550;
@@ -1002,7 +1002,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block29;
 			break;
 
-			case (int) Enemy.PATTA:
+			case Enemy.PATTA:
 
 				score = 130;
 				life = 1000;
@@ -1030,7 +1030,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block30;
 			break;
 
-			case (int) Enemy.PAWTA:
+			case Enemy.PAWTA:
 
 				score = 150;
 				life = 1400;
@@ -1103,7 +1103,7 @@ public class EnemyGenerator : MonoBehaviour
 
 			break;
 
-			case (int) Enemy.TOP_2:
+			case Enemy.TOP_2:
 
 				score = 130;
 				life = 550;
@@ -1119,7 +1119,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block35;
 			break;
 
-			case (int) Enemy.TUTIL_2:
+			case Enemy.TUTIL_2:
 				score = 155;
 				life = 850;
 				damage = 7;
@@ -1139,7 +1139,7 @@ public class EnemyGenerator : MonoBehaviour
 
 				blocksList[b++] = block36;
 				break;
-			case (int) Enemy.TXAMON_2:
+			case Enemy.TXAMON_2:
 
 				score = 140;
 				life = 1040;
@@ -1181,8 +1181,8 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block38;
 			break;
 
-			case (int) Enemy.TIWTIL_SMART:
-			case (int) Enemy.TXAWTIL_SMART:
+			case Enemy.TIWTIL_SMART:
+			case Enemy.TXAWTIL_SMART:
 				score = 10;
 				life = 35;
 				damage = 4;
@@ -1207,7 +1207,7 @@ public class EnemyGenerator : MonoBehaviour
 				blocksList[b++] = block45;
 			break;
 
-			case (int) Enemy.ZIRAB_2:
+			case Enemy.ZIRAB_2:
 
 				score = 280;
 				life = 1440;
@@ -1254,7 +1254,7 @@ public class EnemyGenerator : MonoBehaviour
 			// The block list is a fixed array of 15 and most branches fill only one to five slots,
 			// so the unused null entries are stripped before the generator sees them. Any branch
 			// that would add more than 15 blocks throws IndexOutOfRangeException at the b++ store.
-			blocksList = (Block[])Converter.removeValueFromArray(blocksList, null);
+			blocksList = Converter.removeValueFromArray(blocksList, null);
 
 			BlockGenerator generator = instance.AddComponent<BlockGenerator>();
 			generator.setBlockObjects(blocks);
