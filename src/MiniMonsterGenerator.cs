@@ -35,7 +35,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 				switch (mission) {
 					case 6:
 						delay = 30;
-						monsters = new int[] {11};
+						monsters = new int[] {EnemyCreator.FLYER};
 						break;
 				}
 				break;
@@ -43,15 +43,15 @@ public class MiniMonsterGenerator : MonoBehaviour
 				switch (mission) {
 					case 2:
 						delay = 12;
-						monsters = new int[] {12, 14};
+						monsters = new int[] {EnemyCreator.SKELETON, EnemyCreator.MOUSE};
 						break;
 					case 7:
 						delay = 30;
-						monsters = new int[] {11, 14, 12};
+						monsters = new int[] {EnemyCreator.FLYER, EnemyCreator.MOUSE, EnemyCreator.SKELETON};
 						break;
 					case 20:
 						delay = 15;
-						monsters = new int[] {32, 33, 12};
+						monsters = new int[] {EnemyCreator.CORN_MINI_1, EnemyCreator.CORN_MINI_2, EnemyCreator.SKELETON};
 						break;
 				}
 				break;
@@ -60,15 +60,15 @@ public class MiniMonsterGenerator : MonoBehaviour
 				switch (mission) {
 				case 7:
 					delay = 30;
-					monsters = new int[] {32, 33, 12};
+					monsters = new int[] {EnemyCreator.CORN_MINI_1, EnemyCreator.CORN_MINI_2, EnemyCreator.SKELETON};
 					break;
 				case 8:
 					delay = 30;
-					monsters = new int[] {32, 33};
+					monsters = new int[] {EnemyCreator.CORN_MINI_1, EnemyCreator.CORN_MINI_2};
 					break;
 				case 20:
 					delay = 25;
-					monsters = new int[] {32, 33, 12};
+					monsters = new int[] {EnemyCreator.CORN_MINI_1, EnemyCreator.CORN_MINI_2, EnemyCreator.SKELETON};
 					break;
 				}
 					break;
@@ -78,7 +78,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 				switch (mission) {
 				case 10:
 					delay = 30;
-					monsters = new int[] {32, 33};
+					monsters = new int[] {EnemyCreator.CORN_MINI_1, EnemyCreator.CORN_MINI_2};
 					break;
 				}
 
@@ -88,11 +88,11 @@ public class MiniMonsterGenerator : MonoBehaviour
 				switch (mission) {
 				case 8:
 					delay = 30;
-					monsters = new int[] {11, 14};
+					monsters = new int[] {EnemyCreator.FLYER, EnemyCreator.MOUSE};
 					break;
 				case 12:
 					delay = 30;
-					monsters = new int[] {32, 33};
+					monsters = new int[] {EnemyCreator.CORN_MINI_1, EnemyCreator.CORN_MINI_2};
 					break;
 				}
 				
@@ -103,7 +103,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 				if(mission < 16)
 				{
 					delay = 40;
-					monsters = new int[] {11, 14, 12, 13};
+					monsters = new int[] {EnemyCreator.FLYER, EnemyCreator.MOUSE, EnemyCreator.SKELETON, EnemyCreator.ZOMBIE};
 				}
 
 				break;
@@ -113,7 +113,7 @@ public class MiniMonsterGenerator : MonoBehaviour
 		// Chapters above 3 with no listed mission get a 60 second default pool.
 		if (chapter > 3  && monsters == null){
 			delay = 60;
-			monsters = new int[] {11, 14, 12, 13};}
+			monsters = new int[] {EnemyCreator.FLYER, EnemyCreator.MOUSE, EnemyCreator.SKELETON, EnemyCreator.ZOMBIE};}
 
 
 
@@ -188,18 +188,18 @@ public class MiniMonsterGenerator : MonoBehaviour
 
 			switch (monster){
 
-				case 14:
+				case EnemyCreator.MOUSE:
 					speed = 8;
 					break;
-				case 11:
+				case EnemyCreator.FLYER:
 					speed = 30;
 					break;
-				case 12:
-				case 13:
+				case EnemyCreator.SKELETON:
+				case EnemyCreator.ZOMBIE:
 					speed = 6;
 					break;
-				case 32:
-				case 33:
+				case EnemyCreator.CORN_MINI_1:
+				case EnemyCreator.CORN_MINI_2:
 					speed = 9;
 					break;
 
