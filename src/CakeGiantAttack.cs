@@ -11,7 +11,7 @@ public class CakeGiantAttack : BaseAttack {
     private float _speed;
 
     private Vector3 _mouthMovePos;
-    private float _haedtargetRotation;
+    private float _headTargetRotation;
     private bool _attackStarted;
 
     // Update is called once per frame
@@ -31,7 +31,7 @@ public class CakeGiantAttack : BaseAttack {
     }
 
     public override void startAttack() {
-        _haedtargetRotation = -7;
+        _headTargetRotation = -7;
         _mouthMovePos = new Vector3(0.1329994f, -0.73f, 0);
         attackStarted = true;
     }
