@@ -557,7 +557,7 @@ public class EnemyGenerator : MonoBehaviour
 
 				// Added before the shared setup below, so the GetComponent<BaseAttack> call there
 				// can find an attack on this enemy.
-				ConveyorAttack attack1 = instance.AddComponent<ConveyorAttack>();
+				ConveyorAttack conveyorAttack = instance.AddComponent<ConveyorAttack>();
 
 				if(_chapter < 8)
 				{
@@ -572,9 +572,9 @@ public class EnemyGenerator : MonoBehaviour
 
 					// The first entry is one enemy chosen by EnemyCreator between ADELEN and
 					// KANUDA when this enemy is built. It is not re-chosen for each spawn.
-					attack1.enemies = new int[]{EnemyCreator.getRandomEnemySweet(Enemy.ADELEN, Enemy.KANUDA), Enemy.ZIRAB};
+					conveyorAttack.enemies = new int[]{EnemyCreator.getRandomEnemySweet(Enemy.ADELEN, Enemy.KANUDA), Enemy.ZIRAB};
 
-					attack1.creationTime = 32;
+					conveyorAttack.creationTime = 32;
 				}
 				else
 				{
@@ -588,9 +588,9 @@ public class EnemyGenerator : MonoBehaviour
 					block15.maxSizeX = 7;
 					block15.maxSizeY = 7;
 
-					attack1.enemies = new int[]{Enemy.EMIL, Enemy.NONNA, Enemy.URZ};
+					conveyorAttack.enemies = new int[]{Enemy.EMIL, Enemy.NONNA, Enemy.URZ};
 
-					attack1.creationTime = 40;
+					conveyorAttack.creationTime = 40;
 				}
 
 				blocksList[b++] = block15;
@@ -610,7 +610,7 @@ public class EnemyGenerator : MonoBehaviour
 				// to the block, so the later assignments still apply.
 				blocksList[b++] = block16;
 
-				ConveyorAttack attack2 = instance.AddComponent<ConveyorAttack>();
+				ConveyorAttack conveyor2Attack = instance.AddComponent<ConveyorAttack>();
 
 				if(_chapter < 8)
 				{
@@ -622,9 +622,9 @@ public class EnemyGenerator : MonoBehaviour
 
 					block16.maxSizeX = 6;
 					block16.maxSizeY = 6;
-					attack2.enemies = new int[]{Enemy.ZIRAB, Enemy.TUTIL, Enemy.TXAMON, Enemy.OZORA};
+					conveyor2Attack.enemies = new int[]{Enemy.ZIRAB, Enemy.TUTIL, Enemy.TXAMON, Enemy.OZORA};
 
-					attack2.creationTime = 40;
+					conveyor2Attack.creationTime = 40;
 				}
 				else
 				{
@@ -638,8 +638,8 @@ public class EnemyGenerator : MonoBehaviour
 
 					block16.maxSizeX = 6;
 					block16.maxSizeY = 6;
-					attack2.enemies = new int[]{Enemy.GARSA_2, Enemy.NEDIA, Enemy.FISA_2, Enemy.PATTA, Enemy.ASSIS_2, Enemy.ZIRAB_2};
-					attack2.creationTime = 40;
+					conveyor2Attack.enemies = new int[]{Enemy.GARSA_2, Enemy.NEDIA, Enemy.FISA_2, Enemy.PATTA, Enemy.ASSIS_2, Enemy.ZIRAB_2};
+					conveyor2Attack.creationTime = 40;
 				}
 			break;
 
@@ -725,10 +725,10 @@ public class EnemyGenerator : MonoBehaviour
 
 				score = 2000;
 
-				KaramillaAttack attack3 = instance.AddComponent<KaramillaAttack>();
+				KaramillaAttack karamillaAttack = instance.AddComponent<KaramillaAttack>();
 				// Both branches end up with this same list of four spawned enemies. The else
 				// branch only assigns it again.
-				attack3.enemies = new int[]{Enemy.KAWTIL, Enemy.TXAWTIL, Enemy.KAUTIL, Enemy.TIWTIL};
+				karamillaAttack.enemies = new int[]{Enemy.KAWTIL, Enemy.TXAWTIL, Enemy.KAUTIL, Enemy.TIWTIL};
 
 				if(_chapter == 1 && _mission == 24)
 				{
@@ -745,7 +745,7 @@ public class EnemyGenerator : MonoBehaviour
 					block18.maxSizeY = 6;
 					blocksList[b++] = block18;
 
-					attack3.creationTime = 20;
+					karamillaAttack.creationTime = 20;
 				}
 				else
 				{
@@ -764,8 +764,8 @@ public class EnemyGenerator : MonoBehaviour
 					block18.delay = 5f;
 					blocksList[b++] = block18;
 
-					attack3.creationTime = 15;
-					attack3.enemies = new int[]{Enemy.KAWTIL, Enemy.TXAWTIL, Enemy.KAUTIL, Enemy.TIWTIL};
+					karamillaAttack.creationTime = 15;
+					karamillaAttack.enemies = new int[]{Enemy.KAWTIL, Enemy.TXAWTIL, Enemy.KAUTIL, Enemy.TIWTIL};
 				}
 			break;
 
