@@ -58,12 +58,12 @@ public class ConveyorAttack : MonoBehaviour {
     }
 
     private void createEnemy() {
-        int Length = enemies.Length;
-        if (Length == 0) {
+        int length = enemies.Length;
+        if (length == 0) {
             return;
         }
 
-        var randNum = Random.Range(0, Length);
+        var randNum = Random.Range(0, length);
         var enemy = creator.Invoke(enemies[randNum], false);
         enemy.transform.position = _enemyCreatePosition;
         // The value is removed rather than the index; removeValueFromArray decides whether

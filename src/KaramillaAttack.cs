@@ -34,9 +34,9 @@ public class KaramillaAttack : MonoBehaviour
 
 		// The index picks both the enemy id and the spawn child, so only the first four entries
 		// have a spawn point; later ones appear at the origin.
-		int num = Random.Range (0, len);
+		int index = Random.Range (0, len);
 
-		switch(num){
+		switch(index){
 
 			case 0:
 				place = gameObject.transform.FindChild("EnemyFlyerCreator").transform.position;
@@ -54,11 +54,11 @@ public class KaramillaAttack : MonoBehaviour
 
 		// The creator delegate must be set, and must return an object that has a BaseAttack
 		// component.
-		GameObject flyerGO = creator (enemies[num]);
+		GameObject enemyGO = creator (enemies[index]);
 
-		flyerGO.transform.position = place;
+		enemyGO.transform.position = place;
 
-		BaseAttack attack = flyerGO.GetComponent<BaseAttack> ();
+		BaseAttack attack = enemyGO.GetComponent<BaseAttack> ();
 		attack.startAttack ();
 
 

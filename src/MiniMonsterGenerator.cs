@@ -6,7 +6,7 @@ using UnityEngine;
 public class MiniMonsterGenerator : MonoBehaviour
 {
 
-	public delegate GameObject OnEnemyCreate(int num, bool current = true);
+	public delegate GameObject OnEnemyCreate(int enemy, bool current = true);
 
 	public event OnEnemyCreate onEnemyCreate;
 
@@ -171,8 +171,8 @@ public class MiniMonsterGenerator : MonoBehaviour
 
 		delay = _delayDefault;
 
-		int num = Random.Range (0, monsters.Length);
-		int  monster =  monsters[num];
+		int index = Random.Range (0, monsters.Length);
+		int  monster =  monsters[index];
 
 		if (onEnemyCreate != null) {
 		
