@@ -152,9 +152,9 @@ public class BaseAttack : MonoBehaviour {
     public int getBlocksCount() {
         var countBlocks = _blocks == null ? 0 : _blocks.Count;
         // A negative (unlimited) count adds nothing to the total.
-        var countCount = _blockCount <= 0 ? 0 : _blockCount;
+        var countLeft = _blockCount <= 0 ? 0 : _blockCount;
 
-        return countBlocks + countCount;
+        return countBlocks + countLeft;
     }
 
     public int getBlockContainersCount() {

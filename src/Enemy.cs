@@ -71,11 +71,11 @@ public class Enemy : MonoBehaviour
 		// Right screen edge in world units, the orthographic half-height times the aspect ratio.
 		float x = cameraSizeY * Screen.width / Screen.height;
 
-		var vec = gameObject.GetComponent<GetRectSize>().getRectSize();
+		var rectSize = gameObject.GetComponent<GetRectSize>().getRectSize();
 		
 		// The right edge of the enemy's rect lines up with the right screen edge, at the player's
 		// height.
-		transform.position = new Vector3( x - vec.x * 0.5f, Player.positionY );
+		transform.position = new Vector3( x - rectSize.x * 0.5f, Player.positionY );
 	}
 
 	public void idle()

@@ -12,15 +12,15 @@ public class EnemyLifeIndicator
 
 	public void init()
 	{
-		var obj = Instantiate(indicator);
-		obj.transform.parent = gameObject.transform;
-		obj.transform.localPosition = Vector2.zero;
-		obj.SetActive(true);
+		var instance = Instantiate(indicator);
+		instance.transform.parent = gameObject.transform;
+		instance.transform.localPosition = Vector2.zero;
+		instance.SetActive(true);
 
 		// The bar sits 0.45 units below the owner's origin, which is half of 0.9 and negated.
 		float r = 0.9f / 2 * -1;
-		obj.transform.localPosition = new Vector2(0, r);
-		_indicator = obj.transform.FindChild("Ind");
+		instance.transform.localPosition = new Vector2(0, r);
+		_indicator = instance.transform.FindChild("Ind");
 	}
 
 	public void setLife(float percent)

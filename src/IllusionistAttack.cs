@@ -28,13 +28,13 @@ public class IllusionistAttack : BaseAttack
 
 
 		// The block spawns at this enemy's position offset by the creator child's local position.
-		BaseBlock b = _blockGenerator.create<IllusionistBlock>((Vector2)(transform.position + _blockCreatorPosition.localPosition), _damage);
+		BaseBlock createdBlock = _blockGenerator.create<IllusionistBlock>((Vector2)(transform.position + _blockCreatorPosition.localPosition), _damage);
 
 		
-		if (b == null)
+		if (createdBlock == null)
 			return;
 
-		IllusionistBlock block = b as IllusionistBlock;
+		IllusionistBlock block = createdBlock as IllusionistBlock;
 
 		GameObject[][] candies = block.getCandies ();
 		for (int i = 0, n = candies.Length; i < n; i ++) {
