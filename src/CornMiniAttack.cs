@@ -13,7 +13,6 @@ public class CornMiniAttack : MouseAttack
 
 		attack();
 		_moved = true;
-		var parentTransform = transform.position;
 
 		var motionTo = gameObject.AddComponent<MotionTo>();
 		motionTo.to = new Vector3(0 + Random.Range(-2, 4), transform.position.y);

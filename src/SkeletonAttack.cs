@@ -19,7 +19,6 @@ public class SkeletonAttack : MouseAttack {
 
 		_moved = true;
 		
-		Vector3 pos = transform.position;
 	
 
 		MotionTo motion = gameObject.AddComponent <MotionTo>();
