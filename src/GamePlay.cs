@@ -109,7 +109,7 @@ public class GamePlay : MainClass {
 		DelegateManager.bulletCollisionEvent += onCol;
 		DelegateManager.updateEnergyEvent += updateEnergy;
 		BaseBlock.eventBlockRemoved += updateScore;
-		ItemMenu.itemtSelectEvent += setElement;
+		ItemMenu.itemSelectEvent += setElement;
 		_missionCompleted.init (model.volMusic);
 
 		_missionCompleted.hide();
@@ -127,7 +127,7 @@ public class GamePlay : MainClass {
 		DelegateManager.bulletCollisionEvent -= onCol;
 		DelegateManager.updateEnergyEvent -= updateEnergy;
 		BaseBlock.eventBlockRemoved -= updateScore;
-		ItemMenu.itemtSelectEvent -= setElement;
+		ItemMenu.itemSelectEvent -= setElement;
 	}
 
 	public void hide () {

@@ -6,7 +6,7 @@ using UnityEngine;
 public class ItemMenu : MonoBehaviour {
 
 	public delegate void OnItemSelect(int item);
-	public static event OnItemSelect itemtSelectEvent;
+	public static event OnItemSelect itemSelectEvent;
 
 	[SerializeField]
 	private GameObject[] _items;
@@ -33,8 +33,8 @@ public class ItemMenu : MonoBehaviour {
 	public void onClick (int id)
 	{
 		print ("sadsdasdadasdasdasd");
-		if (itemtSelectEvent != null)
-			itemtSelectEvent (id == 0 ? 9 : (id == 1 ? 10 : 11));
+		if (itemSelectEvent != null)
+			itemSelectEvent (id == 0 ? 9 : (id == 1 ? 10 : 11));
 
 		// Using an item clears its whole count, so it stays hidden until setEquipment sets it
 		// again.
