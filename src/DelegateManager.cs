@@ -28,7 +28,7 @@ public class DelegateManager {
 	public static event ValueFloatDelegate soundVolumeEvent;
 	public static event ValueFloatDelegate musicVolumeEvent;
 
-	public static event ValueInt2Delegate startLevelevent;
+	public static event ValueInt2Delegate startLevelEvent;
 
 	public static event CollisionDelegate bulletCollisionEvent;
 	public static event ValueFloatDelegate updateLifeEvent;
@@ -103,8 +103,8 @@ public class DelegateManager {
 
 
 	public static void dispatchStartLevelEvent(int chapter, int mission) {
-		if (startLevelevent != null) {
-			startLevelevent (chapter, mission);
+		if (startLevelEvent != null) {
+			startLevelEvent (chapter, mission);
 		}
 	}
 

@@ -59,7 +59,7 @@ public class MainMenuScript : MainClass
         // DelegateManager from calling a destroyed menu.
         DelegateManager.soundOnEvent += soundOn;
         DelegateManager.soundOffEvent += soundOff;
-        DelegateManager.startLevelevent += startLevel;
+        DelegateManager.startLevelEvent += startLevel;
         DelegateManager.loadMainMenuEvent += showMainMenu;
     }
 
@@ -67,7 +67,7 @@ public class MainMenuScript : MainClass
     {
         DelegateManager.soundOnEvent -= soundOn;
         DelegateManager.soundOffEvent -= soundOff;
-        DelegateManager.startLevelevent -= startLevel;
+        DelegateManager.startLevelEvent -= startLevel;
         DelegateManager.loadMainMenuEvent -= showMainMenu;
     }
 
