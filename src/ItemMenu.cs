@@ -34,7 +34,7 @@ public class ItemMenu : MonoBehaviour {
 	{
 		print ("sadsdasdadasdasdasd");
 		if (itemSelectEvent != null)
-			itemSelectEvent (id == 0 ? 9 : (id == 1 ? 10 : 11));
+			itemSelectEvent (id == 0 ? Equipments.Angie : (id == 1 ? Equipments.Martin : Equipments.Anita));
 
 		// Using an item clears its whole count, so it stays hidden until setEquipment sets it
 		// again.
