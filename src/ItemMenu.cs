@@ -54,8 +54,7 @@ public class ItemMenu : MonoBehaviour {
 		for (int i = 0; i < _count; i++) {
 			if (_equipments [i] == 0)
 				continue;
-			GameObject _gameObject = _items [i];
-			_gameObject.SetActive (true);
+			_items [i].SetActive (true);
 		}
 	}
 	public void hide ()

@@ -119,7 +119,7 @@ public class Main : MainClass
 		Dictionary<int, Dictionary<int, string[]>> tasks = new Dictionary<int, Dictionary<int, string[]>>();
 
 		//открыть словарь
-		TextAsset dict = (TextAsset) Resources.Load<TextAsset>("dictionaries/" + lang + "/tasks");
+		TextAsset dict = Resources.Load<TextAsset>("dictionaries/" + lang + "/tasks");
 
 		//открыть xml
 		XmlDocument xmlMission = new XmlDocument();
@@ -173,7 +173,7 @@ public class Main : MainClass
 	private void loadMainMenu(string lang)
 	{
 		//открыть словарь
-		TextAsset dict = (TextAsset) Resources.Load<TextAsset>("dictionaries/" + lang + "/main_menu");
+		TextAsset dict = Resources.Load<TextAsset>("dictionaries/" + lang + "/main_menu");
 
 		//открыть xml
 		XmlDocument mainMenu = new XmlDocument();
@@ -331,7 +331,7 @@ public class Main : MainClass
 	private void loadGamePlay(string lang)
 	{
 		//открыть словарь
-		TextAsset dict = (TextAsset) Resources.Load<TextAsset>("dictionaries/" + lang + "/game_play");
+		TextAsset dict = Resources.Load<TextAsset>("dictionaries/" + lang + "/game_play");
 		
 		//открыть xml
 		XmlDocument gamePlay = new XmlDocument();
