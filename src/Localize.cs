@@ -102,7 +102,7 @@ public class Localize
         Dictionary<string, ShopItemDescription> itemsLocalize = Dictionary.shopItems;
         foreach (var kvp in itemsLocalize)
         {
-            ShopItemDescription descriotion = kvp.Value;
+            ShopItemDescription itemDescription = kvp.Value;
             string name = kvp.Key + "_caption_text";
             string description = kvp.Key + "_description_text";
 
@@ -112,7 +112,7 @@ public class Localize
                 Text text = targetName.GetComponent<Text>();
                 if (text != null)
                 {
-                    text.text = descriotion.caption;
+                    text.text = itemDescription.caption;
                 }
             }
             GameObject targetDescription = GameObject.Find(description);
@@ -121,7 +121,7 @@ public class Localize
                 Text text = targetDescription.GetComponent<Text>();
                 if (text != null)
                 {
-                    text.text = descriotion.description;
+                    text.text = itemDescription.description;
                 }
             }
         }

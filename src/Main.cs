@@ -144,20 +144,20 @@ public class Main : MainClass
 				xmlTask.LoadXml(xmlTaskNode.OuterXml);
 
 				XmlNodeList xmlTaskDivNodeList = xmlTask.GetElementsByTagName("description");
-				string[] descrioptions = new string[xmlTaskDivNodeList.Count];
+				string[] descriptions = new string[xmlTaskDivNodeList.Count];
 
 				int i = 0;
 				foreach (XmlNode xmlTaskDivNode in xmlTaskDivNodeList)
 				{
 					string desc = xmlTaskDivNode.InnerText;
 					// "_NL_" in the XML stands for a line break.
-					descrioptions[i++] = desc.Replace("_NL_", "\n");
+					descriptions[i++] = desc.Replace("_NL_", "\n");
 				}
 
 				// The level and value attributes must exist and be integers; repeated levels or
 				// chapters make Add throw.
 				int level = int.Parse(xmlTaskNode.Attributes["level"].Value);
-				chapter.Add(level, descrioptions);
+				chapter.Add(level, descriptions);
 			}
 			
 			tasks.Add(int.Parse(xmlChapterNode.Attributes["value"].Value), chapter);
