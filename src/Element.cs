@@ -27,9 +27,9 @@ public class Element : MonoBehaviour
 
     private void Awake()
     {
-        Text[] tx = gameObject.GetComponentsInChildren<Text>();
+        Text[] texts = gameObject.GetComponentsInChildren<Text>();
 
-        foreach (Text text in tx)
+        foreach (Text text in texts)
         {
             if (text.name == "count_text")
             {

@@ -29,19 +29,19 @@ public class GameModel : MonoBehaviour
         get 
         {
             // Base damage 5; items 27 and 34 each add 1, so both set gives 7.
-            float damage1 = 5f;
+            float damage = 5f;
 
             if (equipments[27].setted) 
             {
-                damage1 += 1f;
+                damage += 1f;
             }
 
             if (equipments[34].setted)
             {
-                damage1 += 1f;
+                damage += 1f;
             }
 
-            return damage1;
+            return damage;
         }
     }
 
@@ -49,84 +49,84 @@ public class GameModel : MonoBehaviour
     {
         get 
         { 
-            int life1 = 100;
+            int life = 100;
 
             // Item 32 wins outright with 220, then any of 33–35 gives 200; only when none of these
             // is set do the smaller items add up.
             if (equipments[32].setted)
             {
-                life1 += 120;
+                life += 120;
             }
             else if (equipments[33].setted ||
                      equipments[34].setted ||
                      equipments[35].setted)
             {
-                life1 += 100;
+                life += 100;
             }
             else
             {
                 if (equipments[17].setted)
                 {
-                    life1 += 10;
+                    life += 10;
                 }
 
                 if (equipments[18].setted)
                 {
-                    life1 += 10;
+                    life += 10;
                 }
 
                 if (equipments[19].setted)
                 {
-                    life1 += 10;
+                    life += 10;
                 }
 
                 if (equipments[23].setted)
                 {
-                    life1 += 14;
+                    life += 14;
                 }
 
                 if (equipments[24].setted)
                 {
-                    life1 += 17;
+                    life += 17;
                 }
 
                 if (equipments[25].setted)
                 {
-                    life1 += 22;
+                    life += 22;
                 }
 
                 if (equipments[20].setted)
                 {
-                    life1 += 20;
+                    life += 20;
                 }
 
                 if (equipments[21].setted)
                 {
-                    life1 += 20;
+                    life += 20;
                 }
 
                 if (equipments[22].setted)
                 {
-                    life1 += 20;
+                    life += 20;
                 }
 
                 if (equipments[26].setted)
                 {
-                    life1 += 15;
+                    life += 15;
                 }
 
                 if (equipments[30].setted)
                 {
-                    life1 += 15;
+                    life += 15;
                 }
 
                 if (equipments[31].setted)
                 {
-                    life1 += 18;
+                    life += 18;
                 }
             }
 
-            return life1; 
+            return life; 
         }
     }
 
@@ -135,21 +135,21 @@ public class GameModel : MonoBehaviour
         get { 
             // Base chance 0.05 plus 0.08 per item 5 owned; with its cap of 5 and items 28 and 33
             // set: 0.05 + 0.4 + 0.2 = 0.65.
-            float mp = 0.05f;
+            float probability = 0.05f;
 
-            mp += equipments[5].count * 0.08f;
+            probability += equipments[5].count * 0.08f;
 
             if(equipments[28].setted)
             {
-                mp += 0.1f;
+                probability += 0.1f;
             }
 
             if(equipments[33].setted)
             {
-                mp += 0.1f;
+                probability += 0.1f;
             }
 
-            return mp; 
+            return probability; 
         }
     }
     public int[] chaptersProgresses;//прогрессы глав

@@ -140,16 +140,16 @@ public class SelectChapter : MainClass
     public void leaf(int step)
     {
         SoundPlayer.play(_audioSource);
-        int num = _currentChapter + step;
+        int chapter = _currentChapter + step;
 
-        if (num < 0) num = 0;
+        if (chapter < 0) chapter = 0;
         // The upper clamp is _chaptersCount, one past the last index; the next button hides at
         // _chaptersCount - 1.
-        if (num > _chaptersCount) num = _chaptersCount;
+        if (chapter > _chaptersCount) chapter = _chaptersCount;
 
-        if (_currentChapter != num)
+        if (_currentChapter != chapter)
         {
-            _currentChapter = num;
+            _currentChapter = chapter;
             updateBook();
         }
 
@@ -164,9 +164,9 @@ public class SelectChapter : MainClass
         // null check.
         ChapterDescription desc = _chapterDescriptions[_currentChapter + 1];
         // Chapter index i is playable when model.chapters > i.
-        bool lock1 = chapters > _currentChapter;
-        lockImage.enabled = !lock1;
-        playButton.gameObject.SetActive(lock1);
+        bool unlocked = chapters > _currentChapter;
+        lockImage.enabled = !unlocked;
+        playButton.gameObject.SetActive(unlocked);
 
         if (desc == null) return;
         string name = desc.name;

@@ -121,12 +121,12 @@ public class Shop : MainClass {
                 // An element with no related ids keeps whatever relatedElements it already had.
                 if(equipment.relatedIds == null) break;
                 Element[] relatedElements = new Element[equipment.relatedIds.Length];
-                int _index = 0;
+                int index = 0;
 
                 foreach (int relatedId in equipment.relatedIds)
                 {
                     // An id with no matching element leaves a null entry here.
-                    relatedElements[_index++] = this.getElementById(relatedId);
+                    relatedElements[index++] = this.getElementById(relatedId);
                 }
                 
                 element.relatedElements = relatedElements;
