@@ -31,12 +31,12 @@ public class GameModel : MonoBehaviour
             // Base damage 5; items 27 and 34 each add 1, so both set gives 7.
             float damage = 5f;
 
-            if (equipments[27].setted) 
+            if (equipments[Equipments.Glove].setted) 
             {
                 damage += 1f;
             }
 
-            if (equipments[34].setted)
+            if (equipments[Equipments.Complect3].setted)
             {
                 damage += 1f;
             }
@@ -53,74 +53,74 @@ public class GameModel : MonoBehaviour
 
             // Item 32 wins outright with 220, then any of 33–35 gives 200; only when none of these
             // is set do the smaller items add up.
-            if (equipments[32].setted)
+            if (equipments[Equipments.Complect1].setted)
             {
                 life += 120;
             }
-            else if (equipments[33].setted ||
-                     equipments[34].setted ||
-                     equipments[35].setted)
+            else if (equipments[Equipments.Complect2].setted ||
+                     equipments[Equipments.Complect3].setted ||
+                     equipments[Equipments.Complect4].setted)
             {
                 life += 100;
             }
             else
             {
-                if (equipments[17].setted)
+                if (equipments[Equipments.HairBand1].setted)
                 {
                     life += 10;
                 }
 
-                if (equipments[18].setted)
+                if (equipments[Equipments.HairBand2].setted)
                 {
                     life += 10;
                 }
 
-                if (equipments[19].setted)
+                if (equipments[Equipments.HairBand3].setted)
                 {
                     life += 10;
                 }
 
-                if (equipments[23].setted)
+                if (equipments[Equipments.Vest1].setted)
                 {
                     life += 14;
                 }
 
-                if (equipments[24].setted)
+                if (equipments[Equipments.Jacket].setted)
                 {
                     life += 17;
                 }
 
-                if (equipments[25].setted)
+                if (equipments[Equipments.Jacket2].setted)
                 {
                     life += 22;
                 }
 
-                if (equipments[20].setted)
+                if (equipments[Equipments.Skirt1].setted)
                 {
                     life += 20;
                 }
 
-                if (equipments[21].setted)
+                if (equipments[Equipments.Skirt2].setted)
                 {
                     life += 20;
                 }
 
-                if (equipments[22].setted)
+                if (equipments[Equipments.Korset].setted)
                 {
                     life += 20;
                 }
 
-                if (equipments[26].setted)
+                if (equipments[Equipments.Fartuk].setted)
                 {
                     life += 15;
                 }
 
-                if (equipments[30].setted)
+                if (equipments[Equipments.Stockings1].setted)
                 {
                     life += 15;
                 }
 
-                if (equipments[31].setted)
+                if (equipments[Equipments.Stockings2].setted)
                 {
                     life += 18;
                 }
@@ -137,14 +137,14 @@ public class GameModel : MonoBehaviour
             // set: 0.05 + 0.4 + 0.2 = 0.65.
             float probability = 0.05f;
 
-            probability += equipments[5].count * 0.08f;
+            probability += equipments[Equipments.Clover].count * 0.08f;
 
-            if(equipments[28].setted)
+            if(equipments[Equipments.Shawl].setted)
             {
                 probability += 0.1f;
             }
 
-            if(equipments[33].setted)
+            if(equipments[Equipments.Complect2].setted)
             {
                 probability += 0.1f;
             }
@@ -190,22 +190,22 @@ public class GameModel : MonoBehaviour
             equipmentsMaxCounts[i] = 1;
         }
 
-        equipmentsMaxCounts[0] = 99;
-        equipmentsMaxCounts[1] = 99;
-        equipmentsMaxCounts[2] = 99;
-        equipmentsMaxCounts[3] = 99;
-        equipmentsMaxCounts[4] = 99;
-        equipmentsMaxCounts[5] = 5;
-        equipmentsMaxCounts[6] = 99;
-        equipmentsMaxCounts[7] = 99;
-        equipmentsMaxCounts[8] = 99;
-        equipmentsMaxCounts[9] = 10;
-        equipmentsMaxCounts[10] = 9;
-        equipmentsMaxCounts[11] = 9;
-        equipmentsMaxCounts[12] = 7;
-        equipmentsMaxCounts[15] = 7;
-        equipmentsMaxCounts[16] = 7;
-        equipmentsMaxCounts[13] = 7;
+        equipmentsMaxCounts[Equipments.BulletBombSmall] = 99;
+        equipmentsMaxCounts[Equipments.BulletMagnet] = 99;
+        equipmentsMaxCounts[Equipments.BulletPalitra] = 99;
+        equipmentsMaxCounts[Equipments.LifeFull] = 99;
+        equipmentsMaxCounts[Equipments.EnergyFull] = 99;
+        equipmentsMaxCounts[Equipments.Clover] = 5;
+        equipmentsMaxCounts[Equipments.IceCream] = 99;
+        equipmentsMaxCounts[Equipments.Chocolate] = 99;
+        equipmentsMaxCounts[Equipments.Desert] = 99;
+        equipmentsMaxCounts[Equipments.Angie] = 10;
+        equipmentsMaxCounts[Equipments.Martin] = 9;
+        equipmentsMaxCounts[Equipments.Anita] = 9;
+        equipmentsMaxCounts[Equipments.Wind] = 7;
+        equipmentsMaxCounts[Equipments.DynamiteRain] = 7;
+        equipmentsMaxCounts[Equipments.Hail] = 7;
+        equipmentsMaxCounts[Equipments.Ice] = 7;
     }
 
     public void init()
@@ -254,20 +254,20 @@ public class GameModel : MonoBehaviour
             _instance.equipments[i] = Equipment.create(i, 0);
         }
 
-        _instance.equipments[0] = Equipment.create(0, 3);
-        _instance.equipments[1] = Equipment.create(1, 3);
-        _instance.equipments[2] = Equipment.create(2, 3);
+        _instance.equipments[Equipments.BulletBombSmall] = Equipment.create(Equipments.BulletBombSmall, 3);
+        _instance.equipments[Equipments.BulletMagnet] = Equipment.create(Equipments.BulletMagnet, 3);
+        _instance.equipments[Equipments.BulletPalitra] = Equipment.create(Equipments.BulletPalitra, 3);
 
-        _instance.equipments[3] = Equipment.create(3, 1);
-        _instance.equipments[4] = Equipment.create(4, 1);
+        _instance.equipments[Equipments.LifeFull] = Equipment.create(Equipments.LifeFull, 1);
+        _instance.equipments[Equipments.EnergyFull] = Equipment.create(Equipments.EnergyFull, 1);
 
         //задание id вещей которые стоят взаимосвязью
-        _instance.equipments[32].relatedIds = new [] { 19, 25, 21, 30 };
-        _instance.equipments[33].relatedIds = new [] { 17, 23, 31 };
-        _instance.equipments[34].relatedIds = new [] { 24, 20, 29, 30 };
-        _instance.equipments[35].relatedIds = new [] { 18, 28, 27, 22, 30 };
+        _instance.equipments[Equipments.Complect1].relatedIds = new [] { Equipments.HairBand3, Equipments.Jacket2, Equipments.Skirt2, Equipments.Stockings1 };
+        _instance.equipments[Equipments.Complect2].relatedIds = new [] { Equipments.HairBand1, Equipments.Vest1, Equipments.Stockings2 };
+        _instance.equipments[Equipments.Complect3].relatedIds = new [] { Equipments.Jacket, Equipments.Skirt1, Equipments.Shoes, Equipments.Stockings1 };
+        _instance.equipments[Equipments.Complect4].relatedIds = new [] { Equipments.HairBand2, Equipments.Shawl, Equipments.Glove, Equipments.Korset, Equipments.Stockings1 };
 
-        PlayerClotches.Set(-2);
+        PlayerClotches.Set(ControlPanelBtns.ID_TAKE_ALL);
 
         // The fresh state is written at once, so the next load finds data.
         _instance.save();
