@@ -56,7 +56,7 @@ public class Chapter6: Chapter
 			ret.Add (generateTask (BaseTask.SCORE, 300, -1,-1));
 			break;
 		case 13:
-			// Two bomb tasks on the same first argument, 14, are added with different remaining
+			// Two bomb tasks on the same first argument, the bomb, are added with different remaining
 			// arguments. The list keeps both of them, in this order.
 			ret.Add(generateTaskBomb((int)Color.colors.Bomb,0,4,5));
 			ret.Add(generateTaskBomb((int)Color.colors.Bomb,2,2,4));
